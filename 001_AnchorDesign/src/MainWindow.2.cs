@@ -1,0 +1,9 @@
+namespace AnchorDesign
+{
+    /// <summary>
+    /// Interaktionslogik für MainWindow.xaml
+    /// </summary>
+    public partial class MainWindow
+    {
+    }
+}
