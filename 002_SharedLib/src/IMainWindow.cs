@@ -1,4 +1,3 @@
-using SharedLib.Views;
 using System;
 using System.Windows;
 using System.Windows.Controls;

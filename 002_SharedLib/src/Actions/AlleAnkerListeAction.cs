@@ -3,9 +3,6 @@ using SharedLib.Backend;
 using System;
 using System.Windows;
 using System.Windows.Input;
-using SharedLib.HilfeClasses;
-using SharedLib.Paths;
-using SharedLib.Resources.Lang;
 using SharedLib.Backend.Editoren.Editor2D;
 
 namespace SharedLib.Actions

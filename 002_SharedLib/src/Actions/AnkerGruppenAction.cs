@@ -1,4 +1,3 @@
-using SharedLib.Commands;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

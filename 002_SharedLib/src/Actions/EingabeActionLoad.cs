@@ -15,8 +15,6 @@ using SharedLib.Statics;
 using SharedLib.ViewModels;
 using Point = System.Windows.Point;
 using EebViewModel = SharedLib.ViewModels;
-using DrLiElastic;
-using DrLiPlateFEA;
 
 namespace SharedLib.Actions
 {

@@ -9,11 +9,9 @@ using System.Windows.Media.Animation;
 using System.Windows.Media.Effects;
 using static System.Runtime.CompilerServices.RuntimeHelpers;
 using Newtonsoft.Json;
-using Xceed.Wpf.Toolkit.Primitives;
-using PdfSharp.Pdf;
-using PdfSharp.Drawing;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Drawing;
 using System.Windows.Threading;
-using SharedLib.Properties;
 
 namespace SharedLib.Actions
 {

@@ -1,6 +1,5 @@
 using SharedLib;
 using SharedLib.Backend;
-using SharedLib.Pages;
 using SharedLib.Statics;
 using System;
 using System.Linq;

@@ -1,5 +1,4 @@
 using SharedLib.Backend;
-using SharedLib.Pages;
 using SharedLib.Statics;
 using System;
 using System.Windows;

@@ -1,5 +1,4 @@
 using SharedLib.Statics;
-using SharedLib.Tabs;
 using System;
 using System.Linq;
 using System.Windows;

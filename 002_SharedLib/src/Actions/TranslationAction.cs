@@ -1,7 +1,6 @@
 using SharedLib.SharedViews;
 using SharedLib.SharedViews.CustomMessageBox;
 using SharedLib.Statics;
-using SharedLib.Tabs;
 using System;
 using System.Windows;
 using System.Windows.Input;

@@ -2,7 +2,6 @@ using Microsoft.Office.Interop.Excel;
 using SharedLib.Backend;
 using SharedLib.Backend.Save;
 using SharedLib.SharedViews.CustomMessageBox;
-using SharedLib.SharedViews.FileDialogs;
 using SharedLib.ViewModels;
 using System;
 using System.IO;

@@ -1,6 +1,5 @@
 using SharedLib.Backend;
 using SharedLib.ViewModels;
-using SharedLib.Views;
 using System;
 using System.Linq;
 using System.Reflection;

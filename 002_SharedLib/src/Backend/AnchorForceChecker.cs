@@ -1,4 +1,3 @@
-using ObjectDataBase;
 using SharedLib.Statics;
 using System.Collections.Generic;
 using System.Linq;

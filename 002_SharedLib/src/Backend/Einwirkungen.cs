@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using SharedLib;
 using SharedLib.Actions;
-using SharedLib.LogIn.AuthenticationData;
 using SharedLib.SharedViews.CustomMessageBox;
 using SharedLib.Statics;
 using SharedLib.ViewModels;

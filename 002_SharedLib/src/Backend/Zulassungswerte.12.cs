@@ -1,4 +1,3 @@
-using SharedLib.Backend.Navigator;
 using SharedLib.Models;
 using SharedLib.Statics;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using SharedLib.Statics;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static SharedLib.Backend.BemessungHilf;
 
 namespace SharedLib.Backend
 {

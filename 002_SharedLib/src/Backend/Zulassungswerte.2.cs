@@ -1,9 +1,6 @@
 using Microsoft.Win32;
 using Newtonsoft.Json;
-using sharedLib;
 using SharedLib.Statics;
-using SharedLib.Locale;
-using SharedLib.Commands;
 using SharedLib.ViewModels;
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,6 @@
-using SharedLib.Anker;
-using SharedLib.Anker.ETA;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static DrLiPlateFEA.SqliteHandler;
 
 namespace SharedLib.Backend
 {

@@ -2,7 +2,6 @@ using SharedLib.Backend;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System;
-using Zulassung;
 
 namespace SharedLib.Backend
 {

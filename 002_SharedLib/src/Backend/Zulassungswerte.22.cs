@@ -1,4 +1,3 @@
-using SharedLib.Reports;
 using SharedLib.Statics;
 using System;
 using System.Linq;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows;
-using static SharedLib_CalC.Connection;
 using static System.Net.Mime.MediaTypeNames;
 
 namespace SharedLib.Backend

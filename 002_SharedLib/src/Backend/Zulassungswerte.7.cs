@@ -1,12 +1,6 @@
-using SharedLib.Backend.Anchor;
-using SharedLib.Backend.CalcLogic;
-using SharedLib.Backend.ElementsToCheck;
-using SharedLib.Backend.Input;
-using SharedLib.Backend.Output;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using static SharedLib.Backend.CalcLogic.Calculation;
 
 namespace SharedLib.Backend
 {

@@ -1,5 +1,4 @@
 using System;
-using Normen;
 using System.Collections.Generic;
 using static System.Math;
 using System.Windows.Controls;

@@ -1,7 +1,4 @@
 using SharedLib.Statics;
-using SharedLib.UI.UIControls;
-using SharedLib.UI.ViewModel;
-using SharedLib.UI.ViewModel.Classes;
 
 namespace SharedLib.Backend
 {

@@ -5,8 +5,6 @@ using System.Windows;
 
 using SharedLib.Models;
 using SharedLib.ViewModels;
-using SharedLib.Output;
-using SharedLib.Einwirkungen;
 
 namespace SharedLib.Calculation
 {

@@ -1,10 +1,6 @@
 using Microsoft.Office.Interop.Excel;
 using Newtonsoft.Json;
-using SharedLib.Configuration;
-using SharedLib.Data;
 using SharedLib.Models;
-using SharedLib.Services;
-using SHE;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -13,7 +9,6 @@ using System.Net.Http;
 using System.Windows;
 using System.Windows.Media.TextFormatting;
 using System.Xml.Linq;
-using TEN;
 
 namespace SharedLib.Calculation
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using DrLiPlateFEA;
 using SharedLib.Backend;
 using SharedLib.Models;
 using SharedLib.SharedViews.CustomMessageBox;

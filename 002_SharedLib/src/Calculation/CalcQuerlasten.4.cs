@@ -1,13 +1,10 @@
 using SharedLib.Backend;
-using SharedLib.Calculation.GLobal_Classes;
 using SharedLib.Models;
 using SharedLib.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using static SharedLib.Calculation.Helpers_Methods;
-using static SharedLib.Calculation.Helpers_Methods_Global;
 
 namespace SharedLib.Calculation
 {

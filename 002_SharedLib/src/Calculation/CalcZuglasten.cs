@@ -1,6 +1,5 @@
 using SharedLib.Backend;
 using SharedLib.Models;
-using SharedLib.SharedModels;
 using SharedLib.SharedViews.CustomMessageBox;
 using SharedLib.ViewModels;
 using System;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using SharedLib.Backend;
-using SharedLib.Calculation.p6223;
 using SharedLib.ViewModels;
 using SharedLib.Statics;
 using System.Windows.Markup;

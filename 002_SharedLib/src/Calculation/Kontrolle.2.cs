@@ -1,8 +1,6 @@
 using Newtonsoft.Json;
 using MessageBox = System.Windows.MessageBox;
 using SharedLib.Backend;
-using SharedLib.Helpers;
-using SharedLib.pages.controls;
 using SharedLib.Models;
 using SharedLib.ViewModels;
 using System;

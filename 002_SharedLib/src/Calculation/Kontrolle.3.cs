@@ -1,5 +1,4 @@
-using DrLiPlateFEA;
-using MigraDoc.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Shapes;
 
 using System;
 using System.Collections.Generic;

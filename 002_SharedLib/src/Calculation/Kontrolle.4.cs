@@ -4,24 +4,13 @@ using System.Windows;
 using System;
 using SharedLib.Backend;
 using SharedLib.ViewModels;
-using SharedLib.WPF.Views;
 using SharedLib.Models;
-using SharedLib.Fachwerk;
-using SharedLib.Services;
-using SharedLib.Util;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Xceed.Wpf.Toolkit;
-using SharedLib.Printview;
 using Window = System.Windows.Window;
 using Color = System.Windows.Media.Color;
 using TextBox = System.Windows.Controls.TextBox;
 using System.Windows.Documents;
-using SharedLib.Printview.Abschnitt;
-using SharedLib.Fachwerk.Testfaelle;
-using SharedLib.Backend.Interface;
-using SharedLib.Backend.Excel;
-using SharedLib.WPF.Printview;
 using Point = System.Windows.Point;
 
 namespace SharedLib.Calculation

@@ -4,17 +4,7 @@ using Newtonsoft.Json;
 using SharedLib.Backend;
 using SharedLib.Models;
 using SharedLib.ViewModels;
-using SharedLib.Zulassungen.Beton.Duebel;
-using SharedLib.Zulassungen.Beton.Epcos;
-using SharedLib.Zulassungen.Stahl.Tremca;
-using SHE;
-using TEN;
-using static SharedLib.Backend.MCadLib;
-using static SharedLib.BoxStat;
-using static SharedLib.Koordinaten;
 
-using static SharedLib.Utilities;
-using SharedLib.Backend.CalcEngine;
 
 namespace SharedLib.Calculation
 {

@@ -1,8 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using PdfSharp.Drawing;
-using SharedLib.Application;
+using PdfSharpCore.Drawing;
 using SharedLib.Backend;
 
 namespace SharedLib.Calculation;

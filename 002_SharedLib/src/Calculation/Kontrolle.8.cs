@@ -4,7 +4,7 @@ using System.Windows;
 using SharedLib.Models;
 using SharedLib.ViewModels;
 using Microsoft.Win32;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Tables;
 using Newtonsoft.Json;
 
 namespace SharedLib.Calculation

@@ -1,7 +1,4 @@
 using SharedLib.Backend;
-using SharedLib.Calculation.CalculationData;
-using SharedLib.Calculation.CalculationInputs;
-using SharedLib.Calculation.DataConvertions;
 using SharedLib.Models;
 using SharedLib.ViewModels;
 using System;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Data;
-using sharedMainWindow = SharedLib.LocatorService.LocatorService;
 
 namespace SharedLib.Converter
 {

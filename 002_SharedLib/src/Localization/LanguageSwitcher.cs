@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.Windows;
-using sharedMainWindow = SharedLib.LocatorService.LocatorService;
 
 namespace SharedLib.Localization
 {

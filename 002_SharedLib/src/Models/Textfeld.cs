@@ -1,13 +1,10 @@
-using DrLiPlateFEA;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Tables;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using SHE;
 using SharedLib.Actions;
 using SharedLib.Models;
 using SharedLib.ViewModels;
-using SharedLib.Views;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -21,11 +18,8 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Media3D;
-using Xceed.Wpf.Toolkit;
-using Frame = SHE.Frame;
 using MessageBox = System.Windows.MessageBox;
 using Point = System.Windows.Point;
-using SharedLib.Services;
 using SharedLib.Converter;
 
 namespace SharedLib.Models

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Media3D;
-using sharedMainWindow = SharedLib.LocatorService.LocatorService;
 
 namespace SharedLib.Models
 {

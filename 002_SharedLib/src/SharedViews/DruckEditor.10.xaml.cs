@@ -4,40 +4,25 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using SharedLib.Base;
 using SharedLib.Backend;
 using SharedLib.Models;
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
-using MigraDoc.Rendering.Printing;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
 using System.Windows.Documents;
-using Xceed.Wpf.Toolkit;
-using SHE.Database;
-using static SharedLib.Backend.Aid;
 using PdfiumViewer;
 using System.Runtime.InteropServices.ComTypes;
 using System.Management;
-using SHE.EGBUtilities.Models.Verbindung;
-using SHE.EGBUtilities.Models.Schweissung;
-using SharedLib.Backend.AutomatischeModelle;
 using Newtonsoft.Json;
-using TEN.Models.Material;
-using SharedLib.Enums;
-using SharedLib.SharedViews.Utilities;
 using SharedLib.ViewModels;
 using Microsoft.Win32;
 using System.Security.Cryptography;
 using System.IO.Compression;
-using PdfSharp.Internal;
-using SharedLib.ExportToOffice;
+using PdfSharpCore.Internal;
 using System.Printing;
 using System.Net.Http;
-using SharedLib.Components;
-using SharedLib.Models.Elridor;
-using SharedLib.Models.ConnectFX;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
 
 namespace SharedLib.SharedViews
 {
@@ -48,7 +33,7 @@ namespace SharedLib.SharedViews
     {
         #region Druck
 
-        public static void print232_OverviewShear_Dyna(MigraDoc.DocumentObjectModel.Document document)
+        public static void print232_OverviewShear_Dyna(MigraDocCore.DocumentObjectModel.Document document)
         {
             var docWibth = document.LastSection.PageSetup.PageWidth.Point
                 - document.LastSection.PageSetup.LeftMargin.Point - document.LastSection.PageSetup.RightMargin.Point;
@@ -88,7 +73,7 @@ namespace SharedLib.SharedViews
             printColum = printBolt232.AddColumn();
             printColum.Width = "5mm"; printColum.Format.Alignment = ParagraphAlignment.Right;
 
-            MigraDoc.DocumentObjectModel.Tables.Row printRow232 = printBolt232.AddRow();
+            MigraDocCore.DocumentObjectModel.Tables.Row printRow232 = printBolt232.AddRow();
             var print232Sentence = printRow232.Cells[0].AddParagraph();
             print232Sentence.AddText(PrintLanguage["Versagensart"].ToString());
             // Cells 1 to 4 are merged for the heading so it spans the spacer, the left side, the
@@ -349,7 +334,7 @@ namespace SharedLib.SharedViews
             #endregion 2.3.2 Querlastbeanspruchung
         }
 
-        public static void print241_OverviewInteraction(MigraDoc.DocumentObjectModel.Document document)
+        public static void print241_OverviewInteraction(MigraDocCore.DocumentObjectModel.Document document)
         {
             var docWibth = document.LastSection.PageSetup.PageWidth.Point - document.LastSection.PageSetup.LeftMargin.Point - document.LastSection.PageSetup.RightMargin.Point;
 
@@ -405,8 +390,8 @@ namespace SharedLib.SharedViews
             printColum = printBolt241Interaction.AddColumn();
             printColum.Width = "5mm"; printColum.Format.Alignment = ParagraphAlignment.Right;
 
-            MigraDoc.DocumentObjectModel.Tables.Row printRow241Interaction = printBolt241Interaction.AddRow();
-            printRow241Interaction.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            MigraDocCore.DocumentObjectModel.Tables.Row printRow241Interaction = printBolt241Interaction.AddRow();
+            printRow241Interaction.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             var printInteraction = printRow241Interaction.Cells[0].AddParagraph();
             printInteraction.AddText(PrintLanguage["Versagensart"].ToString());
             // The merge over cells 1 to 6 covers the zero-width column and the whole formula group
@@ -430,7 +415,7 @@ namespace SharedLib.SharedViews
             printInteraction.AddText(PrintLanguage["Auslastung"].ToString());
 
             printRow241Interaction = printBolt241Interaction.AddRow();
-            printRow241Interaction.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            printRow241Interaction.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             printInteraction = printRow241Interaction.Cells[0].AddParagraph();
             printInteraction.AddText(PrintLanguage["Stahlbruch_des_Befestigungselementes"].ToString());
             printInteraction = printRow241Interaction.Cells[2].AddParagraph();
@@ -501,7 +486,7 @@ namespace SharedLib.SharedViews
             }
 
             printRow241Interaction = printBolt241Interaction.AddRow();
-            printRow241Interaction.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            printRow241Interaction.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             printInteraction = printRow241Interaction.Cells[0].AddParagraph();
             printInteraction.AddText(PrintLanguage["Andere_Versagensarten_als_Stahlbruch"].ToString());
 

@@ -3,17 +3,15 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using SharedLib.ListenIOs;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp.Drawing;
-using PdfSharp.Pdf;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Drawing;
+using PdfSharpCore.Pdf;
 using SharedLib;
 using SharedLib.Backend;
 using SharedLib.Models;
-using SharedLib.SharedHandling;
-using VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment;
+using VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment;
 
 namespace SharedLib.SharedViews
 {
@@ -258,7 +256,7 @@ namespace SharedLib.SharedViews
             column.Format.Alignment = ParagraphAlignment.Right;
 
             Row row = table.AddRow();
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph paragraph = row.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Versagensart"].ToString());
             // The header merge covers cells 1 to 6, the full width of the interaction formula:
@@ -290,7 +288,7 @@ namespace SharedLib.SharedViews
             paragraph.AddText(PrintLanguage["Auslastung"].ToString());
 
             row = table.AddRow();
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             paragraph = row.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Stahlbruch_des_Befestigungselementes"].ToString());
             paragraph = row.Cells[2].AddParagraph();
@@ -357,7 +355,7 @@ namespace SharedLib.SharedViews
             }
 
             row = table.AddRow();
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             paragraph = row.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Andere_Versagensarten_als_Stahlbruch"].ToString());
             // The tension ratio for the non-steel failure modes is the largest of three tension

@@ -1,30 +1,14 @@
-using DraveRex.DGPasses;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using PdfSharp;
-using PdfSharp.Pdf;
-using PdfSharp.Scripting.Parser;
-using SharedLib.Application_Setup.Project_Directory;
+using PdfSharpCore;
+using PdfSharpCore.Pdf;
 using SharedLib.Backend;
-using SharedLib.BackendConverter;
-using SharedLib.BackendDataStorer;
-using SharedLib.CustomWindows;
-using SharedLib.Design_Systems.Backend.Analysis;
-using SharedLib.Design_Systems.SHEAnchorDatabase;
-using SharedLib.DTO.output_dta;
-using SharedLib.Export;
-using SharedLib.ObjectDesign;
-using SharedLib.SessionState.StateVars;
-using SharedLib.SharedViewModels;
 using SharedLib.SharedViews;
-using SharedLib.SoundDataService.Sound;
-using SharedLib.System_Info;
 using SharedLib.ViewModels;
-using SharedLib.Views;
 using System;
 using System.Globalization;
 using System.Net.Mail;
@@ -32,10 +16,7 @@ using System.Net.Mime;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
-using WpfMath;
 using static Microsoft.Office.Interop.Excel.Constants;
-using static SharedLib.Export.DataExporterEmail;
-using static SharedLib.Export.PdfDocument;
 
 namespace SharedLib.SharedViews
 {

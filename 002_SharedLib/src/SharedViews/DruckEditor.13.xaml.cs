@@ -9,17 +9,16 @@ using System.Windows.Controls.Primitives;
 using Microsoft.Win32;
 using Newtonsoft.Json.Serialization;
 using System.Windows.Media.Media3D;
-using Xceed.Wpf.Toolkit;
 using System.Windows.Forms;
 using Application = System.Windows.Application;
-using Paragraph = MigraDoc.DocumentObjectModel.Paragraph;
-using Image = MigraDoc.DocumentObjectModel.Shapes.Image;
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
-using PdfSharp.Drawing.Layout;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using PdfSharp.Drawing;
+using Paragraph = MigraDocCore.DocumentObjectModel.Paragraph;
+using Image = MigraDocCore.DocumentObjectModel.Shapes.Image;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Drawing.Layout;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using PdfSharpCore.Drawing;
 using System.Drawing.Printing;
 
 namespace SharedLib.SharedViews
@@ -93,7 +92,7 @@ namespace SharedLib.SharedViews
                 p.HeightRule = RowHeightRule.Exactly;
 
                 p = table.AddRow();
-                p.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Top;
+                p.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
                 paragraph = p.Cells[0].AddParagraph();
                 paragraph.AddText(PrintLanguage["Einwirkungen"].ToString() + ":");
                 paragraph = p.Cells[1].AddParagraph();

@@ -1,15 +1,14 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using Newtonsoft.Json;
 using SharedLib.Backend;
 using SharedLib.ViewModels;
-using SharedLib.Views;
 using System;
 using System.Windows;
 using System.Windows.Markup;
-using VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment;
+using VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment;
 
 namespace SharedLib.SharedViews
 {
@@ -66,7 +65,7 @@ namespace SharedLib.SharedViews
             row.Height = "2mm";
             row.HeightRule = RowHeightRule.Exactly;
             row = table.AddRow();
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Top;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
             paragraph = row.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Einwirkungen"].ToString() + ":");
             paragraph = row.Cells[1].AddParagraph();
@@ -785,7 +784,7 @@ namespace SharedLib.SharedViews
             double col2Width = contentWidth - column.Width.Point;
             table.AddColumn(col2Width);
             Row row = table.AddRow();
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Top;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
 
             paragraph = row.Cells[0].AddParagraph();
             // Merging over both columns lets the overview picture use the full content width, even

@@ -1,14 +1,13 @@
 using Microsoft.Win32;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using PdfSharp.Pdf;
+using PdfSharpCore.Pdf;
 using SharedLib.Backend;
 using SharedLib.Models;
 using SharedLib.ViewModels;
-using ShapeSolver;
 using System;
 using System.IO;
 using System.Linq;
@@ -23,7 +22,6 @@ using System.Windows.Media.Media3D;
 using Drawing = System.Drawing;
 using Image = System.Windows.Controls.Image;
 using System.Linq.Expressions;
-using SharedLib.Backend.Datenstructur;
 using System.Runtime.InteropServices;
 
 namespace SharedLib.SharedViews

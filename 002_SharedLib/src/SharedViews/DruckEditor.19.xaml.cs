@@ -1,6 +1,6 @@
 namespace SharedLib.SharedViews
 {
-    using PdfSharp.Pdf.IO;
+    using PdfSharpCore.Pdf.IO;
     using SharedLib.Backend;
     using SharedLib.Models;
     using SharedLib.ViewModels;

@@ -1,4 +1,4 @@
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Tables;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,7 +18,7 @@ namespace SharedLib.SharedViews
         /// torsion table. rand picks the edge label. For fatigue, anteilBKB picks the share: 0 or 2
         /// print the c+ part, and any other value prints the c- part.
         /// </summary>
-        public static void print45_Betonkantenbruch(MigraDoc.DocumentObjectModel.Document document, List<Betonkantenbruch> betonkantenbruch, int rand, int anteilBKB = 0)
+        public static void print45_Betonkantenbruch(MigraDocCore.DocumentObjectModel.Document document, List<Betonkantenbruch> betonkantenbruch, int rand, int anteilBKB = 0)
         {
 
 
@@ -64,7 +64,7 @@ namespace SharedLib.SharedViews
 
             var col = table.AddColumn();
             col.Width = "1mm";
-            col.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+            col.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 
             // The data columns total 12 × 15 mm = 180 mm. Every data row writes into columns
             // starting at spalteID = 1. A row with more than 12 optional cells would therefore
@@ -73,7 +73,7 @@ namespace SharedLib.SharedViews
             {
                 col = table.AddColumn();
                 col.Width = "15mm";
-                col.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+                col.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
             }
             // The 181 mm width is set only so its point value can be read. It is then replaced by
             // breiteA4 minus that value, and the result is kept. Changing the 181 mm literal
@@ -92,7 +92,7 @@ namespace SharedLib.SharedViews
             var row2 = table.AddRow();
             row2.Cells[0].MergeRight = 13;
             row2.Height = "8mm";
-            row2.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row2.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
 
             var text2 = row2.Cells[0].AddParagraph();
 
@@ -409,7 +409,7 @@ namespace SharedLib.SharedViews
             test5.AddText(" · ");
             // Tahoma is used so the root sign renders. The square root is drawn as the "√" glyph
             // followed by overline ("ueberstrich") characters over each character of the radicand.
-            MigraDoc.DocumentObjectModel.Font fontTahoma = new MigraDoc.DocumentObjectModel.Font("Tahoma");
+            MigraDocCore.DocumentObjectModel.Font fontTahoma = new MigraDocCore.DocumentObjectModel.Font("Tahoma");
 
             test5.AddFormattedText("√", fontTahoma);
             test5.AddFormattedText("͞", "ueberstrich");
@@ -509,7 +509,7 @@ namespace SharedLib.SharedViews
             test6.AddFormattedText("a", "symboltief");
             test6.AddFormattedText(",V" + unten, "tief");
             test6.AddText(" = ");
-            MigraDoc.DocumentObjectModel.Font fontTahoma2 = new MigraDoc.DocumentObjectModel.Font("Tahoma");
+            MigraDocCore.DocumentObjectModel.Font fontTahoma2 = new MigraDocCore.DocumentObjectModel.Font("Tahoma");
             test6.AddFormattedText("√", fontTahoma2);
             test6.AddFormattedText("͞", "ueberstrich");
             test6.AddText("1");

@@ -2,26 +2,24 @@ namespace SharedLib.SharedViews
 {
     using System;
     using System.Printing;
-    using Xceed.Wpf.Toolkit;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Documents;
     using System.Windows.Media;
     using System.Windows.Markup;
-    using MigraDoc.Rendering;
-    using MigraDoc.DocumentObjectModel.Tables;
-    using MigraDoc.DocumentObjectModel.Shapes;
-    using MigraDoc.DocumentObjectModel;
+    using MigraDocCore.Rendering;
+    using MigraDocCore.DocumentObjectModel.Tables;
+    using MigraDocCore.DocumentObjectModel.Shapes;
+    using MigraDocCore.DocumentObjectModel;
     using SharedLib.Backend;
     using Newtonsoft.Json.Linq;
-    using static SharedLib.HttpRequest;
     using SharedLib.Statics;
-    using Table = MigraDoc.DocumentObjectModel.Tables.Table;
-    using Paragraph = MigraDoc.DocumentObjectModel.Paragraph;
-    using Section = MigraDoc.DocumentObjectModel.Section;
-    using Border = MigraDoc.DocumentObjectModel.Border;
-    using Colors = MigraDoc.DocumentObjectModel.Colors;
-    using VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment;
+    using Table = MigraDocCore.DocumentObjectModel.Tables.Table;
+    using Paragraph = MigraDocCore.DocumentObjectModel.Paragraph;
+    using Section = MigraDocCore.DocumentObjectModel.Section;
+    using Border = MigraDocCore.DocumentObjectModel.Border;
+    using Colors = MigraDocCore.DocumentObjectModel.Colors;
+    using VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment;
 
     /// <summary>
     /// Interaction logic for DruckEditor.xaml
@@ -113,7 +111,7 @@ namespace SharedLib.SharedViews
             }
 
             Row row = table.AddRow();
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
 
             Paragraph paragraph = row.Cells[0].AddParagraph();
             // The logo is embedded as a base64 string so the document does not depend on the file
@@ -138,7 +136,7 @@ namespace SharedLib.SharedViews
             // MergeRight = 2 makes the separator cell span all three columns; the 2pt font keeps
             // the row close to its 2mm height so only the top border line shows.
             row.Cells[0].MergeRight = 2;
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             paragraph = row.Cells[0].AddParagraph();
             paragraph.Format.Borders.Top = new Border() { Width = 0.25, Color = Colors.Black };
             paragraph.Format.Font.Size = 2;
@@ -248,7 +246,7 @@ namespace SharedLib.SharedViews
             // the first page as well.
             section.Headers.FirstPage.Add(table);
 
-            Table table2 = new MigraDoc.DocumentObjectModel.Tables.Table();
+            Table table2 = new MigraDocCore.DocumentObjectModel.Tables.Table();
             // The clone is taken before the product row is added, so only the primary header gets
             // the product line and the first-page table stays unchanged. The new Table created on
             // the line above is discarded.
@@ -293,14 +291,14 @@ namespace SharedLib.SharedViews
 
             Row row9 = table.AddRow();
             row9.Height = "2mm";
-            row9.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row9.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             paragraph = row9.Cells[0].AddParagraph();
             paragraph.Format.Borders.Bottom = new Border() { Width = 0.25, Color = Colors.Black };
             paragraph.Format.Font.Size = 2;
 
 
             Row row6 = table.AddRow();
-            row6.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row6.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             paragraph = row6.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Seite"].ToString() + " ");
             // "Page x / n" is printed only when numbering starts at 1; with any other start value
@@ -383,7 +381,7 @@ namespace SharedLib.SharedViews
             column.Format.Alignment = ParagraphAlignment.Right;
 
             Row row = table.AddRow();
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
 
             Paragraph paragraph = row.Cells[0].AddParagraph();
             string file = "../../Images/Logos/SELRANEX_Logo_ohneText.png";
@@ -420,7 +418,7 @@ namespace SharedLib.SharedViews
             row = table.AddRow();
             row.Height = "2mm";
             row.Cells[0].MergeRight = 2;
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             paragraph = row.Cells[0].AddParagraph();
             paragraph.Format.Borders.Top = new Border() { Width = 0.25, Color = Colors.Black };
             paragraph.Format.Font.Size = 2;
@@ -542,14 +540,14 @@ namespace SharedLib.SharedViews
             }
             Row row9 = table.AddRow();
             row9.Height = "2mm";
-            row9.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row9.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             paragraph = row9.Cells[0].AddParagraph();
             paragraph.Format.Borders.Bottom = new Border() { Width = 0.25, Color = Colors.Black };
             paragraph.Format.Font.Size = 2;
 
 
             Row row6 = table.AddRow();
-            row6.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row6.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             paragraph = row6.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Seite"].ToString() + " ");
             if (sharedMainWindow.mainViewModel.Seitennummer != 1)

@@ -8,9 +8,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using static SharedLib.Backend.Serializer;
-using static SharedLib.HilfsMethoden;
-using static SharedLib.Sonstiges;
 
 namespace SharedLib.SharedViews
 {

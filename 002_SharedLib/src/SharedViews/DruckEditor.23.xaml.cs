@@ -1,8 +1,7 @@
-using DrLiPlateFEA;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using System;
@@ -18,8 +17,8 @@ using SharedLib.ViewModels;
 using SharedLib.Backend;
 using SharedLib.Statics;
 using Color = System.Windows.Media.Color;
-using Colors = MigraDoc.DocumentObjectModel.Colors;
-using VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment;
+using Colors = MigraDocCore.DocumentObjectModel.Colors;
+using VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment;
 
 namespace SharedLib.SharedViews
 {
@@ -113,7 +112,7 @@ namespace SharedLib.SharedViews
 
             Row row = table.AddRow();
             row.Height = "17mm";
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Top;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
 
             Paragraph paragraph = row.Cells[0].AddParagraph();
             string file = ivm.SelectedAnchorType.Bild;
@@ -137,7 +136,7 @@ namespace SharedLib.SharedViews
             img.LockAspectRatio = true;
 
             paragraph = row.Cells[1].AddParagraph();
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             paragraph.Format.Font.Bold = true;
             // Row height is fixed at 17mm, so the text cell must fit within it; a long product
             // name wraps inside that height. This overrides the Top alignment set above because
@@ -171,7 +170,7 @@ namespace SharedLib.SharedViews
             // A thin spacer row spanning both columns; the bottom border of a 2pt paragraph draws
             // the separator line under the product block.
             row1.Cells[0].MergeRight = 1;
-            row1.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row1.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
 
             paragraph = row1.Cells[0].AddParagraph();
             paragraph.Format.Borders.Bottom = new Border { Width = 0.25, Color = Colors.Black };
@@ -664,7 +663,7 @@ namespace SharedLib.SharedViews
             {
                 paragraph.AddText(PrintLanguage["Die_Bemessung_ist_nur_unter_Beachtung_aller_Hinweise_in diesem Ausdruck_gueltig"].ToString());
             }
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
 
         }
 
@@ -879,7 +878,7 @@ namespace SharedLib.SharedViews
             {
                 paragraph.AddText(PrintLanguage["Die_Bemessung_ist_nur_unter_Beachtung_aller_Hinweise_in diesem Ausdruck_gueltig"].ToString());
             }
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
         }
 
         private static byte[] LoadImage(string name)

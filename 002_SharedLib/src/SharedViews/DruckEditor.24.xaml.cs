@@ -4,18 +4,18 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shapes;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using PdfSharp.Drawing;
-using PdfSharp.Pdf;
-using PdfSharp.Pdf.IO;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using PdfSharpCore.Drawing;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Pdf.IO;
 using SharedLib.Backend;
 using SharedLib.Models;
 using SharedLib.ViewModels;
-using Paragraph = MigraDoc.DocumentObjectModel.Paragraph;
+using Paragraph = MigraDocCore.DocumentObjectModel.Paragraph;
 using Shape = System.Windows.Shapes.Shape;
-using Table = MigraDoc.DocumentObjectModel.Tables.Table;
-using VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment;
+using Table = MigraDocCore.DocumentObjectModel.Tables.Table;
+using VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment;
 
 namespace SharedLib.SharedViews {
     /// <summary>
@@ -76,7 +76,7 @@ namespace SharedLib.SharedViews {
             var headingRow = table.AddRow();
             headingRow.Cells[0].MergeRight = 13;
             headingRow.Height = "8mm";
-            headingRow.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            headingRow.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             var paragraph2 = headingRow.Cells[0].AddParagraph();
             if (printingEinwirkung.SelectedEinwirkung.Id == 2)
                 paragraph2.AddText(PrintLanguage["Tragfaehigkeit_alle_Versagensarten_alle_Lastrichtungen"]
@@ -615,7 +615,7 @@ namespace SharedLib.SharedViews {
                             var rahmenHeight = 132d;
                             if (sharedMainWindow.mainViewModel.DuebelListe.Count() > 3)
                                 rahmenHeight = 96d + sharedMainWindow.mainViewModel.DuebelListe.Count() * 12d;
-                            row5.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                            row5.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
                             var paragraphDrawing = row5.Cells[currentIndex].AddParagraph();
                             var rahmenWidth = ((Unit)"30mm").Point;
                             var bild = paragraphDrawing.AddImage("base64:" +

@@ -1,25 +1,16 @@
-using DrLiPlateFEA;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using MigraDoc.Rendering.Printing;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using PdfSharp.Drawing;
-using PdfSharp.Pdf;
-using PdfSharp.Pdf.IO;
+using PdfSharpCore.Drawing;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Pdf.IO;
 using SharedLib.Backend;
-using SharedLib.Backend.Isolated;
-using SharedLib.Backend.MaterialBeton;
-using SharedLib.Backend.Utils;
-using SharedLib.SharedViews.HessenBilder;
-using SharedLib.SharedViews.RLTBilder;
-using SHE;
 using System.Windows;
 using System.Windows.Controls;
-using IndePendent = SharedLib.Backend.IndePendent;
-using VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment;
+using VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment;
 
 namespace SharedLib.SharedViews
 {
@@ -68,7 +59,7 @@ namespace SharedLib.SharedViews
             // MergeRight = 13 spans all fourteen columns, so heading and text use the full width.
             row.Cells[0].MergeRight = 13;
             row.Height = "8mm";
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph cell = row.Cells[0].AddParagraph();
             // Load cases 1 and 2 differ only in the annex cited; any Id other than 1, 2 or 3 cites
             // the chapter without an annex.

@@ -5,10 +5,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Media;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment;
 // Resharper disable InconsistentNaming
 namespace SharedLib.SharedViews
 {
@@ -75,7 +75,7 @@ namespace SharedLib.SharedViews
             // the full width.
             row.Cells[0].MergeRight = 13;
             row.Height = "8mm";
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph paragraph = row.Cells[0].AddParagraph();
             // The three headings differ only in the annex reference: C for seismic, D for fire,
             // and none for normal loading.
@@ -1140,7 +1140,7 @@ namespace SharedLib.SharedViews
                 {
                     newPersKpzA = 96 + sharedMainWindow.mainViewModel.DuebelListe.Count() * 12;
                 }
-                row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
                 paragraph = row.Cells[rCount].AddParagraph();
                 // This is 30 mm expressed in points (about 85). After subtracting 20, the width
                 // limit is about 65 points.

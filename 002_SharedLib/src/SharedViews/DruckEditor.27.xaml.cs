@@ -1,6 +1,6 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
 using SharedLib.Backend;
 using SharedLib.Models;
 using System;
@@ -75,7 +75,7 @@ namespace SharedLib.SharedViews
             // MergeRight = 13 spans columns 0 to 13, the full table width.
             KeepTogetherEnd3.Cells[0].MergeRight = 13;
             KeepTogetherEnd3.Height = "8mm";
-            KeepTogetherEnd3.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            KeepTogetherEnd3.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph paragraph = KeepTogetherEnd3.Cells[0].AddParagraph();
             // The standard reference in the headline depends on the action type: annex C for Id 1,
             // annex D for Id 2, the fatigue technical report for Id 3, and the plain clause
@@ -1116,13 +1116,13 @@ namespace SharedLib.SharedViews
                 // The picture width grows with the anchor count beyond 3: 96 + 12 per anchor. For
                 // example, 5 anchors give 156, and 3 or fewer give 132.
                 if (sharedMainWindow.mainViewModel.DuebelListe.Count() > 3) bildBreite = 96 + sharedMainWindow.mainViewModel.DuebelListe.Count() * 12;
-                row2.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                row2.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
                 //Abbild
                 paragraph = row2.Cells[colInRow].AddParagraph();
                 // PlatteHohe is 30 mm converted to points, about 85 pt. Minus 20 it caps the
                 // picture width for wide plates.
-                double PlatteHohe = ((MigraDoc.DocumentObjectModel.Unit)"30mm").Point;
-                MigraDoc.DocumentObjectModel.Shapes.Image image = paragraph.AddImage("base64:" + Convert.ToBase64String(getPictureFlaeche(0, val - 20, bildBreite, pathFlaechen, true)));
+                double PlatteHohe = ((MigraDocCore.DocumentObjectModel.Unit)"30mm").Point;
+                MigraDocCore.DocumentObjectModel.Shapes.Image image = paragraph.AddImage("base64:" + Convert.ToBase64String(getPictureFlaeche(0, val - 20, bildBreite, pathFlaechen, true)));
                 // The plate aspect ratio comes from the entered dimensions. The plate with Id
                 // 60000 is treated as square.
                 double PlatteVR = ivm.DimxText / ivm.DimyText;

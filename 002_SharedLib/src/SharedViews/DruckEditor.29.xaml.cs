@@ -1,18 +1,16 @@
-using DrLiPlateFEA;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp.Drawing;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Drawing;
 using SharedLib.Backend;
 using SharedLib.Models;
 using SharedLib.ViewModels;
-using SharedLib.Views;
 using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Table = MigraDoc.DocumentObjectModel.Tables.Table;
+using Table = MigraDocCore.DocumentObjectModel.Tables.Table;
 
 namespace SharedLib.SharedViews
 {
@@ -77,7 +75,7 @@ namespace SharedLib.SharedViews
             row.Cells[0].MergeRight = 13;
 
             row.Height = "8mm";
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph paragraph = row.Cells[0].AddParagraph();
             if (printingEinwirkung.SelectedEinwirkung.Id == 1)
             {
@@ -138,7 +136,7 @@ namespace SharedLib.SharedViews
             // This 2mm spacer row uses a fixed height so it does not grow to fit the font.
             row = table.AddRow();
             row.Height = "2mm";
-            row.HeightRule = MigraDoc.DocumentObjectModel.Tables.RowHeightRule.Exactly;
+            row.HeightRule = MigraDocCore.DocumentObjectModel.Tables.RowHeightRule.Exactly;
 
             // This is the header row of the summary. Cells are filled from column 1 onward, so
             // column 0 stays as the indent. The value row below must add cells under the same
@@ -326,7 +324,7 @@ namespace SharedLib.SharedViews
                 {
                     row2 = table2.AddRow();
                     row2.Height = "2mm";
-                    row2.HeightRule = MigraDoc.DocumentObjectModel.Tables.RowHeightRule.Exactly;
+                    row2.HeightRule = MigraDocCore.DocumentObjectModel.Tables.RowHeightRule.Exactly;
 
                     spalte = 0;
                     row2 = table2.AddRow();

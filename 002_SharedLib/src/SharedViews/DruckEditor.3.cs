@@ -12,25 +12,21 @@ using System.Xaml;
 using Microsoft.Win32;
 using System.Net.Sockets;
 using System.Windows.Threading;
-using SharedLib.SharedClasses;
 using SharedLib.Models;
 using SharedLib.ViewModels;
-using static SharedLib.SharedClasses.SharedFunctions;
-using static SharedLib.SharedClasses.Language;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.Rendering;
-using MigraDoc.Rendering.Printing;
-using PdfSharp.Charting;
-using PdfSharp.Drawing;
-using PdfSharp.Pdf;
-using Document = MigraDoc.DocumentObjectModel.Document;
-using Section = MigraDoc.DocumentObjectModel.Section;
-using Font = MigraDoc.DocumentObjectModel.Font;
-using VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Charting;
+using PdfSharpCore.Drawing;
+using PdfSharpCore.Pdf;
+using Document = MigraDocCore.DocumentObjectModel.Document;
+using Section = MigraDocCore.DocumentObjectModel.Section;
+using Font = MigraDocCore.DocumentObjectModel.Font;
+using VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment;
 using SharedLib.Backend;
-using PdfSharp.Pdf.IO;
+using PdfSharpCore.Pdf.IO;
 
 namespace SharedLib.SharedViews
 {
@@ -110,7 +106,7 @@ namespace SharedLib.SharedViews
             // rows run across all 14 columns.
             titleRow.Cells[0].MergeRight = 13; // 12 + 1
             titleRow.Height = "8mm";
-            titleRow.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            titleRow.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             paragraph = titleRow.Cells[0].AddParagraph();
 
             // The title names the code clause. Seismic adds Annex C, fire adds Annex D, and
@@ -1616,7 +1612,7 @@ namespace SharedLib.SharedViews
                     height = 96 + sharedMainWindow.mainViewModel.DuebelListe.Count() * 12;
                 }
 
-                row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
                 paragraph = row.Cells[rowtemp].AddParagraph();
 
                 // 30 mm converted to points (about 85), used as the width limit of the placed

@@ -1,8 +1,7 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using Newtonsoft.Json;
 using SharedLib.Backend;
-using SharedLib.Controls;
 using System;
 using System.Linq;
 using System.Windows;

@@ -1,19 +1,15 @@
 using Microsoft.Win32;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Shapes.Charts;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Shapes.Charts;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using Newtonsoft.Json.Linq;
-using PdfSharp.Drawing.Layout;
+using PdfSharpCore.Drawing.Layout;
 using PdfiumViewer;
 using SharedLib;
 using SharedLib.Backend;
 using SharedLib.Models;
-using SharedLib.Properties.Languages;
-using SharedLib.Services;
-using SharedLib.SharedClasses;
-using SharedLib.SharedClasses.HilfsClasses;
 using SharedLib.SharedViews;
 using SharedLib.ViewModels;
 using System;
@@ -97,7 +93,7 @@ namespace SharedLib.SharedViews
             // use the full width.
             row.Cells[0].MergeRight = 13;
             row.Height = "8mm";
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph paragraph = row.Cells[0].AddParagraph();
             paragraph.Format.Font.Bold = true;
             if (printingEinwirkung.SelectedEinwirkung.Id == 1)
@@ -1002,10 +998,10 @@ namespace SharedLib.SharedViews
                 rigY = 132;
                 if (sharedMainWindow.mainViewModel.DuebelListe.Count() > 3)
                     rigY = 96 + (sharedMainWindow.mainViewModel.DuebelListe.Count() * 12);
-                row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
                 paragraph = row.Cells[ys].AddParagraph();
-                var cellWidth = ((MigraDoc.DocumentObjectModel.Unit)"30mm").Point;
-                MigraDoc.DocumentObjectModel.Shapes.Image m1;
+                var cellWidth = ((MigraDocCore.DocumentObjectModel.Unit)"30mm").Point;
+                MigraDocCore.DocumentObjectModel.Shapes.Image m1;
                 // The image is drawn at the width of the last column minus 20 and at height rigY,
                 // then embedded as base64 data.
                 m1 = paragraph.AddImage("base64:" + Convert.ToBase64String(getPictureFlaeche(0, grossColumnWidth - 20, rigY, figures, true)));

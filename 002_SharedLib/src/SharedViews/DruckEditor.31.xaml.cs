@@ -1,14 +1,14 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using System;
 using System.Collections.Generic;
 using SharedLib.Models;
 using SharedLib.Backend;
 using System.Linq;
 using System.Windows;
-using Image = MigraDoc.DocumentObjectModel.Shapes.Image;
-using Font = MigraDoc.DocumentObjectModel.Font;
-using VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment;
+using Image = MigraDocCore.DocumentObjectModel.Shapes.Image;
+using Font = MigraDocCore.DocumentObjectModel.Font;
+using VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment;
 
 
 
@@ -86,7 +86,7 @@ namespace SharedLib.SharedViews
             // MergeRight = 13 spans the heading from the spacer cell across all 14 columns.
             row.Cells[0].MergeRight = 13;
             row.Height = "8mm";
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph paragraph = row.Cells[0].AddParagraph();
 
             if (!einzelduebel)
@@ -1190,11 +1190,11 @@ namespace SharedLib.SharedViews
                         {
                             rcMax = 96 + sharedMainWindow.mainViewModel.DuebelListe.Count() * 12;
                         }
-                        shadowRow10.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                        shadowRow10.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
                         paragraph = shadowRow10.Cells[x1].AddParagraph();
 
 
-                        double width1 = ((MigraDoc.DocumentObjectModel.Unit)"30mm").Point;
+                        double width1 = ((MigraDocCore.DocumentObjectModel.Unit)"30mm").Point;
                         // The picture is made at the width of the last column minus 20 and
                         // embedded as base64, so no file is needed at print time.
                         Image image1 = paragraph.AddImage("base64:" + Convert.ToBase64String(getPictureFlaeche(0, width - 20, rcMax, betonausbruch[i2].PathFlaechen, false)));

@@ -2,10 +2,9 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Markup;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using SharedLib.Models;
-using SharedLib.Utilities;
 using SharedLib.Backend;
 
 namespace SharedLib.SharedViews
@@ -67,7 +66,7 @@ namespace SharedLib.SharedViews
             // MergeRight 13 spans all 14 columns, so the text runs across the whole table.
             row.Cells[0].MergeRight = 13;
             row.Height = "8mm";
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph pSpalten = row.Cells[0].AddParagraph();
             // The clause cited depends on the load case: Annex C for case 1, Annex D for case 2,
             // and for case 3 either table 2.2 or section 2.3 of the technical report depending on

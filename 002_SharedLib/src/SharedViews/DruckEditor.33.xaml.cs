@@ -1,28 +1,17 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using SharedLib.Backend;
-using SharedLib.BFP;
-using SharedLib.BzT;
-using SharedLib.Contracts;
 using SharedLib.Models;
-using SharedLib.Segmented;
-using SharedLib.SharedModels;
 using SharedLib.SharedViews;
-using SharedLib.StahlbetonFibel;
-using SharedLib.WPF;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Interop;
 using System.Windows.Media;
-using static SharedLib.Contracts.Reinforcement;
-using static SharedLib.Contracts.Utilities;
-using static SharedLib.Contracts.Vector3Double;
-using static SharedLib.Druck.Document;
-using VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment;
+using VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment;
 
 
 namespace SharedLib.SharedViews
@@ -94,7 +83,7 @@ namespace SharedLib.SharedViews
             Row row = table.AddRow();
             row.Cells[0].MergeRight = 13;
             row.Height = "8mm";
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph cell = row.Cells[0].AddParagraph();
             cell.Format.Font.Bold = true;
             if (printingEinwirkung.SelectedEinwirkung.Id == 1)           // 1 - Erdbeben
@@ -1301,7 +1290,7 @@ namespace SharedLib.SharedViews
                 {
                     h = 96 + sharedMainWindow.mainViewModel.DuebelListe.Count() * 12;
                 }
-                row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
                 cell = row.Cells[n].AddParagraph();
                 double width2 = ((Unit)"30mm").Point;
                 Image image = cell.AddImage("base64:" + Convert.ToBase64String(getPictureFlaeche(0, newWidth - 20, h, l_PathStruct, true)));

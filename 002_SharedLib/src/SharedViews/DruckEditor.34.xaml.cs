@@ -1,9 +1,7 @@
 using SharedLib.Backend;
-using SharedLib.Services;
-using Xceed.Wpf.Toolkit;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -13,7 +11,7 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using SharedLib.Models;
-using MigraDoc.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Shapes;
 
 namespace SharedLib.SharedViews
 {
@@ -59,7 +57,7 @@ namespace SharedLib.SharedViews
             // MergeRight = 13 makes the title span all fourteen columns.
             row2.Cells[0].MergeRight = 13;
             row2.Height = "8mm";
-            row2.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row2.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             var paragraph = row2.Cells[0].AddParagraph();
 
             // Property_fatigueBemI chooses the Table 2.2 check, which has a finite cycle count and
@@ -1274,7 +1272,7 @@ namespace SharedLib.SharedViews
                         // to three anchors the height stays at 132 pt.
                         zHoehe = 96.0 + sharedMainWindow.mainViewModel.DuebelListe.Count() * 12;
                     }
-                    row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                    row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
                     paragraph4 = row.Cells[col].AddParagraph();
 
                     var widthInPoints = ((Unit)"30mm").Point;

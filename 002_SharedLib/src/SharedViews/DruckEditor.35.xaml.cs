@@ -4,21 +4,16 @@ using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Controls;
 using SharedLib.ViewModels;
-using SharedLib.Commands;
 using SharedLib.SharedViews;
 using SharedLib.Backend;
 using System.Windows.Documents;
 using System.Collections.ObjectModel;
 using SharedLib.Models;
 using System.Windows.Controls.Primitives;
-using MigraDoc.DocumentObjectModel.Shapes;
-using SharedLib.Models.SetzungsSteifeModels;
-using SharedLib.Models.NachgiebigkeitModels;
-using SharedLib.Services;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using PdfSharp.Pdf;
-using SharedLib.ViewModels.Translate;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using PdfSharpCore.Pdf;
 
 namespace SharedLib.SharedViews
 {
@@ -37,7 +32,7 @@ namespace SharedLib.SharedViews
         /// seismic terms ",eq" and Id 2 adds the fire terms ",fi". Any other Id prints the plain
         /// design check.
         /// </summary>
-        public static void print311_StahlversagenZug(MigraDoc.DocumentObjectModel.Document document)
+        public static void print311_StahlversagenZug(MigraDocCore.DocumentObjectModel.Document document)
         {
             //Seitenbreite
             double page_width = document.LastSection.PageSetup.PageWidth.Point - document.LastSection.PageSetup.LeftMargin.Point - document.LastSection.PageSetup.RightMargin.Point;
@@ -56,14 +51,14 @@ namespace SharedLib.SharedViews
             }
 
             //Tablle anlegen
-            MigraDoc.DocumentObjectModel.Tables.Table table1 = document.LastSection.AddTable();
+            MigraDocCore.DocumentObjectModel.Tables.Table table1 = document.LastSection.AddTable();
             table1.Borders.Visible = tableVisible;
             table1.TopPadding = 2;
             table1.BottomPadding = 2;
             table1.Format.Font.Size = 8;
 
             //Spalten anlegen
-            MigraDoc.DocumentObjectModel.Tables.Column columnFirst = table1.AddColumn();
+            MigraDocCore.DocumentObjectModel.Tables.Column columnFirst = table1.AddColumn();
             // The column width is used as a scratch unit converter. Setting it to 181mm turns the
             // remaining usable page width into points. 181mm is the 1mm spacer plus twelve 15mm
             // columns. If the usable width is 190mm, the status column gets 9mm.
@@ -90,14 +85,14 @@ namespace SharedLib.SharedViews
             columnFirst = table1.AddColumn(statusWidth);
 
             //Überschriftenzeile & Unterüberschrift
-            MigraDoc.DocumentObjectModel.Tables.Row row2 = table1.AddRow();
+            MigraDocCore.DocumentObjectModel.Tables.Row row2 = table1.AddRow();
             // MergeRight 13 joins cells 0 to 13, which is every column: the spacer, the twelve
             // data columns and the status column. If the column count changes, this value must
             // change with it.
             row2.Cells[0].MergeRight = 13;
             row2.Height = "8mm";
-            row2.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
-            MigraDoc.DocumentObjectModel.Paragraph paragraph = row2.Cells[0].AddParagraph();
+            row2.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            MigraDocCore.DocumentObjectModel.Paragraph paragraph = row2.Cells[0].AddParagraph();
             if (printingEinwirkung.SelectedEinwirkung.Id == 1)
             {
                 paragraph.AddText($"{PrintLanguage["Stahlbruch_des_Befestigungselementes"]} ({PrintLanguage["EN1992_4_2018"]}, {PrintLanguage["Kapitel"]} 7.2.1.3 & {PrintLanguage["Anhang"]} C)");
@@ -113,7 +108,7 @@ namespace SharedLib.SharedViews
             paragraph.Format.Font.Bold = true;
 
             //Zeile 1
-            MigraDoc.DocumentObjectModel.Tables.Row row3 = table1.AddRow();
+            MigraDocCore.DocumentObjectModel.Tables.Row row3 = table1.AddRow();
             row3.Cells[0].MergeRight = 13;
             paragraph = row3.Cells[0].AddParagraph();
 
@@ -158,14 +153,14 @@ namespace SharedLib.SharedViews
             }
 
             //Zeile 2
-            MigraDoc.DocumentObjectModel.Tables.Row row4 = table1.AddRow();
+            MigraDocCore.DocumentObjectModel.Tables.Row row4 = table1.AddRow();
             // The fixed 2mm row is only a spacer between the formula and the table.
             row4.Height = "2mm";
             row4.HeightRule = RowHeightRule.Exactly;
 
             //Zeile 3
             int index = 1;
-            MigraDoc.DocumentObjectModel.Tables.Row row5 = table1.AddRow();
+            MigraDocCore.DocumentObjectModel.Tables.Row row5 = table1.AddRow();
 
             paragraph = row5.Cells[index].AddParagraph();
             row5.Cells[index].Borders.Bottom.Visible = true;
@@ -240,7 +235,7 @@ namespace SharedLib.SharedViews
             index = 1;
             // The values are written in exactly the same cell order as the headings in the row
             // above.
-            MigraDoc.DocumentObjectModel.Tables.Row row6 = table1.AddRow();
+            MigraDocCore.DocumentObjectModel.Tables.Row row6 = table1.AddRow();
 
             paragraph = row6.Cells[index].AddParagraph();
             index++;
@@ -308,9 +303,9 @@ namespace SharedLib.SharedViews
             //Bemessung pro Bolzen falls max. Zuglast gegeben ist
             if (sharedMainWindow.mainViewModel.DuebelListe.Count() > 1)
             {
-                MigraDoc.DocumentObjectModel.Tables.Row row = table1.AddRow();
+                MigraDocCore.DocumentObjectModel.Tables.Row row = table1.AddRow();
                 row.Cells[0].MergeRight = 13;
-                MigraDoc.DocumentObjectModel.Tables.Table table2 = row.Cells[0].Elements.AddTable();
+                MigraDocCore.DocumentObjectModel.Tables.Table table2 = row.Cells[0].Elements.AddTable();
 
                 //Spalten pro Tabelle
                 double countCoulms = (int)(page_width / sideWidth) - 1;
@@ -436,7 +431,7 @@ namespace SharedLib.SharedViews
         /// check, with ψC added to the formula. The seismic case shows the αeq,N,p derivation, and
         /// the fire case shows the reduction of NRk,p.
         /// </summary>
-        public static void print341_Herausziehen(MigraDoc.DocumentObjectModel.Document document)
+        public static void print341_Herausziehen(MigraDocCore.DocumentObjectModel.Document document)
         {
             //Seitenbreite
             double page_width = document.LastSection.PageSetup.PageWidth.Point - document.LastSection.PageSetup.LeftMargin.Point - document.LastSection.PageSetup.RightMargin.Point;
@@ -453,14 +448,14 @@ namespace SharedLib.SharedViews
             }
 
             //Tablle anlegen
-            MigraDoc.DocumentObjectModel.Tables.Table table1 = document.LastSection.AddTable();
+            MigraDocCore.DocumentObjectModel.Tables.Table table1 = document.LastSection.AddTable();
             table1.Borders.Visible = tableVisible;
             table1.TopPadding = 2;
             table1.BottomPadding = 2;
             table1.Format.Font.Size = 8;
 
             //Spalten anlegen
-            MigraDoc.DocumentObjectModel.Tables.Column columnFirst = table1.AddColumn();
+            MigraDocCore.DocumentObjectModel.Tables.Column columnFirst = table1.AddColumn();
             // This is the same width trick as in the steel check. The width is set to 181mm to get
             // the status column width, then to 15mm to get the per-anchor column width, and ends
             // at 1mm for the spacer.
@@ -481,17 +476,17 @@ namespace SharedLib.SharedViews
             columnFirst = table1.AddColumn(statusWidth);
 
             //Überschriftenzeile & Unterüberschrift
-            MigraDoc.DocumentObjectModel.Tables.Row row1 = table1.AddRow();
+            MigraDocCore.DocumentObjectModel.Tables.Row row1 = table1.AddRow();
             // This leading spacer separates the check from the one before it. This method keeps
             // its heading together from this row on.
             row1.Height = "2mm";
             row1.HeightRule = RowHeightRule.Exactly;
 
-            MigraDoc.DocumentObjectModel.Tables.Row row2 = table1.AddRow();
+            MigraDocCore.DocumentObjectModel.Tables.Row row2 = table1.AddRow();
             row2.Cells[0].MergeRight = 13;
             row2.Height = "8mm";
-            row2.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
-            MigraDoc.DocumentObjectModel.Paragraph paragraph = row2.Cells[0].AddParagraph();
+            row2.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            MigraDocCore.DocumentObjectModel.Paragraph paragraph = row2.Cells[0].AddParagraph();
             if (printingEinwirkung.SelectedEinwirkung.Id == 1)
             {
                 paragraph.AddText($"{PrintLanguage["Herausziehen_des_Befestigungselementes"]} ({PrintLanguage["EN1992_4_2018"]}, {PrintLanguage["Kapitel"]} 7.2.1.5 & {PrintLanguage["Anhang"]} C)");
@@ -507,7 +502,7 @@ namespace SharedLib.SharedViews
             paragraph.Format.Font.Bold = true;
 
             //Zeile 1
-            MigraDoc.DocumentObjectModel.Tables.Row row3 = table1.AddRow();
+            MigraDocCore.DocumentObjectModel.Tables.Row row3 = table1.AddRow();
             row3.Cells[0].MergeRight = 13;
             paragraph = row3.Cells[0].AddParagraph();
 
@@ -564,13 +559,13 @@ namespace SharedLib.SharedViews
             }
 
             //Zeile 2
-            MigraDoc.DocumentObjectModel.Tables.Row row4 = table1.AddRow();
+            MigraDocCore.DocumentObjectModel.Tables.Row row4 = table1.AddRow();
             row4.Height = "2mm";
             row4.HeightRule = RowHeightRule.Exactly;
 
             //Zeile 3
             int index = 1;
-            MigraDoc.DocumentObjectModel.Tables.Row row5 = table1.AddRow();
+            MigraDocCore.DocumentObjectModel.Tables.Row row5 = table1.AddRow();
 
             paragraph = row5.Cells[index].AddParagraph();
             row5.Cells[index].Borders.Bottom.Visible = true;
@@ -658,7 +653,7 @@ namespace SharedLib.SharedViews
 
             //Zeile 4
             index = 1;
-            MigraDoc.DocumentObjectModel.Tables.Row row6 = table1.AddRow();
+            MigraDocCore.DocumentObjectModel.Tables.Row row6 = table1.AddRow();
 
             paragraph = row6.Cells[index].AddParagraph();
             index++;
@@ -736,9 +731,9 @@ namespace SharedLib.SharedViews
             //Bemessung pro Bolzen falls max. Zuglast gegeben ist
             if (DuebelListeMitZug.Count() > 1)
             {
-                MigraDoc.DocumentObjectModel.Tables.Row row = table1.AddRow();
+                MigraDocCore.DocumentObjectModel.Tables.Row row = table1.AddRow();
                 row.Cells[0].MergeRight = 13;
-                MigraDoc.DocumentObjectModel.Tables.Table table2 = row.Cells[0].Elements.AddTable();
+                MigraDocCore.DocumentObjectModel.Tables.Table table2 = row.Cells[0].Elements.AddTable();
 
                 //Spalten pro Tabelle
                 double countCoulms = (int)(page_width / sideWidth) - 1;

@@ -5,10 +5,10 @@ using System.Management;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
 using SharedLib.Backend;
 using SharedLib.Models;
 using Xceed.Wpf.AvalonDock;
@@ -79,7 +79,7 @@ namespace SharedLib.SharedViews
             row = table.AddRow();
             row.Cells[0].MergeRight = 13;
             row.Height = "8mm";
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph paragraph = row.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Stahlbruch_des_Befestigungselementes"] + 
                               " (" + PrintLanguage["EOTA_TR061"] + " 2020" + 
@@ -288,7 +288,7 @@ namespace SharedLib.SharedViews
             row = table.AddRow();
             row.Cells[0].MergeRight = 13;
             row.Height = "8mm";
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph paragraph = row.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Stahlbruch_des_Befestigungselementes"] + 
                               " (" + PrintLanguage["EOTA_TR061"] + " 2020" + 

@@ -1,5 +1,5 @@
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;

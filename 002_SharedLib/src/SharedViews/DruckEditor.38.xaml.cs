@@ -1,9 +1,9 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp.Drawing;
-using PdfSharp.Pdf;
-using PdfSharp.Pdf.IO;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Drawing;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Pdf.IO;
 using SharedLib.Backend;
 using SharedLib.Models;
 using System;
@@ -11,7 +11,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using Point = System.Windows.Point;
-using VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment;
+using VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment;
 
 namespace SharedLib.SharedViews;
 

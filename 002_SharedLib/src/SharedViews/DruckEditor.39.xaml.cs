@@ -1,11 +1,11 @@
 using SharedLib.Backend;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
 using System;
 using System.Linq;
 using System.Windows;
-using VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment;
+using VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment;
 
 namespace SharedLib.SharedViews
 {
@@ -79,7 +79,7 @@ namespace SharedLib.SharedViews
             // MergeRight = 13 spans columns 0 to 13, which covers the whole 14-column row.
             row.Cells[0].MergeRight = 13;
             row.Height = "8mm";
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             paragraph = row.Cells[0].AddParagraph();
             paragraph.AddText(DruckEditor.PrintLanguage["Betonversagen"].ToString() + " (" + DruckEditor.PrintLanguage["EOTA_TR061"].ToString() + " 2020, " + DruckEditor.PrintLanguage["Tabelle"].ToString() + " 2.5)");
             paragraph.Format.Font.Bold = true;

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using SharedLib.Backend;
 using SharedLib.Models;
 
@@ -1178,7 +1178,7 @@ namespace SharedLib.SharedViews
                 Double width46 = Unit.Parse("30mm").Point;
                 // The image bytes are embedded through MigraDoc's "base64:" source prefix, so no
                 // temporary file is written.
-                MigraDoc.DocumentObjectModel.Shapes.Image picture46 = paragraph6b.AddImage("base64:" + Convert.ToBase64String(getPictureFlaeche(0, width33 - 20, WidthBild, PathGeometrieFlaeche, true)));
+                MigraDocCore.DocumentObjectModel.Shapes.Image picture46 = paragraph6b.AddImage("base64:" + Convert.ToBase64String(getPictureFlaeche(0, width33 - 20, WidthBild, PathGeometrieFlaeche, true)));
                 // The plate's x/y dimension ratio decides whether width or height limits the
                 // picture. Plate Id 60000 is treated as square.
                 Double picBemxy = ivm.DimxText / ivm.DimyText;

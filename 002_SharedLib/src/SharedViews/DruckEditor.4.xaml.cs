@@ -1,10 +1,10 @@
 using System;
 using System.Linq;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Shapes;
 using SharedLib.Backend;
-using Document = MigraDoc.DocumentObjectModel.Document;
+using Document = MigraDocCore.DocumentObjectModel.Document;
 
 namespace SharedLib.SharedViews
 {
@@ -151,7 +151,7 @@ namespace SharedLib.SharedViews
             // below the picture and can span it. In the other branch the two rows at 354 and 355
             // complete the five.
             dBezeordn.Cells[colind].MergeDown = sharedMainWindow.mainViewModel.DuebelListe.Count() + 5;
-            dBezeordn.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            dBezeordn.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             paragraph = dBezeordn.Cells[colind].AddParagraph();
 
             // Bookmark name includes the load case Id so each load case section gets its own

@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
 using System.Windows;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 
 namespace SharedLib.SharedViews
 {
@@ -13,19 +13,19 @@ namespace SharedLib.SharedViews
         /// is a narrow spacer, columns 1 to 4 hold label, symbol, "=" and value, column 5 holds the
         /// mounting picture merged down beside the value rows.
         /// </summary>
-        public static void print61_Montagedaten(MigraDoc.DocumentObjectModel.Document document)
+        public static void print61_Montagedaten(MigraDocCore.DocumentObjectModel.Document document)
         {
             // Usable text width in points; the last column gets whatever the fixed columns leave
             // over.
             double maxWidth = document.LastSection.PageSetup.PageWidth.Point - document.LastSection.PageSetup.LeftMargin.Point - document.LastSection.PageSetup.RightMargin.Point;
 
-            MigraDoc.DocumentObjectModel.Tables.Table table = document.LastSection.AddTable();
+            MigraDocCore.DocumentObjectModel.Tables.Table table = document.LastSection.AddTable();
             table.Borders.Visible = tableVisible;
             table.TopPadding = 2;
             table.BottomPadding = 2;
             table.Format.Font.Size = 8;
 
-            MigraDoc.DocumentObjectModel.Tables.Column Column1 = table.AddColumn();
+            MigraDocCore.DocumentObjectModel.Tables.Column Column1 = table.AddColumn();
             Column1.Width = "90mm";
             // restSpace is computed while the first column is still 90 mm, so the 90 mm are
             // subtracted here even though the column ends up 2 mm wide. The picture column is
@@ -33,28 +33,28 @@ namespace SharedLib.SharedViews
             // columns.
             var restSpace = maxWidth - Column1.Width.Point;
             Column1.Width = "2mm";
-            Column1.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+            Column1.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 
             Column1 = table.AddColumn();
             Column1.Width = "50mm";
-            Column1.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+            Column1.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 
             Column1 = table.AddColumn();
             Column1.Width = "10mm";
-            Column1.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+            Column1.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 
             Column1 = table.AddColumn();
             Column1.Width = "8mm";
-            Column1.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+            Column1.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 
             Column1 = table.AddColumn();
             Column1.Width = "20mm";
-            Column1.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+            Column1.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 
             // Width in points from the subtraction above; if the margins leave less than 90 mm,
             // this value becomes negative.
             Column1 = table.AddColumn(restSpace);
-            Column1.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+            Column1.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 
             Row row = table.AddRow();
             Paragraph par = row.Cells[1].AddParagraph();
@@ -70,7 +70,7 @@ namespace SharedLib.SharedViews
             // counter rest below tracks how many of those ten rows are still missing, so the merge
             // always has rows to cover.
             row.Cells[5].MergeDown = 10;
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             par = row.Cells[5].AddParagraph();
             string strFileName;
             // The picture number starts from the anchor type ID. For types 81000 and 82000 the
@@ -109,7 +109,7 @@ namespace SharedLib.SharedViews
             }
             // The picture is embedded as base64 data, so the PDF does not depend on the file path
             // at render time.
-            MigraDoc.DocumentObjectModel.Shapes.Image image = par.AddImage("base64:" + Convert.ToBase64String(LoadImage(strFileName)));
+            MigraDocCore.DocumentObjectModel.Shapes.Image image = par.AddImage("base64:" + Convert.ToBase64String(LoadImage(strFileName)));
             image.Width = 250;
             image.LockAspectRatio = true;
             // Ten rows follow under the merged picture cell; every optional row that is added

@@ -1,22 +1,19 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
-using PdfSharp.Pdf.Annotations;
-using PdfSharp.Pdf.Printing;
-using PdfSharp.Pdf.Security;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Pdf.Annotations;
+using PdfSharpCore.Pdf.Security;
 using SharedLib.Backend;
-using SharedLib.Extensions;
 using SharedLib.Models;
 using SharedLib.Statics;
-using SharedLib.Taskleisten.Allg;
 using SharedLib.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 
-using Point = System.Windows.Point; using MigraDoc.DocumentObjectModel.Shapes; using static SharedLib.Backend.Duebel_Elemente;
+using Point = System.Windows.Point; using MigraDocCore.DocumentObjectModel.Shapes;
 using System.Security.Principal;
 
 namespace SharedLib.SharedViews
@@ -80,7 +77,7 @@ namespace SharedLib.SharedViews
             zeile2.Cells[0].MergeRight = 3;
 
             zeile2.Height = "8mm";
-            zeile2.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            zeile2.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
 
             Paragraph paragraph = zeile2.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Ankerkoordinaten"].ToString());
@@ -101,7 +98,7 @@ namespace SharedLib.SharedViews
             column.Format.Alignment = ParagraphAlignment.Left;
 
             Row zeile1 = tableChapter1.AddRow();
-            zeile1.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            zeile1.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             paragraph = zeile1.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Ankerplatte"].ToString());
             paragraph.Format.Font.Bold = true;
@@ -163,7 +160,7 @@ namespace SharedLib.SharedViews
             // add. If a branch gains or loses a row, counter has to change with it, or the drawing
             // spans the wrong number of rows.
             zeile3.Cells[5].MergeDown = sharedMainWindow.mainViewModel.DuebelListe.Count() + counter;
-            zeile3.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            zeile3.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             paragraph = zeile3.Cells[5].AddParagraph();
             paragraph.Format.Alignment = ParagraphAlignment.Center;
             // The drawing is requested at this point, so it gets the budget minus only the header
@@ -223,7 +220,7 @@ namespace SharedLib.SharedViews
             {
                 zeile3 = sektion.AddRow();
                 zeile3.Cells[0].MergeRight = 3;
-                zeile3.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+                zeile3.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
                 tableChapter1 = zeile3.Cells[0].Elements.AddTable();
                 tableChapter1.Borders.Visible = tableVisible;
                 tableChapter1.TopPadding = 2;
@@ -249,7 +246,7 @@ namespace SharedLib.SharedViews
                 Row rowT = tableChapter1.AddRow();
                 rowT.Height = "8mm";
                 oben -= 22.6;
-                rowT.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                rowT.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
                 paragraph = rowT.Cells[0].AddParagraph();
                 // Profile series with no case here leave the title cell empty.
                 switch (ivm.SelectedProfilreihe.Id)
@@ -310,7 +307,7 @@ namespace SharedLib.SharedViews
                 paragraph.Format.Font.Bold = true;
 
                 rowT.Cells[1].MergeRight = 2;
-                rowT.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                rowT.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
                 paragraph = rowT.Cells[1].AddParagraph();
                 if (ivm.ProfilUserChecked)
                 {
@@ -455,7 +452,7 @@ namespace SharedLib.SharedViews
                 zeile3.Cells[0].MergeRight = 3;
                 zeile3.Height = "8mm";
                 oben -= 22.6;
-                zeile3.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                zeile3.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
                 paragraph = zeile3.Cells[0].AddParagraph();
                 paragraph.AddText(PrintLanguage["Koordinaten_Lastangriffspunkt"].ToString());
                 paragraph.Format.Font.Bold = true;
@@ -489,7 +486,7 @@ namespace SharedLib.SharedViews
             {
                 zeile3 = sektion.AddRow();
                 zeile3.Cells[0].MergeRight = 3;
-                zeile3.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+                zeile3.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
                 tableChapter1 = zeile3.Cells[0].Elements.AddTable();
                 tableChapter1.Borders.Visible = tableVisible;
                 tableChapter1.TopPadding = 2;
@@ -511,7 +508,7 @@ namespace SharedLib.SharedViews
                 Row rowT = tableChapter1.AddRow();
                 rowT.Cells[0].MergeRight = 2;
                 rowT.Height = "8mm";
-                rowT.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                rowT.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
                 paragraph = rowT.Cells[0].AddParagraph();
                 paragraph.AddText(PrintLanguage["Durchgangsloch_im_Anbauteil"].ToString());
                 paragraph.Format.Font.Bold = true;

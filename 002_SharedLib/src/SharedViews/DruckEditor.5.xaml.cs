@@ -5,19 +5,17 @@ using System.Windows.Controls;
 using SharedLib.Backend;
 using System.Windows.Markup;
 using Newtonsoft.Json.Linq;
-using PdfSharp.Pdf.IO;
-using SharedLib.UserHelp;
+using PdfSharpCore.Pdf.IO;
 using SharedLib.Models;
 using SharedLib.ViewModels;
 using System.Windows.Controls.Ribbon;
 using System.Windows.Forms;
-using Xceed.Wpf.Toolkit;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Shapes;
 using System.Drawing.Printing;
-using PdfSharp;
-using PdfSharp.Drawing;
+using PdfSharpCore;
+using PdfSharpCore.Drawing;
 using System.Windows.Interop;
 namespace SharedLib.SharedViews
 {
@@ -28,7 +26,7 @@ namespace SharedLib.SharedViews
     {
         #region Methoden für die Schnittkraefte
        //Schnittkraefte allgemein
-        public static void print212_Schnittkraefte_Dyna(MigraDoc.DocumentObjectModel.Document document, int lf = 0)
+        public static void print212_Schnittkraefte_Dyna(MigraDocCore.DocumentObjectModel.Document document, int lf = 0)
         {
             // Usable width between the page margins in points; the last column takes whatever the
             // fixed columns leave over.
@@ -110,7 +108,7 @@ namespace SharedLib.SharedViews
             }
             //Screenshot:
             zeile.Cells[8].MergeDown = sharedMainWindow.mainViewModel.DuebelListe.Count() + 5;
-            zeile.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            zeile.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
 
             cellinhalt = zeile.Cells[8].AddParagraph();
 
@@ -241,7 +239,7 @@ namespace SharedLib.SharedViews
         }
 
         //Schnittkraefte Dynamik Zug
-        public static void print2121_Schnittkraefte_DynaZug(MigraDoc.DocumentObjectModel.Document document)
+        public static void print2121_Schnittkraefte_DynaZug(MigraDocCore.DocumentObjectModel.Document document)
         {
             double tablewidth = document.LastSection.PageSetup.PageWidth.Point - document.LastSection.PageSetup.LeftMargin.Point - document.LastSection.PageSetup.RightMargin.Point;
             Table table = document.LastSection.AddTable();
@@ -372,7 +370,7 @@ namespace SharedLib.SharedViews
         }
 
         //Schnittkraefte Dynamik Querzug
-        public static void print2122_Schnittkraefte_DynaQuerzug(MigraDoc.DocumentObjectModel.Document document)
+        public static void print2122_Schnittkraefte_DynaQuerzug(MigraDocCore.DocumentObjectModel.Document document)
         {
             double tablewidth = document.LastSection.PageSetup.PageWidth.Point - document.LastSection.PageSetup.LeftMargin.Point - document.LastSection.PageSetup.RightMargin.Point;
             Table table = document.LastSection.AddTable();
@@ -529,7 +527,7 @@ namespace SharedLib.SharedViews
 
         }
 
-        public static void print9_Schnittkraefte_LF(MigraDoc.DocumentObjectModel.Document document)
+        public static void print9_Schnittkraefte_LF(MigraDocCore.DocumentObjectModel.Document document)
         {
             // The overview starts on a new page, under a bookmarked heading and a separate title
             // paragraph.

@@ -1,13 +1,9 @@
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel;
-using SharedLib.Backend.Lastpfade;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
 using SharedLib.Models;
 using System;
-using sharedDataStructure;
 using System.Linq;
 using SharedLib.Backend;
-using SharedLib.Enums;
-using ClassicVersion;
 
 namespace SharedLib.SharedViews
 {
@@ -71,7 +67,7 @@ namespace SharedLib.SharedViews
             // filler.
             titleRow.Cells[0].MergeRight = 13; //Die Zelle wird über die Spanne von 14 Spalten gemergt
             titleRow.Height = Unit.FromMillimeter(8);
-            titleRow.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            titleRow.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph paragraph = titleRow.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Abweichung_der_maxAnkerzugkraft"].ToString());
             paragraph.Format.Font.Bold = true;
@@ -213,7 +209,7 @@ namespace SharedLib.SharedViews
             Row titleRow = table.AddRow();
             titleRow.Cells[0].MergeRight = 13; //Die Zelle wird über die Spanne von 14 Spalten gemergt
             titleRow.Height = Unit.FromMillimeter(8);
-            titleRow.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            titleRow.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph paragraph = titleRow.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Abweichung_der_Ankerzugkraefte"].ToString());
             paragraph.Format.Font.Bold = true;
@@ -405,7 +401,7 @@ namespace SharedLib.SharedViews
             Row titleRow = table.AddRow();
             titleRow.Cells[0].MergeRight = 14; //Die Zelle wird über die Spanne von 15 Spalten gemergt
             titleRow.Height = Unit.FromMillimeter(8);
-            titleRow.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            titleRow.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph paragraph = titleRow.Cells[0].AddParagraph();
             // Action Id 1 cites Annex C and Id 2 cites Annex D. Any other Id cites only the
             // clause.

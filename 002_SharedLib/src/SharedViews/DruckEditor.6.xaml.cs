@@ -2,24 +2,17 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp;
-using PdfSharp.Pdf;
-using PdfSharp.Drawing;
-using SharedLib.Dictionaries;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Drawing;
 using SharedLib.Backend;
 using SharedLib.Models;
-using DrLiPlateFEA;
-using SHE;
-using SharedLib.ModelFile;
-using SharedLib.Classes;
 using SharedLib.ViewModels;
-using SharedLib.Services;
-using SharedLib.DataBase;
-using VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment;
+using VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment;
 
 
 
@@ -83,7 +76,7 @@ namespace SharedLib.SharedViews
             // It must change if the number of columns changes.
             row.Cells[0].MergeRight = 12;
             row.Height = "8mm";
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             paragraph = row.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Zuglasten"].ToString() + ":");
             paragraph.Format.Font.Bold = true;
@@ -309,7 +302,7 @@ namespace SharedLib.SharedViews
             Row row = table.AddRow();
             row.Cells[0].MergeRight = 12;
             row.Height = "8mm";
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph paragraph = row.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Querlasten"].ToString() + ": ");
             paragraph.Format.Font.Bold = true;

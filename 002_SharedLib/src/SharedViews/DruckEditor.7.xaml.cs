@@ -1,5 +1,5 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using SharedLib.Backend;
 using SharedLib.Models;
 using System;
@@ -14,7 +14,7 @@ namespace SharedLib.SharedViews
     /// </summary>
     public partial class DruckEditor : Window
     {     
-        public static void print45_Duebelkraefte(MigraDoc.DocumentObjectModel.Document document, FallBetonkantenbruch fallBetonkantenbruch)
+        public static void print45_Duebelkraefte(MigraDocCore.DocumentObjectModel.Document document, FallBetonkantenbruch fallBetonkantenbruch)
         {
             var pageWidth = document.LastSection.PageSetup.PageWidth.Point - document.LastSection.PageSetup.LeftMargin.Point - document.LastSection.PageSetup.RightMargin.Point;
 
@@ -111,7 +111,7 @@ namespace SharedLib.SharedViews
             }
 
 
-            header.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            header.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
 
             paragraph = header.Cells[4].AddParagraph();
             var image = paragraph.AddImage("base64:" + Convert.ToBase64String(getPictureBKB(0, tableWidth - 20, imageLines, fallBetonkantenbruch, "V")));
@@ -182,7 +182,7 @@ namespace SharedLib.SharedViews
             }
 
 
-            header2.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            header2.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
 
             paragraph = header2.Cells[4].AddParagraph();
             // "M" selects the sketch of the moment-only forces; the first sketch used "V" for the

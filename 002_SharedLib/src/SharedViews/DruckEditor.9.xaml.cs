@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using SharedLib.ViewModels;
 using SharedLib.Backend;
 
@@ -192,7 +192,7 @@ namespace SharedLib.SharedViews
             {
                 bildPlatzHoehe = ((Unit)"60mm").Point;
             }
-            row12.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row12.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             double bildPlatzBreite = ((Unit)"35mm").Point;
             if (sharedMainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2)
             {
@@ -225,7 +225,7 @@ namespace SharedLib.SharedViews
             // Second sketch block, mirroring cells 3 to 5 of direction 1.
             row12.Cells[8].MergeRight = 2;
             row12.Cells[8].MergeDown = 3;
-            row12.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row12.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             paragraph = row12.Cells[8].AddParagraph();
             paragraph.Format.Alignment = ParagraphAlignment.Center;
             image = paragraph.AddImage("base64:" + Convert.ToBase64String(getPictureBKBdyna(bildPlatzBreite, bildPlatzHoehe, rand, 2)));
@@ -258,7 +258,7 @@ namespace SharedLib.SharedViews
             // In direction 2 the c- row shows VAngndyn1, not VRdc3.
             paragraph.AddText("= " + VAngndyn1.ToString("0.000") + "  kN");
 
-            row20.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row20.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
 
 
             Row row21 = table.AddRow();
@@ -275,14 +275,14 @@ namespace SharedLib.SharedViews
             paragraph.AddFormattedText("Ed,cp", "tief");
             paragraph = row21.Cells[7].AddParagraph();
             paragraph.AddText("= " + VAngndyn2.ToString("0.000") + "  kN");
-            row21.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row21.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
 
 
 
             // The closing spacer row is the fourth row of the merged sketch blocks. Its height
             // comes from the direction-2 image, because image was reassigned, minus 40 points for
             // the load rows beside it.
-            table.AddRow().Height = (MigraDoc.DocumentObjectModel.Unit)(image.Height - 40);
+            table.AddRow().Height = (MigraDocCore.DocumentObjectModel.Unit)(image.Height - 40);
 
             // The rows are spacer, title, row11, row12, row20, row21 and closing spacer, so the
             // count is 7. KeepWith 4 keeps row11 on one page with the rows through the closing

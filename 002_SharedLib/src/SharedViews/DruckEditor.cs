@@ -1,4 +1,4 @@
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 using SharedLib.Backend;
 using System.Linq;
 using System.Windows;

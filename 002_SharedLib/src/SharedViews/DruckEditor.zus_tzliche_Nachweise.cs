@@ -1,13 +1,12 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using SharedLib.Backend;
 using SharedLib.Models;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
-using static SharedLib.sharedMethods;
-using VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment;
+using VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment;
 
 namespace SharedLib.SharedViews
 {
@@ -55,7 +54,7 @@ namespace SharedLib.SharedViews
             // Cell 0 spans all 14 columns so the heading runs across the full table width.
             row.Cells[0].MergeRight = 13;
             row.Height = "8mm";
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph cell = row.Cells[0].AddParagraph();
             // Einwirkung Id 1 and 2 add the standard's annex reference to the heading; any other
             // Id prints only the chapter.
@@ -120,7 +119,7 @@ namespace SharedLib.SharedViews
             row = table.AddRow();
             row.Cells[0].MergeRight = 13;
             row.Height = "8mm";
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph cell = row.Cells[0].AddParagraph();
             cell.AddText(PrintLanguage["Herausziehen_des_Befestigungselementes"].ToString() + " (" + PrintLanguage["EOTA_TR061"].ToString() + " 2020, " + PrintLanguage["Tabelle"].ToString() + " 2.2)");
             cell.Format.Font.Bold = true;
@@ -417,7 +416,7 @@ namespace SharedLib.SharedViews
             row = table.AddRow();
             row.Cells[0].MergeRight = 13;
             row.Height = "8mm";
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph cell = row.Cells[0].AddParagraph();
             cell.AddText(PrintLanguage["Herausziehen_des_Befestigungselementes"].ToString() + " (" + PrintLanguage["EOTA_TR061"].ToString() + " 2020, " + PrintLanguage["Kapitel"].ToString() + " 2.3)");
             cell.Format.Font.Bold = true;

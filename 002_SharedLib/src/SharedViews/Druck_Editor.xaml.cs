@@ -1,10 +1,9 @@
 using SharedLib.Backend;
 using SharedLib.Models;
 using SharedLib.ViewModels;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using Standardteil;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
 using System;
 using System.Collections.ObjectModel;
 using System.Data.Common;
@@ -20,13 +19,12 @@ using SharedLib;
 using WinForms = System.Windows.Forms;
 using Application = System.Windows.Application;
 using MessageBox = System.Windows.MessageBox;
-using Table = MigraDoc.DocumentObjectModel.Tables.Table;
-using Paragraph = MigraDoc.DocumentObjectModel.Paragraph;
-using Image = MigraDoc.DocumentObjectModel.Shapes.Image;
-using VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment;
-using MigraDoc.Rendering;
+using Table = MigraDocCore.DocumentObjectModel.Tables.Table;
+using Paragraph = MigraDocCore.DocumentObjectModel.Paragraph;
+using Image = MigraDocCore.DocumentObjectModel.Shapes.Image;
+using VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment;
+using MigraDocCore.Rendering;
 using System.Windows.Media.Imaging;
-using SharedLib.SharedViews.SharedViewHelper;
 
 namespace SharedLib.SharedViews
 {
@@ -164,7 +162,7 @@ namespace SharedLib.SharedViews
             // MergeRight 13 spans all 14 columns, so the heading is not cut by column borders.
             row.Cells[0].MergeRight = 13;
             row.Height = "8mm";
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph paragraph = row.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Spannungsnachweis"].ToString());
             paragraph.Format.Font.Bold = true;
@@ -316,7 +314,7 @@ namespace SharedLib.SharedViews
             Row row1 = table.AddRow();
             row1.Cells[0].MergeRight = 13;
             row1.Height = "8mm";
-            row1.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row1.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
 
             Paragraph paragraph = row1.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Abweichung_der_Gesamtzugkraft"].ToString());
@@ -479,7 +477,7 @@ namespace SharedLib.SharedViews
             Row row1 = table.AddRow();
             row1.Cells[0].MergeRight = 13;
             row1.Height = "8mm";
-            row1.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row1.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph paragraph = row1.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Abweichung_der_linearen_Zuglastverteilung"].ToString());
             paragraph.Format.Font.Bold = true;
@@ -618,7 +616,7 @@ namespace SharedLib.SharedViews
             row2.HeightRule = RowHeightRule.Exactly;
             Row row = table.AddRow();
             row.Height = "8mm";
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             // Column 0 is the indent, so the headings go into columns 1 and 2.
             Paragraph paragraph = row.Cells[1].AddParagraph();
             paragraph.AddText(PrintLanguage["Spannungsverteilung_in_der_Ankerplatte"].ToString());

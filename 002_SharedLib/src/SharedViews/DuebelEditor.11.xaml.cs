@@ -1,12 +1,6 @@
 using Newtonsoft.Json;
 using SharedLib.Backend;
-using SharedLib.Backend.BefestigungsArten;
-using SharedLib.Backend.Bemessungsobjekte;
-using SharedLib.Backend.Daten;
-using SharedLib.Backend.ParameterInput;
-using SharedLib.Backend.Resources;
 using SharedLib.ViewModels;
-using SharedLib.Views;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

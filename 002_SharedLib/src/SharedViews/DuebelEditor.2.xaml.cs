@@ -1,8 +1,6 @@
-using Drawing;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SharedLib.Backend.Editoren.Editor2D;
-using SharedLib.Backend.Kalkulationsprogramm;
 using System;
 using System.Windows;
 using System.Windows.Controls;

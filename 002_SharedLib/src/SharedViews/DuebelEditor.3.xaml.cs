@@ -11,9 +11,8 @@ using System.Windows.Media;
 using SharedLib.Backend;
 using SharedLib.Backend.Editoren.Editor2D;
 using SharedLib.ViewModels;
-using PdfSharp.Pdf;
-using PdfSharp.Drawing;
-using SharedLib.Windows;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Drawing;
 using System.Windows.Media.Media3D;
 
 

@@ -10,7 +10,6 @@ using System.Windows.Shapes;
 using SharedLib.ViewModels;
 using SharedLib.Backend;
 using SharedLib.Backend.Editoren.Editor2D;
-using SharedLib.Backend.Misc;
 
 namespace SharedLib.SharedViews
 {

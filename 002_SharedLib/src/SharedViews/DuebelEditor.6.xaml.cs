@@ -1,18 +1,11 @@
-using DrLiPlateFEA;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SharedLib;
 using SharedLib.Backend;
 using SharedLib.Backend.Editoren;
 using SharedLib.Backend.Editoren.Editor2D;
-using SharedLib.Backend.Grundwerte;
-using SharedLib.Backend.GUI_Commands;
-using SharedLib.Backend.Materialwerte;
 using SharedLib.Models;
 using SharedLib.ViewModels;
-using SharedLib.Views;
-using SharedLib.Views.GUI_Controls;
-using SharedLib.Views.PDF_View;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -27,10 +20,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Effects;
 using System.Windows.Shapes;
-using static SharedLib.Backend.GUI_Commands.StatusControl;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
-using static SharedLib.Backend.GUI_Commands.PDFDisplayOptionsControl;
-using SharedLib.Backend.Editoren.Editor3D;
 
 namespace SharedLib.SharedViews
 {

@@ -10,15 +10,12 @@ using System.Collections.ObjectModel;
 using Point = System.Windows.Point;
 using SharedLib.Models;
 using System.Text.RegularExpressions;
-using PdfSharp.Pdf;
-using PdfSharp.Pdf.IO;
-using static Xceed.Wpf.Toolkit.Calculator;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Pdf.IO;
 using System.Windows.Documents;
 using System.Windows.Ink;
 using System.Windows.Input;
-using TEN;
 using System.Windows.Controls.Primitives;
-using Dimension = SharedLib.Backend.Dimension;
 
 namespace SharedLib.SharedViews
 {

@@ -1,5 +1,3 @@
-using DrLiPlateFEA;
-using IOVarialbes;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -13,8 +11,6 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Shapes;
 using Xceed.Wpf.AvalonDock;
-using static SharedLib.Backend.DebugMessageBoxHandler;
-using static SharedLib.Backend.Editoren.Editor2D.Line2D;
 using Path = System.Windows.Shapes.Path;
 
 namespace SharedLib.SharedViews

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using SharedLib.Backend;
 using Einwirkungen = SharedLib.Backend.Einwirkungen;
 

@@ -1,6 +1,5 @@
 using SharedLib.Backend;
 using SharedLib.Statics;
-using SharedLib.Views;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

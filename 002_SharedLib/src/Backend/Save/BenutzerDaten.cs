@@ -1,4 +1,3 @@
-using SharedLib.UI.ViewModel;
 using System;
 using System.Collections.ObjectModel;
 using System.Threading;

@@ -1,5 +1,4 @@
 using SharedLib.ViewModels;
-using SharedLib.Views;
 using System;
 using System.Linq;
 using System.Windows;

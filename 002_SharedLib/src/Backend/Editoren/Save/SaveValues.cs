@@ -1,24 +1,13 @@
 using System;
 using System.Linq;
 using System.Collections.ObjectModel;
-using SHE;
-using DrLiPlateFEA;
 
 using SharedLib;
 using SharedLib.ViewModels;
 using SharedLib.Statics;
 using SharedLib.Actions;
 using System.Windows;
-using SharedLib.Backend.Berechnungen;
 using SharedLib.Models;
-using SharedLib.Views;
-using SharedLib.ViewModels.Abstandsmontage;
-using SharedLib.Backend.Egtsv3.classes;
-using SharedLib.Models.Abstandsmontage;
-using SharedLib.ViewModels.Rahmenlast;
-using SharedLib.Models.Rahmenlast;
-using SharedLib.Models.Duebelprogramm;
-using SharedLib.ViewModels.Duebelprogramm;
 
 namespace SharedLib.Backend.Editoren.Save
 {
