@@ -29,13 +29,6 @@ namespace AnchorDesign
     /// </summary>
     public partial class MainWindow : RibbonWindow, SharedLib.IMainWindow
     {
-        public MainWindow()
-        {
-            InitializeComponent();
-            var mainUserControl = new SharedLib.GUIShared.MainUserControl(this);
-            AnchorDesignGrid.Children.Add(mainUserControl);
-        }
-
         /// <summary>
         /// Resets the camera and clears CameraRotationZ, so panning goes back to moving along Y.
         /// </summary>

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using SharedLib.Statics.Enums;
+using static SharedLib.Statics.Enums;
 
 namespace SharedLib.Backend
 {

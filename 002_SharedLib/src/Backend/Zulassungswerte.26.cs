@@ -8,125 +8,8 @@ namespace SharedLib.Backend
     /// Holds the approval values of one anchor configuration; ToString turns them into a "name:
     /// value" listing, one line each.
     /// </summary>
-    public class Zulassungswerte
+    public partial class Zulassungswerte
     {
-        private int ankerListeId;
-        private int ankerMaterialId;
-        private int ankerFestigkeitId;
-        private int kopfformId;
-        private int ankerDimensionId;
-        private bool property_crackedConcrete;
-        private bool property_variableAnchorageDepth;
-        private bool property_gapFilling;
-        private bool property_fire;
-        private bool property_seismic;
-        private bool property_diameterC1;
-        private bool property_diameterC2;
-        private bool property_steelC1;
-        private bool property_steelC2;
-        private bool property_AMohneKonterungMoeglich;
-        private bool property_AMKonterungAmBetonMoeglich;
-        private bool property_OhneReinigung;
-        private bool property_Diamantbohren;
-        private bool property_Spalten2;
-        private bool property_100Jahre;
-        private bool property_tieferSetzen;
-        private double av_fckMin;
-        private double av_fckMax;
-        private double av_fckMaxInstall;
-        private int av_Autobohrer;
-        private int av_ReingungsMethode;
-        private int av_Montage;
-        private string av_Nummer;
-        private string av_EAD;
-        private int av_MGewinde;
-        private double av_dA_Anbauteil;
-        private double av_dA_Bohrloch;
-        private int av_d0;
-        private double av_hef;
-        private double av_hefMin;
-        private double av_hefMax;
-        private double av_h1;
-        private double av_h0;
-        private double av_hnom;
-        private double av_df;
-        private double av_df_vm;
-        private double av_df_dm;
-        private double av_Tinst;
-        private double av_tfixmin;
-        private double av_tsk;
-        private int av_SW;
-        // Achsabstände und Randabstände
-        private double av_hmin;
-        private double av_hmin_std;
-        private double av_hminR;
-        private double av_smin;
-        private double av_c;
-        private double av_cmin;
-        private double av_s;
-        private double av_hmin_red;
-        private double av_gammaInstN;
-        private double av_EModulStahl;
-        // Stahlversagen (Zug)
-        private double av_NRks;
-        private double av_gammaMsN;
-        /// <summary>
-        /// Indexed by the selected temperature range, so the list needs an entry at every index
-        /// that SelectedTempBereich can take.
-        /// </summary>
-        private List<double> av_NRkp_cr;
-        private List<double> av_NRkp_ucr;
-
-        private double av_powPsiC_cr;
-        private double av_powPsiC_ucr;
-
-        private double av_kcrN;   //gemittelter Faktor kcred.N
-        private double av_kucrN;  //gemittelter Faktor kucr,red.N
-
-        /// <summary>
-        /// Printed in full as indexed lines; it must not be null when ToString runs, since it is
-        /// counted without a null check.
-        /// </summary>
-        private List<double> av_psi0sus;
-        private double av_N0RkSp1_std;
-        private double av_N0RkSp2_std;
-        private double av_ccrSp1_std;
-        private double av_ccrSp2_std;
-        private double av_NRks_eq1;
-        private double av_gammaMsN_eq1;
-        private List<double> av_NRkp_eq1;
-        private double av_NRks_eq2;
-        private double av_gammaMsN_eq2;
-        private List<double> av_NRkp_eq2;
-        private double av_gammaInstV;
-        private double av_V0Rks;
-        private double av_gammaMsV;
-        private double av_k7;
-        private double av_M0Rks;
-        private double av_gammaMsM;
-        private double av_k8;
-        private double av_lf;
-        private double av_dnom;
-        private bool gapDefault;
-        /// <summary>
-        /// Read at indices 0 to 3 as R30, R60, R90 and R120, so a non-null list needs at least four
-        /// entries.
-        /// </summary>
-        private List<double> av_NRksfi;
-        private List<double> av_VRksfi;
-        private List<double> av_M0Rksfi;
-        /// <summary>
-        /// Printed in full like av_psi0sus, and likewise must not be null when ToString runs.
-        /// </summary>
-        private List<double> av_LTemp;
-        private List<double> av_KTemp;
-
-        /// <summary>
-        /// This property is printed in the listing; the private av_gammaInstV field is not read in
-        /// ToString.
-        /// </summary>
-        public double Av_gammaInstV { get; set; }
-
         /// <summary>
         /// A negative number marks a value as not given and its line is left out, e.g. av_hef = -1
         /// prints nothing while av_hef = 0 prints "av_hef: 0". Flags and some factors are always
@@ -246,8 +129,6 @@ namespace SharedLib.Backend
 
             // Stahlversagen (Querkraft)
             text += (av_V0Rks < 0) ? "" : ("av_V0Rks: " + av_V0Rks.ToString() + "\n");
-            // Reads the public property; a value set only through the private field would not show
-            // here.
             text += "av_gammaInstV: " + Av_gammaInstV.ToString() + "\n";
             text += (av_gammaMsV < 0) ? "" : ("av_gammaMsq: " + av_gammaMsV.ToString() + "\n");
             text += "av_k7: " + av_k7.ToString() + "\n";

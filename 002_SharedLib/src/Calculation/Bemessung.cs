@@ -127,7 +127,7 @@ namespace SharedLib.Calculation
 
             if (duebelnrN.Count > 2)
             {
-                linearitaetErfuellt = AnchorForceChecker.CheckAnchorsForPlaneOrLine(duebelnrN, 0.15);
+                linearitaetErfuellt = Utils.AnchorForceChecker.CheckAnchorsForPlaneOrLine(duebelnrN, 0.15);
             }
 
             return linearitaetErfuellt;

@@ -1,5 +1,4 @@
 using SharedLib.Backend;
-using SharedLib.Calculation.Bemessung;
 using SharedLib.Models;
 using SharedLib.Statics;
 using SharedLib.ViewModels;
@@ -14,16 +13,8 @@ namespace SharedLib.Calculation
     /// Kontrollfunktionen welche auf potentielle fehlerhafte Eingaben überprüfen.
     /// </summary>
     /// <remarks>Letzte syntaktische Prüfung der Benutzereingaben.</remarks>
-    public abstract class Kontrolle
+    public abstract partial class Kontrolle
     {
-        /// <summary>
-        /// Both fields are dereferenced by every check without a null test, so they must be
-        /// assigned before any check in this class runs; the checks also read the same data through
-        /// sharedMainWindow.mainViewModel and expect both paths to hold the same objects.
-        /// </summary>
-        private static MainViewModel mvm;
-        private static InputViewModel ivm;
-
         private static bool checkTempBereich()
         {
             bool passed = true;

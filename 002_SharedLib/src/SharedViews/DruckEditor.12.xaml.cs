@@ -29,18 +29,7 @@ namespace SharedLib.SharedViews
         // Public Member
         //-------------------------------------------------------------------
         public static ResourceDictionary PrintLanguage = new ResourceDictionary();
-        public static Einwirkungen printingEinwirkung = new Einwirkungen();
 
-        //-------------------------------------------------------------------
-        // Static Member
-        //-------------------------------------------------------------------
-        public static bool tableVisible;
-        /// <summary>
-        /// Every row reads from this view model, so it must be assigned before print01_EingabeWerte
-        /// runs.
-        /// </summary>
-        private static InputViewModel ivm;
-        
         //-------------------------------------------------------------------
         // Print-Functions
         //-------------------------------------------------------------------

@@ -15,8 +15,6 @@ namespace SharedLib.SharedViews
     /// </summary>
     public partial class DruckEditor : Window
     {
-        public static Backend.Einwirkungen printingEinwirkung;
-        static ViewModels.InputViewModel ivm;
         /// <summary>
         /// Renders the dynamic pry-out shear figure and returns it as PNG bytes. xx and yy are the
         /// target drawing width and height; the plate extent divided by one of them gives the scale

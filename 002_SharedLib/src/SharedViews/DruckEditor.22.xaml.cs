@@ -16,8 +16,6 @@ namespace SharedLib.SharedViews
     /// </summary>
     public partial class DruckEditor : Window
     {
-        static InputViewModel ivm;
-
         public static byte[] getPictureBKB(int lf, double xx, double yy, FallBetonkantenbruch fallBKB, string typ)
         {
             // For "V" the drawing uses the dowel group stored in the governing case. For any other

@@ -27,16 +27,6 @@ namespace SharedLib.SharedViews
     /// </summary>
     public partial class DruckEditor : Window
     {
-        public static System.Windows.ResourceDictionary PrintLanguage;
-        public static System.Windows.ResourceDictionary PrintLanguageFirma;
-        public static Backend.Einwirkungen printingEinwirkung;
-        public static bool tableVisible;
-        private static InputViewModel ivm;
-        private static int flagFehler;
-
-
-
-
         /// <summary>
         /// Builds a crosshair with a small circle at punkt, shifted by (xkoord, ykoord). The arms
         /// reach 5 and the circle radius is 1, both scaled by zoomFactor. Example: zoom 2 gives

@@ -19,11 +19,6 @@ namespace SharedLib.SharedViews
     /// </summary>
     public partial class DruckEditor : Window
     {
-        public static ResourceDictionary PrintLanguage = new ResourceDictionary();
-        public static Einwirkungen printingEinwirkung;
-        public static bool tableVisible;
-        private static InputViewModel ivm = new InputViewModel();
-
         public static void print411_StahlversagenQuerzug(Document document)
         {
             // Usable width between the margins, in points; it later sets the width of the last

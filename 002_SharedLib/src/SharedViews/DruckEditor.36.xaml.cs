@@ -19,10 +19,6 @@ namespace SharedLib.SharedViews
 {
     public partial class DruckEditor : Window
     {
-        public static ResourceDictionary PrintLanguage;
-        public static Einwirkungen printingEinwirkung;
-        public static bool tableVisible;
-
         /// <summary>
         /// Prints the check for an endless number of load cycles (TR061 section 2.3). Each anchor's
         /// ΔN_Ed,s, multiplied by ψ_FN when more than one anchor carries tension, is compared with

@@ -36,7 +36,6 @@ namespace SharedLib.SharedViews
     public partial class DruckEditor : Window
     {
         public static bool tableVisible = false;
-        public static bool testBild = false;
         public static double tfixminRedAlleLF = 0;
 
         #region Scaling Method Selection

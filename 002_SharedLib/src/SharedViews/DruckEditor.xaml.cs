@@ -35,10 +35,7 @@ namespace SharedLib.SharedViews {
     /// Interaktionslogik für DruckEditor.xaml
     /// </summary>
     public partial class DruckEditor : Window {
-        public static ResourceDictionary PrintLanguage;
         public static ResourceDictionary PrintLanguageFirma;
-
-        public static Einwirkungen printingEinwirkung;
 
         public static bool somethingToPrint;
         private static int maxLF;

@@ -16,7 +16,6 @@ using SharedLib.Backend.Save;
 using SharedLib.Localization;
 using SharedLib.Models;
 using SharedLib.Statics;
-using SharedLib.Statics.Enums;
 using SharedLib.Utils.Update;
 
 namespace SharedLib.ViewModels {
