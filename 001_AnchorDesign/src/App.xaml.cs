@@ -1,0 +1,23 @@
+using System.Windows;
+using SharedLib.Backend;
+
+namespace AnchorDesign
+{
+    /// <summary>
+    /// Start of the program. With "--server &lt;pipeName&gt; &lt;parentPid&gt;" (JobHandler starts the worker so)
+    /// it serves the parent's jobs over the pipe and ends; otherwise it opens the main window.
+    /// </summary>
+    public partial class App : Application
+    {
+        private void Application_Startup(object sender, StartupEventArgs e)
+        {
+            if (e.Args.Length == 3 && e.Args[0] == "--server")
+            {
+                ServerPipeline.Run(int.Parse(e.Args[2]));
+                Shutdown();
+                return;
+            }
+            new MainWindow().Show();
+        }
+    }
+}
