@@ -15,6 +15,7 @@ using SharedLib.Statics;
 using SharedLib.ViewModels;
 using Point = System.Windows.Point;
 using EebViewModel = SharedLib.ViewModels;
+using DrLiElastic;
 
 namespace SharedLib.Actions
 {

@@ -16,7 +16,6 @@ using System.Net.Mime;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
-using static Microsoft.Office.Interop.Excel.Constants;
 
 namespace SharedLib.SharedViews
 {
