@@ -1,0 +1,43 @@
+namespace SharedLib.Backend
+{
+    /// <summary>
+    /// Ein Loch der Ankerplatte: Lage (X, Y), Abmessungen des Lochs in der Ankerplatte (ApLoch) und der Lochform (LangLoch)
+    /// sowie die Achsindizes AchsX / AchsY, über die das Loch den Achsabständen sx / sy zugeordnet ist.
+    /// </summary>
+    public class Loch
+    {
+        public LochDim ApLoch { get; set; }
+        public LochDim LangLoch { get; set; }
+        public LochDim ZusatzLoch { get; set; }
+        public double X { get; set; }
+        public double Y { get; set; }
+        public int AchsX { get; set; }
+        public int AchsY { get; set; }
+
+        public Loch(LochDim apLoch, LochDim langLoch, LochDim zusatzLoch, double x, double y, int achsY = 0, int achsX = 0)
+        {
+            ApLoch = apLoch;
+            LangLoch = langLoch;
+            ZusatzLoch = zusatzLoch;
+            X = x;
+            Y = y;
+            AchsY = achsY;
+            AchsX = achsX;
+        }
+
+        /// <summary>
+        /// Rundloch an der Stelle (x, y).
+        /// </summary>
+        public Loch(double x, double y, int achsY, int achsX)
+            : this(new LochDim(1, 1, true), new LochDim(1, 1, true), null, x, y, achsY, achsX) { }
+
+        /// <summary>
+        /// Kopie mit eigenen Lochabmessungen, damit Änderungen an der Kopie das Original nicht verändern.
+        /// </summary>
+        public Loch(Loch copy)
+            : this(copy.ApLoch == null ? null : new LochDim(copy.ApLoch),
+                   copy.LangLoch == null ? null : new LochDim(copy.LangLoch),
+                   copy.ZusatzLoch == null ? null : new LochDim(copy.ZusatzLoch),
+                   copy.X, copy.Y, copy.AchsY, copy.AchsX) { }
+    }
+}
