@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace SharedLib.Calculation
 {
-    public abstract partial class CalcQuerlasten: CalculationVM
+    public abstract partial class CalcQuerlasten
     {
         /// <summary>
         /// Groups anchors along one edge ("unten", "oben", "links", "rechts") whose influence zones

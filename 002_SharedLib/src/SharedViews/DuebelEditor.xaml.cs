@@ -21,7 +21,7 @@ namespace SharedLib.SharedViews
     public partial class DuebelEditor : Window
     {
         public SharedLib.ViewModels.AnkergruppenEditorViewModel viewModel;
-        public SharedLib.ViewModels.AnkerViewModel AnkerVm;
+        public SharedLib.ViewModels.InputViewModel AnkerVm;
 
         public int uniqueI;
         public Object MoveableDuebel;
@@ -183,8 +183,6 @@ namespace SharedLib.SharedViews
         public ObservableCollection<int> ChangebleTextboxXID = new ObservableCollection<int>();
         public ObservableCollection<int> ChangebleTextboxYID = new ObservableCollection<int>();
 
-
-        SharedLib.ViewModels.MultipleSelectViewModel MultipleSelectVM = new ViewModels.MultipleSelectViewModel();
 
         public double DifferenzOben;
         public double DifferenzUnten;
