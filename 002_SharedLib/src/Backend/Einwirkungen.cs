@@ -21,6 +21,10 @@ namespace SharedLib.Backend
     /// </summary>
     public class Einwirkungen : INotifyPropertyChanged
     {
+        /// <summary>
+        /// Art der Einwirkung, gleich der Id der gewählten Einwirkung (0 ist statisch/quasi-statisch).
+        /// </summary>
+        public enum EinwTyp { EQ_Seismisch = 1, FI_Brand = 2, FR_Ermuedungsrelevant = 3 }
 
 
         /// <summary>

@@ -10,6 +10,8 @@ namespace SharedLib.Calculation
 {
     public abstract partial class Kontrolle
     {
+        private const double degToRadFactor = Math.PI / 180;
+
         /// <summary>
         /// (Mindest Plattenlänge)
         /// </summary>

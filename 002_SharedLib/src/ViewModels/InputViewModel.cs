@@ -13,6 +13,11 @@ namespace SharedLib.ViewModels
     public class InputViewModel : INotifyPropertyChanged
     {
         /// <summary>
+        /// Feuerwiderstandsdauer, gleich der Id in AppStatics.FwsDataList (R30 bis R120).
+        /// </summary>
+        public enum Feuerwiderstandsdauer { fws30 = 1, fws60 = 2, fws90 = 3, fws120 = 4 }
+
+        /// <summary>
         /// These initialisers run before the constructor, so the AppStatics lists must already be
         /// filled when an instance is created.
         /// </summary>
