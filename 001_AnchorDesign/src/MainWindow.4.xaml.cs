@@ -292,6 +292,9 @@ namespace AnchorDesign
         Viewport3D IMainWindow.myViewport3D { get { return _myViewport3D; } }
 #endregion
         #region ScaleValue Depdency Property
+        public static readonly DependencyProperty ScaleValueProperty =
+                DependencyProperty.Register("ScaleValue", typeof(double), typeof(MainWindow),
+                new UIPropertyMetadata(1.0, OnScaleValueChanged, OnCoerceScaleValue));
         
         private void HandleEinwirkungenChangedEvent(EinwirkungenChangedEvent e)
         {
