@@ -1,0 +1,106 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Text.RegularExpressions;
+using System.Windows;
+using SharedLib.SharedViews;
+
+namespace SharedLib.Backend
+{
+    /// <summary>
+    /// Weights (Wichtung) of the hints built in Kontrolle.13. Checks also pass 10 and 30 (errors)
+    /// directly; only messages above 1 are printed per load case.
+    /// </summary>
+    public static class MeldungsTyp
+    {
+        public const int Info = 1;
+        public const int Warnung = 20;
+    }
+
+    /// <summary>
+    /// A message of a check or calculation: up to three resource keys, each translated on reading.
+    /// A key may carry a value after "::" or as [1]..[/1] and [2]..[/2]; the translation takes it
+    /// at [placeholder] / [placeholder2], or it is appended. A key without resource stays as text.
+    /// </summary>
+    public class Meldungen
+    {
+        /// <summary>
+        /// The red-marked text fields saved by FlaecheActionMouseEnter and restored on leave.
+        /// </summary>
+        public static ObservableCollection<string> alteMeldungen;
+
+        private readonly string[] texte;
+        private readonly bool[] zeilenumbruch;
+
+        public int Wichtung { get; }
+
+        /// <summary>
+        /// Each text starts on a new line.
+        /// </summary>
+        public Meldungen(int wichtung, string text1, string text2 = "", string text3 = "")
+            : this(wichtung, text1, true, text2, true, text3) { }
+
+        /// <summary>
+        /// umbruch1 / umbruch2 put text2 / text3 on a new line; otherwise a space joins them.
+        /// </summary>
+        public Meldungen(int wichtung, string text1, bool umbruch1, string text2 = "", bool umbruch2 = false, string text3 = "")
+        {
+            Wichtung = wichtung;
+            texte = new[] { text1, text2, text3 };
+            zeilenumbruch = new[] { umbruch1, umbruch2 };
+        }
+
+        /// <summary>
+        /// In the language of the user interface.
+        /// </summary>
+        public string UebersetzungText => zusammensetzen(key => Application.Current.TryFindResource(key));
+
+        /// <summary>
+        /// In the language of the printout.
+        /// </summary>
+        public string UebersetzungTextDruck => zusammensetzen(key => DruckEditor.PrintLanguage?[key]);
+
+        private string zusammensetzen(Func<string, object> nachschlagen)
+        {
+            string ergebnis = uebersetze(texte[0], nachschlagen);
+            for (int i = 1; i < texte.Length; i++)
+            {
+                if (string.IsNullOrEmpty(texte[i])) continue;
+                ergebnis += (zeilenumbruch[i - 1] ? Environment.NewLine : " ") + uebersetze(texte[i], nachschlagen);
+            }
+            return ergebnis;
+        }
+
+        private static string uebersetze(string text, Func<string, object> nachschlagen)
+        {
+            if (string.IsNullOrEmpty(text)) return "";
+            string key = text, wert = null, wert2 = null;
+            int pos = key.IndexOf("::", StringComparison.Ordinal);
+            if (pos >= 0)
+            {
+                wert = key.Substring(pos + 2);
+                key = key.Substring(0, pos);
+            }
+            else
+            {
+                wert = herausnehmen(ref key, "1");
+                wert2 = herausnehmen(ref key, "2");
+            }
+            string ergebnis = nachschlagen(key)?.ToString() ?? key;
+            return einsetzen(einsetzen(ergebnis, "[placeholder]", wert), "[placeholder2]", wert2);
+        }
+
+        private static string herausnehmen(ref string key, string nr)
+        {
+            Match m = Regex.Match(key, @"\[" + nr + @"\](.*?)\[/" + nr + @"\]");
+            if (!m.Success) return null;
+            key = key.Remove(m.Index, m.Length);
+            return m.Groups[1].Value;
+        }
+
+        private static string einsetzen(string text, string platzhalter, string wert)
+        {
+            if (wert == null) return text;
+            return text.Contains(platzhalter) ? text.Replace(platzhalter, wert) : text + " " + wert;
+        }
+    }
+}
