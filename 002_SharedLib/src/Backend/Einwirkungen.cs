@@ -942,17 +942,13 @@ namespace SharedLib.Backend
             }
         }
 
-        /// <summary>
-        /// The event is raised with the name "Visibility" rather than "IsFatigue", so bindings to
-        /// IsFatigue or IsNotFatigue are not notified by it.
-        /// </summary>
         public Visibility IsFatigue
         {
             get => isFatigue;
             set
             {
                 isFatigue = value;
-                OnPropertyChanged("Visibility");
+                OnPropertyChanged("IsFatigue");
             }
         }
         public Visibility IsNotFatigue
@@ -961,7 +957,7 @@ namespace SharedLib.Backend
             set
             {
                 isNotFatigue = value;
-                OnPropertyChanged("Visibility");
+                OnPropertyChanged("IsNotFatigue");
             }
         }
 
