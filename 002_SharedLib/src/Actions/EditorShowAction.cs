@@ -30,7 +30,7 @@ namespace SharedLib.Actions {
 
             if (((string)parameter).Equals("Ankergruppe")) {
                 DuebelEditor dbe = new DuebelEditor() {
-                    Owner = sharedMainWindow.mainWindow
+                    Owner = (Window)sharedMainWindow.mainWindow
                 };
                 dbe.ShowDialog();
                 return;
@@ -92,7 +92,7 @@ namespace SharedLib.Actions {
 
                 if (ShowDrucker) {
                     DruckEditor drucker = new DruckEditor() {
-                        Owner = sharedMainWindow.mainWindow
+                        Owner = (Window)sharedMainWindow.mainWindow
                     };
                     drucker.ShowDialog();
                 }
@@ -149,17 +149,17 @@ namespace SharedLib.Actions {
                 return;
             } else if (((string)parameter).Equals("ProxySettings")) {
                 ProxySettings Proxy = new ProxySettings {
-                    Owner = sharedMainWindow.mainWindow
+                    Owner = (Window)sharedMainWindow.mainWindow
                 };
                 Proxy.ShowDialog();
             } else if (((string)parameter).Equals("Infobox")) {
                 InfoBox infobox = new InfoBox() {
-                    Owner = sharedMainWindow.mainWindow,
+                    Owner = (Window)sharedMainWindow.mainWindow,
                 };
                 infobox.ShowDialog();
             } else if (((string)parameter).Equals("Uebersetzung")) {
                 TranslateTool translate = new TranslateTool() {
-                    Owner = sharedMainWindow.mainWindow,
+                    Owner = (Window)sharedMainWindow.mainWindow,
                 };
                 // The translation tool opens non-modally, unlike the other dialogs.
                 translate.Show();

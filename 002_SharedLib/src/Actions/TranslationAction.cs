@@ -40,7 +40,7 @@ namespace SharedLib.Actions
                 // Setting the owner keeps the non-modal tool window above the main window.
                 TranslateTool translateTool = new TranslateTool()
                 {
-                    Owner = sharedMainWindow.mainWindow,
+                    Owner = (Window)sharedMainWindow.mainWindow,
                 };
                 translateTool.Show();
                 

@@ -20,9 +20,9 @@ namespace SharedLib.Converter
             //zuerst [aktiviert] aus dem Ressourcenlexikon holen, sonst wird der default gesendet.
             if (mvm == null)
             {
-                if (LocatorService.LocatorService.mainViewModel != null)
+                if (sharedMainWindow.mainViewModel != null)
                 {
-                    mvm = LocatorService.LocatorService.mainViewModel;
+                    mvm = sharedMainWindow.mainViewModel;
                 }
                 else
                 {

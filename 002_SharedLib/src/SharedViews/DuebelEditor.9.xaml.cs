@@ -61,15 +61,15 @@ namespace SharedLib.SharedViews
                     {
                         if (viewModel.Coordinatelist[i].rundloch != true)
                         {
-                            if (this.sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[i].ApLoch.Breite > this.sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[i].ApLoch.Hoehe)
+                            if (sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[i].ApLoch.Breite > sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[i].ApLoch.Hoehe)
                             {
-                                b = this.sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[i].ApLoch.Breite;
-                                a = this.sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[i].ApLoch.Hoehe;
+                                b = sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[i].ApLoch.Breite;
+                                a = sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[i].ApLoch.Hoehe;
                             }
                             else
                             {
-                                a = this.sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[i].ApLoch.Hoehe;
-                                b = this.sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[i].ApLoch.Breite;
+                                a = sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[i].ApLoch.Hoehe;
+                                b = sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[i].ApLoch.Breite;
                             }
                         }
                         else
@@ -220,17 +220,17 @@ namespace SharedLib.SharedViews
                                     // unchanged.
                                     if (Vergle2ich == Vergleich && viewModel.Coordinatelist[q].vertikal == true)
                                     {
-                                        var danger = this.sharedMainWindow.mainViewModel;
-                                        b = this.sharedMainWindow.mainViewModel.LaengeLangloch;
-                                        a = this.sharedMainWindow.mainViewModel.DurchmesserRundloch;
+                                        var danger = sharedMainWindow.mainViewModel;
+                                        b = sharedMainWindow.mainViewModel.LaengeLangloch;
+                                        a = sharedMainWindow.mainViewModel.DurchmesserRundloch;
                                         double SaveX = 0, Savey = 0;
                                         int ID = 0;
                                         // The new slot takes the round-hole diameter as its width
                                         // and the slot length as its height, which makes it
                                         // vertical like the slot it matched.
-                                        this.sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[m].ApLoch.Rund = false;
-                                        this.sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[m].ApLoch.Breite = a;
-                                        this.sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[m].ApLoch.Hoehe = b;
+                                        sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[m].ApLoch.Rund = false;
+                                        sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[m].ApLoch.Breite = a;
+                                        sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[m].ApLoch.Hoehe = b;
                                         viewModel.Coordinatelist[m].rundloch = false;
 
 
@@ -415,15 +415,15 @@ namespace SharedLib.SharedViews
             // The buttons that are offered depend on the hole shapes. Wide holes enable the
             // horizontal slot button and tall holes enable the vertical one. With only round
             // holes, both are enabled.
-            foreach (var _item in this.sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher)
+            foreach (var _item in sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher)
             {
-                for (int _i = 0; _i < this.sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Count; _i++)
+                for (int _i = 0; _i < sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Count; _i++)
                 {
-                    if (this.sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[_i].ApLoch.Rund == false)
+                    if (sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[_i].ApLoch.Rund == false)
                     {
                         EckigesLoch = true;
                     }
-                    if (this.sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[_i].ApLoch.Rund == true)
+                    if (sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[_i].ApLoch.Rund == true)
                     {
                         rundLoch = true;
                     }

@@ -538,7 +538,7 @@ namespace SharedLib.ViewModels
             {
                 selectedBetonfestigkeit = value;
                 // The box is disabled first, so every case except default leaves it off.
-                MainWindow.sharedMainWindow.mainViewModel.FckTextBoxEnabled = false;
+                sharedMainWindow.mainViewModel.FckTextBoxEnabled = false;
                 // Each Id without a case falls into default. There the manual strength box is
                 // enabled and Fck is taken from FckTextboxText. For listed Ids the box stays
                 // disabled, as set just above.
@@ -601,7 +601,7 @@ namespace SharedLib.ViewModels
                         Fckcube = 105;
                         break;
                     default:
-                        MainWindow.sharedMainWindow.mainViewModel.FckTextBoxEnabled = true;
+                        sharedMainWindow.mainViewModel.FckTextBoxEnabled = true;
                         Fck = FckTextboxText;
                         break;
                 }
@@ -610,7 +610,7 @@ namespace SharedLib.ViewModels
                 if(Bedingung6223Checked)
                 {
                     MoertelFestigkeitText = Math.Max(30, Fck);
-                    MainWindow.sharedMainWindow.mainViewModel.MoertelFestigkeit = MoertelFestigkeitText;
+                    sharedMainWindow.mainViewModel.MoertelFestigkeit = MoertelFestigkeitText;
                 }
                 OnPropertyChanged(nameof(SelectedBetonfestigkeit));
             }
@@ -624,7 +624,7 @@ namespace SharedLib.ViewModels
                 // The upper bound comes from the selected anchor and the lower bound is 20.
                 // Math.Max runs last, so 20 wins even if Av_fckMax is below 20. With Av_fckMax 50,
                 // an input of 70 gives 50 and an input of 12 gives 20.
-                fckTextboxText = Math.Max(20, Math.Min(value, MainWindow.sharedMainWindow.mainViewModel.SelectedAnchor.Av_fckMax));
+                fckTextboxText = Math.Max(20, Math.Min(value, sharedMainWindow.mainViewModel.SelectedAnchor.Av_fckMax));
                 Fck = fckTextboxText;
                 // For free input, the cube strength is taken as 1.25 times the cylinder strength,
                 // e.g. Fck 40 gives Fckcube 50.
@@ -634,7 +634,7 @@ namespace SharedLib.ViewModels
                 if(Bedingung6223Checked)
                 {
                     MoertelFestigkeitText = Math.Max(30, Fck);
-                    MainWindow.sharedMainWindow.mainViewModel.MoertelFestigkeit = MoertelFestigkeitText;
+                    sharedMainWindow.mainViewModel.MoertelFestigkeit = MoertelFestigkeitText;
                 }
                 OnPropertyChanged(nameof(FckTextboxText));
             }
@@ -818,11 +818,11 @@ namespace SharedLib.ViewModels
                 // Only reinforcement Id 2 shows the concrete cover input.
                 if (selectedRandbewehrung.Id == 2)
                 {
-                    MainWindow.sharedMainWindow.mainViewModel.BetondeckungVisible = Visibility.Visible;
+                    sharedMainWindow.mainViewModel.BetondeckungVisible = Visibility.Visible;
                 }
                 else
                 {
-                    MainWindow.sharedMainWindow.mainViewModel.BetondeckungVisible = Visibility.Collapsed;
+                    sharedMainWindow.mainViewModel.BetondeckungVisible = Visibility.Collapsed;
                 }
                 OnPropertyChanged(nameof(SelectedRandbewehrung));
             }
@@ -1212,23 +1212,23 @@ namespace SharedLib.ViewModels
                     // fixes this side, frees the opposite side, switches the arrangement to
                     // decentral (2) and repositions in x. A write that arrives while the flag is
                     // set only clears it, so it starts no second repositioning.
-                    if (!MainWindow.sharedMainWindow.mainViewModel.Randlx_auto)
+                    if (!sharedMainWindow.mainViewModel.Randlx_auto)
                     {
-                        MainWindow.sharedMainWindow.mainViewModel.Randlx_auto = true;
-                        MainWindow.sharedMainWindow.mainViewModel.Rand_lxNegFixed = true;
-                        MainWindow.sharedMainWindow.mainViewModel.Rand_lxPosFixed = false;                        
-                        MainWindow.sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkeranordnung = 2;
+                        sharedMainWindow.mainViewModel.Randlx_auto = true;
+                        sharedMainWindow.mainViewModel.Rand_lxNegFixed = true;
+                        sharedMainWindow.mainViewModel.Rand_lxPosFixed = false;                        
+                        sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkeranordnung = 2;
                         new AnkerPosAction().Execute("x");
                     }
                     else
                     {
-                        MainWindow.sharedMainWindow.mainViewModel.Randlx_auto = false;
+                        sharedMainWindow.mainViewModel.Randlx_auto = false;
                     }
                     OnPropertyChanged(nameof(Rand_lxNegText));
                 }
                 else
                 {
-                    MainWindow.sharedMainWindow.mainViewModel.Randlx_auto = false;
+                    sharedMainWindow.mainViewModel.Randlx_auto = false;
                 }
             }
         }
@@ -1243,23 +1243,23 @@ namespace SharedLib.ViewModels
                     rand_lxPosText = value;                    
                     // This mirrors Rand_lxNegText with the fixed sides swapped. The positive side
                     // is held and the negative side is left free for the positioning.
-                    if (!MainWindow.sharedMainWindow.mainViewModel.Randlx_auto)
+                    if (!sharedMainWindow.mainViewModel.Randlx_auto)
                     {
-                        MainWindow.sharedMainWindow.mainViewModel.Randlx_auto = true;
-                        MainWindow.sharedMainWindow.mainViewModel.Rand_lxPosFixed = true;
-                        MainWindow.sharedMainWindow.mainViewModel.Rand_lxNegFixed = false;
-                        MainWindow.sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkeranordnung = 2;
+                        sharedMainWindow.mainViewModel.Randlx_auto = true;
+                        sharedMainWindow.mainViewModel.Rand_lxPosFixed = true;
+                        sharedMainWindow.mainViewModel.Rand_lxNegFixed = false;
+                        sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkeranordnung = 2;
                         new AnkerPosAction().Execute("x");
                     }
                     else
                     {
-                        MainWindow.sharedMainWindow.mainViewModel.Randlx_auto = false;
+                        sharedMainWindow.mainViewModel.Randlx_auto = false;
                     }
                     OnPropertyChanged(nameof(Rand_lxPosText));
                 }
                 else
                 {
-                    MainWindow.sharedMainWindow.mainViewModel.Randlx_auto = false;
+                    sharedMainWindow.mainViewModel.Randlx_auto = false;
                 }
             }
         }
@@ -1274,24 +1274,24 @@ namespace SharedLib.ViewModels
                     rand_lyPosText = value;
                     // This is the y counterpart to the x edge setters. It uses Randly_auto and
                     // repositions in y, fixing the positive y side.
-                    if (!MainWindow.sharedMainWindow.mainViewModel.Randly_auto)
+                    if (!sharedMainWindow.mainViewModel.Randly_auto)
                     {
-                        MainWindow.sharedMainWindow.mainViewModel.Randly_auto = true;
-                        MainWindow.sharedMainWindow.mainViewModel.Rand_lyPosFixed = true;
-                        MainWindow.sharedMainWindow.mainViewModel.Rand_lyNegFixed = false;
-                        MainWindow.sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkeranordnung = 2;
+                        sharedMainWindow.mainViewModel.Randly_auto = true;
+                        sharedMainWindow.mainViewModel.Rand_lyPosFixed = true;
+                        sharedMainWindow.mainViewModel.Rand_lyNegFixed = false;
+                        sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkeranordnung = 2;
                         new AnkerPosAction().Execute("y");
                     }
                     else
                     {                       
 
-                        MainWindow.sharedMainWindow.mainViewModel.Randly_auto = false;
+                        sharedMainWindow.mainViewModel.Randly_auto = false;
                     }
                     OnPropertyChanged(nameof(Rand_lyPosText));
                 }
                 else
                 {
-                    MainWindow.sharedMainWindow.mainViewModel.Randly_auto = false;
+                    sharedMainWindow.mainViewModel.Randly_auto = false;
                 }
             }
         }
@@ -1306,23 +1306,23 @@ namespace SharedLib.ViewModels
                     rand_lyNegText = value;
                     // This is the y counterpart for the negative side. It fixes it and frees the
                     // positive side.
-                    if (!MainWindow.sharedMainWindow.mainViewModel.Randly_auto)
+                    if (!sharedMainWindow.mainViewModel.Randly_auto)
                     {
-                        MainWindow.sharedMainWindow.mainViewModel.Randly_auto = true;
-                        MainWindow.sharedMainWindow.mainViewModel.Rand_lyNegFixed = true;
-                        MainWindow.sharedMainWindow.mainViewModel.Rand_lyPosFixed = false;
-                        MainWindow.sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkeranordnung = 2;
+                        sharedMainWindow.mainViewModel.Randly_auto = true;
+                        sharedMainWindow.mainViewModel.Rand_lyNegFixed = true;
+                        sharedMainWindow.mainViewModel.Rand_lyPosFixed = false;
+                        sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkeranordnung = 2;
                         new AnkerPosAction().Execute("y");
                     }
                     else
                     {
-                        MainWindow.sharedMainWindow.mainViewModel.Randly_auto = false;
+                        sharedMainWindow.mainViewModel.Randly_auto = false;
                     }
                     OnPropertyChanged(nameof(Rand_lyNegText));
                 }
                 else
                 {
-                    MainWindow.sharedMainWindow.mainViewModel.Randly_auto = false;
+                    sharedMainWindow.mainViewModel.Randly_auto = false;
                 }
             }
         }
@@ -1485,16 +1485,16 @@ namespace SharedLib.ViewModels
                 // input and keep the current values.
                 if(SelectedAPStahlsorte.Id < 10)
                 {
-                    MainWindow.sharedMainWindow.mainViewModel.UserMaterialNonVisible = Visibility.Visible;
-                    MainWindow.sharedMainWindow.mainViewModel.UserMaterialVisible = Visibility.Collapsed;
+                    sharedMainWindow.mainViewModel.UserMaterialNonVisible = Visibility.Visible;
+                    sharedMainWindow.mainViewModel.UserMaterialVisible = Visibility.Collapsed;
                     MaterialName = selectedAPStahlsorte.Name.ToString();
                     UserEModul = selectedAPStahlsorte.EModul;
                     UserStreckgrenze = selectedAPStahlsorte.Streckgrenze;
                 }
                 else
                 {
-                    MainWindow.sharedMainWindow.mainViewModel.UserMaterialNonVisible = Visibility.Collapsed;
-                    MainWindow.sharedMainWindow.mainViewModel.UserMaterialVisible = Visibility.Visible;
+                    sharedMainWindow.mainViewModel.UserMaterialNonVisible = Visibility.Collapsed;
+                    sharedMainWindow.mainViewModel.UserMaterialVisible = Visibility.Visible;
                 }
                 OnPropertyChanged(nameof(SelectedAPStahlsorte));
             }
@@ -1616,13 +1616,13 @@ namespace SharedLib.ViewModels
                 profilUserChecked = value;
                 if (value)
                 {
-                    MainWindow.sharedMainWindow.mainViewModel.UserProfilVisibile = Visibility.Visible;
-                    MainWindow.sharedMainWindow.mainViewModel.StandardProfilVisibile = Visibility.Collapsed;
+                    sharedMainWindow.mainViewModel.UserProfilVisibile = Visibility.Visible;
+                    sharedMainWindow.mainViewModel.StandardProfilVisibile = Visibility.Collapsed;
                 }
                 else
                 {
-                    MainWindow.sharedMainWindow.mainViewModel.UserProfilVisibile = Visibility.Collapsed;
-                    MainWindow.sharedMainWindow.mainViewModel.StandardProfilVisibile = Visibility.Visible;
+                    sharedMainWindow.mainViewModel.UserProfilVisibile = Visibility.Collapsed;
+                    sharedMainWindow.mainViewModel.StandardProfilVisibile = Visibility.Visible;
                 }
                 OnPropertyChanged(nameof(ProfilUserChecked));
             }
@@ -1745,20 +1745,20 @@ namespace SharedLib.ViewModels
                 // otherwise.
                 if (selectedSeismLeistungskat.Id > 1)
                 {
-                    MainWindow.sharedMainWindow.mainViewModel.VerschiebungC2Enabled = true;
+                    sharedMainWindow.mainViewModel.VerschiebungC2Enabled = true;
                     if (selectedSeismVerschiebung.Id > 0)
                     {
-                        MainWindow.sharedMainWindow.mainViewModel.VerschiebungC2MaxEnabled = true;
+                        sharedMainWindow.mainViewModel.VerschiebungC2MaxEnabled = true;
                     }
                     else
                     {
-                        MainWindow.sharedMainWindow.mainViewModel.VerschiebungC2MaxEnabled = false;
+                        sharedMainWindow.mainViewModel.VerschiebungC2MaxEnabled = false;
                     }
                 }
                 else
                 {
-                    MainWindow.sharedMainWindow.mainViewModel.VerschiebungC2Enabled = false;
-                    MainWindow.sharedMainWindow.mainViewModel.VerschiebungC2MaxEnabled = false;
+                    sharedMainWindow.mainViewModel.VerschiebungC2Enabled = false;
+                    sharedMainWindow.mainViewModel.VerschiebungC2MaxEnabled = false;
                 }
                 OnPropertyChanged(nameof(SelectedSeismLeistungskat));
             }
@@ -1774,11 +1774,11 @@ namespace SharedLib.ViewModels
                 // side. Both selections must be non-null here.
                 if (selectedSeismVerschiebung.Id > 0 && selectedSeismLeistungskat.Id > 1)
                 {
-                    MainWindow.sharedMainWindow.mainViewModel.VerschiebungC2MaxEnabled = true;
+                    sharedMainWindow.mainViewModel.VerschiebungC2MaxEnabled = true;
                 }
                 else
                 {
-                    MainWindow.sharedMainWindow.mainViewModel.VerschiebungC2MaxEnabled = false;
+                    sharedMainWindow.mainViewModel.VerschiebungC2MaxEnabled = false;
                 }
                 OnPropertyChanged(nameof(SelectedSeismVerschiebung));
             }
@@ -1888,11 +1888,11 @@ namespace SharedLib.ViewModels
                 // User limits for multiple fixing are editable only for Ids above 0.
                 if(selectedRedundantLimit.Id > 0)
                 {
-                    MainWindow.sharedMainWindow.mainViewModel.UserRedundantEnabled = true;
+                    sharedMainWindow.mainViewModel.UserRedundantEnabled = true;
                 }
                 else
                 {
-                    MainWindow.sharedMainWindow.mainViewModel.UserRedundantEnabled = false;
+                    sharedMainWindow.mainViewModel.UserRedundantEnabled = false;
                 }
                 OnPropertyChanged(nameof(SelectedRedundantLimit));
             }
@@ -2110,13 +2110,13 @@ namespace SharedLib.ViewModels
                     selectedEinwirkungen.Active = true;
                     if (!SelectedEinwirkungen.StatusBerechnung)
                     {
-                        MainWindow.sharedMainWindow.mainViewModel.ErgebnisseVisible = Visibility.Collapsed;
-                        MainWindow.sharedMainWindow.mainViewModel.ErgebnisseNotVisible = Visibility.Visible;
+                        sharedMainWindow.mainViewModel.ErgebnisseVisible = Visibility.Collapsed;
+                        sharedMainWindow.mainViewModel.ErgebnisseNotVisible = Visibility.Visible;
                     }
                     else
                     {
-                        MainWindow.sharedMainWindow.mainViewModel.ErgebnisseVisible = Visibility.Visible;
-                        MainWindow.sharedMainWindow.mainViewModel.ErgebnisseNotVisible = Visibility.Collapsed;
+                        sharedMainWindow.mainViewModel.ErgebnisseVisible = Visibility.Visible;
+                        sharedMainWindow.mainViewModel.ErgebnisseNotVisible = Visibility.Collapsed;
                     }
                 }
                 OnPropertyChanged(nameof(SelectedEinwirkungen)); }
