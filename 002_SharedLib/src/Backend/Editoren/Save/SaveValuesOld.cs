@@ -1,5 +1,6 @@
 using SharedLib.Backend.Editoren.Save;
 using SharedLib.SharedViews;
+using CustomMessageBox = SharedLib.SharedViews.CustomMessageBox;
 using SharedLib.Statics;
 using System;
 using System.Collections.ObjectModel;
