@@ -82,7 +82,7 @@ namespace SharedLib.Actions
             string calcFlag = "";
             if (parameter is CommandParams)
             {
-              calcFlag = ((CommandParams)parameter).calcFlag;
+              calcFlag = ((CommandParams)parameter).calcFlag as string;
             }
             int? BatchId = (parameter as CommandParams)?.BatchID;
 

@@ -43,7 +43,7 @@ namespace SharedLib.Actions
             var localParams = parameter as CommandParams;
             string localCalcFlag = null;
             if (parameter is CommandParams)
-                localCalcFlag = localParams.calcFlag;
+                localCalcFlag = localParams.calcFlag as string;
 
             int? localBatchID = commandParams?.BatchID;
 

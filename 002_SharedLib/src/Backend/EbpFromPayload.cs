@@ -186,14 +186,14 @@ namespace SharedLib.Backend
                 ConcreteStressImagePath = concretePath,
 
                 AnkerZugkraft = elas.AnkerZugkraft,
-                ResultierendZugkraft = new System.Numerics.Vector3(
+                ResultierendZugkraft = new Vector3(
                     elas.ResultierendZugkraft.X, elas.ResultierendZugkraft.Y, elas.ResultierendZugkraft.Z),
-                ResultierendDruckkraft = new System.Numerics.Vector3(
+                ResultierendDruckkraft = new Vector3(
                     elas.ResultierendDruckkraft.X, elas.ResultierendDruckkraft.Y, elas.ResultierendDruckkraft.Z),
 
                 ProfilDeformation = elas.ProfilDeformation,
 
-                MaxPlatteVerschiebungImBeton = new System.Numerics.Vector3(
+                MaxPlatteVerschiebungImBeton = new Vector3(
                     elas.MaxPlatteVerschiebungImBeton.X, elas.MaxPlatteVerschiebungImBeton.Y, elas.MaxPlatteVerschiebungImBeton.Z),
                 MaxBetondruckspannung = elas.MaxBetondruckspannung,
                 MittelBetondruckspannung = elas.MittelBetondruckspannung

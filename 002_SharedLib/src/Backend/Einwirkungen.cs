@@ -140,7 +140,7 @@ namespace SharedLib.Backend
 
         //constructor for quick calculation
         public Einwirkungen(double nzd, double vxd, double vyd, double mxd, double myd, double mzd, double alphaSus,
-            int lastart, string kombiName, bool active, int calcType = 0) : this("loads")
+            int lastart, string kombiName, bool active = true, int calcType = 0) : this("loads")
         {
 
             this.nzd = nzd;
@@ -164,7 +164,7 @@ namespace SharedLib.Backend
 
         //constructor for multi calculation
         public Einwirkungen(double nzd, double vxd, double vyd, double mxd, double myd, double mzd, double alphaSus,
-            int lastart, bool active, int calcType = 0, int dynaID = 0) : this("loads")
+            int lastart, bool active = true, int calcType = 0, int dynaID = 0) : this("loads")
         {
 
             dynaId = dynaID;

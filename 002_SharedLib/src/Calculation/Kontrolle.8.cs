@@ -546,7 +546,7 @@ namespace SharedLib.Calculation
 								{
 									Rand_ob = entspRandabstand_o - xo;
 									// The value is rounded up in steps of 5, unlike the other
-									// check, which rounds without a step.
+									// check, which rounds up to whole numbers.
 									Meldung = "cy+ ≥ " + roundUp(Rand_ob, 5).ToString();
 									if (!flaeche_x.Equals(0))
 									{

@@ -522,7 +522,7 @@ namespace SharedLib.Models
         /// Searches load case id and then entry lf inside it. Returns null for an empty collection,
         /// an unknown case or a missing entry.
         /// </summary>
-        public EinwirkungDuebel GetEinwirkungDuebelByLF(int id, int lf)
+        public EinwirkungDuebel GetEinwirkungDuebelByLF(int id, int lf = 0)
         {            
             if (Lf_einwirkungenDuebel != null && Lf_einwirkungenDuebel.Count() > 0)
             {

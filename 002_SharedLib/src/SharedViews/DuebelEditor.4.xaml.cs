@@ -447,7 +447,7 @@ namespace SharedLib.SharedViews
                             }
                         }
                         Rectangle rectMove = new Rectangle();
-                        Rectangle rect = activeRec;
+                        Rectangle rect = activeRec as Rectangle;
                         ToSortedCoordinatelistX_Achse.Clear();
                         SortedCoordinatelistX_Achse.Clear();
 

@@ -307,6 +307,8 @@ namespace SharedLib.SharedViews
 
         public int p;
         public int q;
+        public int x;
+        public int y;
 
         public int indexTextbox;
 
