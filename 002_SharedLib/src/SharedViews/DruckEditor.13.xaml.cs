@@ -390,10 +390,10 @@ namespace SharedLib.SharedViews
 
                     if (printingEinwirkung.SelectedEinwirkung.Id == 3)
                     {
-                        // The image bytes are embedded as a base64 data string, which MigraDoc
-                        // accepts in place of a file path. Fatigue uses a different drawing source
+                        // The image bytes are handed to MigraDoc as an in-memory image source
+                        // instead of a file path. Fatigue uses a different drawing source
                         // from the other situations.
-                        var image = paragraph.AddImage("base64:" + Convert.ToBase64String(getPictureDynamic()));
+                        var image = paragraph.AddImage(BildQuelle(getPictureDynamic()));
 
                         // Paper format 0 scales the drawing to the column width. Other formats
                         // scale it to the remaining page height in millimetres minus 3, for
@@ -411,7 +411,7 @@ namespace SharedLib.SharedViews
                     }
                     else
                     {
-                        var image = paragraph.AddImage("base64:" + Convert.ToBase64String(getPicture()));
+                        var image = paragraph.AddImage(BildQuelle(getPicture()));
                         if (sharedMainWindow.mainViewModel.SelectedPapierFormat.Id == 0)
                         {
                             image.Width = columnswith;

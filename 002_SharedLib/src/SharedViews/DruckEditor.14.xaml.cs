@@ -313,7 +313,7 @@ namespace SharedLib.SharedViews
             {
                 // The fatigue case uses the dynamic picture; all other types use the standard
                 // picture.
-                var image = paragraph.AddImage("base64:" + Convert.ToBase64String(getPictureDynamic()));
+                var image = paragraph.AddImage(BildQuelle(getPictureDynamic()));
 
                 // Paper format 0 fits the picture to the width of the drawing column. Every other
                 // format fits it to the remaining page height, as computed in HoehePrintAusgleich.
@@ -336,7 +336,7 @@ namespace SharedLib.SharedViews
             }
             else
             {
-                var image = paragraph.AddImage("base64:" + Convert.ToBase64String(getPicture()));
+                var image = paragraph.AddImage(BildQuelle(getPicture()));
                 if (sharedMainWindow.mainViewModel.SelectedPapierFormat.Id == 0)
                 {
                     image.Width = col2Width;
@@ -797,7 +797,7 @@ namespace SharedLib.SharedViews
             var figHeight = getDocumentObjectsHeight(document, "Lastfaelle");
             sharedMainWindow.mainViewModel.HoehePrintAusgleich = sharedMainWindow.mainViewModel.HoehePrintAusgleich - figHeight;
 
-            var image = paragraph.AddImage("base64:" + Convert.ToBase64String(getPictureUebersicht()));
+            var image = paragraph.AddImage(BildQuelle(getPictureUebersicht()));
             if (sharedMainWindow.mainViewModel.SelectedPapierFormat.Id == 0)
             {
                 image.Width = col2Width;

@@ -114,10 +114,10 @@ namespace SharedLib.SharedViews
             row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
 
             Paragraph paragraph = row.Cells[0].AddParagraph();
-            // The logo is embedded as a base64 string so the document does not depend on the file
+            // The logo is embedded from memory so the document does not depend on the file
             // path when rendered. The path is relative, so it resolves against the working
             // directory.
-            var image = paragraph.AddImage("base64:" + Convert.ToBase64String(LoadImage(file)));
+            var image = paragraph.AddImage(BildQuelle(LoadImage(file)));
             image.Width = "2.5cm";
             image.LockAspectRatio = true;
 
@@ -401,7 +401,7 @@ namespace SharedLib.SharedViews
             {
                 file = "../../Images/Logos/Logo_Dalnono_gross.png";
             }
-            var image = paragraph.AddImage("base64:" + Convert.ToBase64String(LoadImage(file)));
+            var image = paragraph.AddImage(BildQuelle(LoadImage(file)));
             image.Width = "2.5cm";
             image.LockAspectRatio = true;
 
@@ -577,7 +577,7 @@ namespace SharedLib.SharedViews
         {
 
             Paragraph paragraph = document.LastSection.AddParagraph(PrintLanguage["Uebersicht_aller_Lastfaelle"].ToString(), "Heading1");
-            paragraph.AddBookmark(PrintLanguage["Uebersicht_aller_Lastfaelle"].ToString(), true);
+            paragraph.AddBookmark(PrintLanguage["Uebersicht_aller_Lastfaelle"].ToString());
 
             document.LastSection.AddParagraph(PrintLanguage["Eingabewerte"].ToString(), "Heading2");
             print01_EingabeWerte(document);
@@ -597,7 +597,7 @@ namespace SharedLib.SharedViews
 
             Paragraph paragraph = document.LastSection.AddParagraph(PrintLanguage["Lastfall"].ToString() + " "
                        + printingEinwirkung.KombiName + " ", "Heading1");
-            paragraph.AddBookmark(PrintLanguage["Lastfall"].ToString() + " " + printingEinwirkung.KombiName, true);
+            paragraph.AddBookmark(PrintLanguage["Lastfall"].ToString() + " " + printingEinwirkung.KombiName);
 
             document.LastSection.AddParagraph(PrintLanguage["Eingabewerte"].ToString(), "Heading2");
             print11_EingabeWerte(document);

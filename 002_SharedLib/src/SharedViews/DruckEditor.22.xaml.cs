@@ -346,7 +346,7 @@ namespace SharedLib.SharedViews
                         var newDegree = id.Loch.LangLoch.Breite * id.Loch.ApLoch.Breite;
                         var newDegreeHee = id.Loch.LangLoch.Hoehe * id.Loch.ApLoch.Hoehe;
                         var hole = createHole(newDegree, newDegreeHee, 36);
-                        Polygon myPolygon2 = getPolygon(hole, Colors.Black, Colors.Black, xkoord + id.Loch.X, ykoord + id.Loch.Y, single_dist, multipl, width: 1);
+                        Polygon myPolygon2 = getPolygon(hole, Colors.Black, Colors.Black, xkoord + id.Loch.X, ykoord + id.Loch.Y, single_dist, multipl, 1);
                         myCanvas.Children.Add(myPolygon2);
 
                         var Lochlabel = new TextBlock

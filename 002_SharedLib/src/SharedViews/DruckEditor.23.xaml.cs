@@ -19,6 +19,7 @@ using SharedLib.Statics;
 using Color = System.Windows.Media.Color;
 using Colors = MigraDocCore.DocumentObjectModel.Colors;
 using VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment;
+using MigraDocBild = MigraDocCore.DocumentObjectModel.MigraDoc.DocumentObjectModel.Shapes.ImageSource;
 
 namespace SharedLib.SharedViews
 {
@@ -117,11 +118,11 @@ namespace SharedLib.SharedViews
             {
                 // For firma 4, a logo is placed before the product picture in the same paragraph,
                 // and the first column is widened to 60mm to make room.
-                Image imgDalnono = paragraph.AddImage("base64:" + Convert.ToBase64String(LoadImage("Images/Logos/Dalnono-logo.png")));
+                Image imgDalnono = paragraph.AddImage(BildQuelle(LoadImage("Images/Logos/Dalnono-logo.png")));
                 imgDalnono.Width = "15mm";
             }
 
-            Image img = paragraph.AddImage("base64:" + Convert.ToBase64String(LoadImage(file)));
+            Image img = paragraph.AddImage(BildQuelle(LoadImage(file)));
             img.Width = "4.0cm";
             img.LockAspectRatio = true;
 
@@ -382,7 +383,7 @@ namespace SharedLib.SharedViews
 
             paragraph = document.LastSection.AddParagraph(PrintLanguage["Ergebnis"].ToString(), "Heading2");
 
-            paragraph.AddBookmark(PrintLanguage["Ergebnis"].ToString(), true);
+            paragraph.AddBookmark(PrintLanguage["Ergebnis"].ToString());
             Table table = document.LastSection.AddTable();
             table.Borders.Visible = tableVisible;
             table.TopPadding = 2;
@@ -675,7 +676,7 @@ namespace SharedLib.SharedViews
 
             paragraph = document.LastSection.AddParagraph(PrintLanguage["Ergebnis"].ToString(), "Heading2");
 
-            paragraph.AddBookmark(PrintLanguage["Ergebnis"].ToString(), true);
+            paragraph.AddBookmark(PrintLanguage["Ergebnis"].ToString());
             Table table = document.LastSection.AddTable();
             table.Borders.Visible = tableVisible;
             table.TopPadding = 2;
@@ -874,7 +875,7 @@ namespace SharedLib.SharedViews
         private static byte[] LoadImage(string name)
         {
             // Loads a pack resource from the application assembly and re-encodes it as PNG bytes
-            // for MigraDoc's base64 image source. A missing resource throws here.
+            // for MigraDoc's in-memory image source. A missing resource throws here.
             BitmapImage bi = new BitmapImage(new Uri("pack://application:,,,/" + name));
             bi.CacheOption = BitmapCacheOption.None;
             PngBitmapEncoder enc = new PngBitmapEncoder();
@@ -886,6 +887,13 @@ namespace SharedLib.SharedViews
                 result = ms.ToArray();
             }
             return result;
+        }
+
+        // PdfSharpCore keeps one PDF image per name, so each picture gets its own.
+        private static MigraDocBild.IImageSource BildQuelle(byte[] bild)
+        {
+            MigraDocBild.ImageSourceImpl ??= new PdfSharpCore.Utils.ImageSharpImageSource<SixLabors.ImageSharp.PixelFormats.Rgba32>();
+            return MigraDocBild.FromBinary("*" + Guid.NewGuid().ToString("B"), () => bild);
         }
     }
 }

@@ -618,8 +618,7 @@ namespace SharedLib.SharedViews {
                             row5.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
                             var paragraphDrawing = row5.Cells[currentIndex].AddParagraph();
                             var rahmenWidth = ((Unit)"30mm").Point;
-                            var bild = paragraphDrawing.AddImage("base64:" +
-                                                                 Convert.ToBase64String(getPictureFlaeche(0,
+                            var bild = paragraphDrawing.AddImage(BildQuelle(getPictureFlaeche(0,
                                                                      parstuff - 20, rahmenHeight,
                                                                      betonausbruch[i].PathFlaechen, false)));
 

@@ -110,9 +110,9 @@ namespace SharedLib.SharedViews
             paragraph.AddText(" ; N");
             paragraph.AddFormattedText("Rk,p" + seismIndex, "tief");
             paragraph.AddText(" }");
-            // Pull-out is named as governing only when the result's failure type says so. The
+            // Pull-out is named as governing only when the result's failure type is 1 (bond). The
             // formula line above stays the same either way.
-            if (printingEinwirkung.Ergebnis.Versagenstyp == SharedLib.Backend.Versagenstyp.Pullout)
+            if (printingEinwirkung.Ergebnis.Versagenstyp == 1)
             {
                 paragraph.AddSpace(10);
                 paragraph.AddText(PrintLanguage["massgebend"].ToString() + ": N");
@@ -1145,7 +1145,7 @@ namespace SharedLib.SharedViews
                 // This is 30 mm expressed in points (about 85). After subtracting 20, the width
                 // limit is about 65 points.
                 double pageHeight = Unit.FromMillimeter(100 - 70).Point;
-                Image image = paragraph.AddImage("base64:" + Convert.ToBase64String(getPictureFlaeche(0, widthTemp - 20, newPersKpzA, pathFlaechen, true)));
+                Image image = paragraph.AddImage(BildQuelle(getPictureFlaeche(0, widthTemp - 20, newPersKpzA, pathFlaechen, true)));
                 // This is the plate's width-to-height ratio. Plate Id 60000 is forced to a ratio
                 // of 1.
                 double piantGrandezza = ivm.DimxText / ivm.DimyText;

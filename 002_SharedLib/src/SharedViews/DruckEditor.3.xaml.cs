@@ -25,9 +25,9 @@ namespace SharedLib.SharedViews
             // the bottom of the first part.
             document.LastSection.AddPageBreak();
 
-            // The heading text doubles as the bookmark name with showInOutline true, so each
-            // heading shows up in the PDF outline.
-            document.LastSection.AddParagraph(PrintLanguage["Duebelschnittkraefte"].ToString(), "Heading2").AddBookmark(PrintLanguage["Duebelschnittkraefte"].ToString(), true);
+            // The heading text doubles as the bookmark name, and the Heading2 style puts each
+            // heading in the PDF outline.
+            document.LastSection.AddParagraph(PrintLanguage["Duebelschnittkraefte"].ToString(), "Heading2").AddBookmark(PrintLanguage["Duebelschnittkraefte"].ToString());
             document.LastSection.AddParagraph(PrintLanguage["Duebelschnittkraefte"].ToString() + ": " + PrintLanguage["Lastfall"].ToString() + " " + printingEinwirkung.KombiName, "ersterTitel");
             if (printingEinwirkung.SelectedEinwirkung.Id == 3)
             {
@@ -38,7 +38,7 @@ namespace SharedLib.SharedViews
                 print211_Schnittkraefte(document);
             }
 
-            document.LastSection.AddParagraph(PrintLanguage["Auslastungen"].ToString(), "Heading2").AddBookmark(PrintLanguage["Auslastungen"].ToString(), true);
+            document.LastSection.AddParagraph(PrintLanguage["Auslastungen"].ToString(), "Heading2").AddBookmark(PrintLanguage["Auslastungen"].ToString());
             // Design method "B" checks all directions together, so the separate tension, shear and
             // combined sections only apply to the other methods.
             if (printingEinwirkung.Ergebnis.CalcMethTyp != "B")
@@ -200,7 +200,7 @@ namespace SharedLib.SharedViews
             // Each call gets a new bookmark "Fehler0", "Fehler1", and so on, because flagFehler is
             // incremented after use. Bookmark names stay unique even if errors are printed more
             // than once into one document.
-            paragraph.AddBookmark("Fehler" + flagFehler.ToString(), true);
+            paragraph.AddBookmark("Fehler" + flagFehler.ToString());
             flagFehler++;
 
             paragraph.Format.Font.Color = Colors.Red;
@@ -239,7 +239,7 @@ namespace SharedLib.SharedViews
             Row row2 = table1.AddRow();
             Paragraph paragraph = row2.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Hinweise"].ToString());
-            paragraph.AddBookmark("Hinweise", true);
+            paragraph.AddBookmark("Hinweise");
             paragraph.Format.Font.Bold = true;
             row2 = table1.AddRow();
 

@@ -1003,8 +1003,8 @@ namespace SharedLib.SharedViews
                 var cellWidth = ((MigraDocCore.DocumentObjectModel.Unit)"30mm").Point;
                 MigraDocCore.DocumentObjectModel.Shapes.Image m1;
                 // The image is drawn at the width of the last column minus 20 and at height rigY,
-                // then embedded as base64 data.
-                m1 = paragraph.AddImage("base64:" + Convert.ToBase64String(getPictureFlaeche(0, grossColumnWidth - 20, rigY, figures, true)));
+                // then embedded from memory.
+                m1 = paragraph.AddImage(BildQuelle(getPictureFlaeche(0, grossColumnWidth - 20, rigY, figures, true)));
                 // Ratio of the plate dimensions. Plate id 60000 is treated as square. A DimyText
                 // of zero gives infinity or NaN here.
                 double ratio = ivm.DimxText / ivm.DimyText;

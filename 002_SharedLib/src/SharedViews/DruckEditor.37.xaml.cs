@@ -60,7 +60,7 @@ namespace SharedLib.SharedViews
             // all 14 columns.
             row.Cells[0].MergeRight = 13;
             row.Height = "8mm";
-            row.VerticalAlignment = VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             paragraph = row.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Stahlbruch_des_Befestigungselementes"] + " - " + PrintLanguage["Querlast_ohne_Hebelarm"] + " (" + PrintLanguage["EOTA_TR061"] + " 2020, " + PrintLanguage["Tabelle"] + " 2.3)");
             paragraph.Format.Font.Bold = true;
@@ -577,7 +577,7 @@ namespace SharedLib.SharedViews
             // The heading spans all 14 columns.
             row.Cells[0].MergeRight = 13;
             row.Height = "8mm";
-            row.VerticalAlignment = VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             paragraph = row.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Stahlbruch_des_Befestigungselementes"] + " - " + PrintLanguage["Querlast_ohne_Hebelarm"] + " (" + PrintLanguage["EOTA_TR061"] + " 2020, " + PrintLanguage["Kapitel"] + " 2.3)");
             paragraph.Format.Font.Bold = true;

@@ -80,7 +80,7 @@ public partial class DruckEditor
         // 14 columns. It must change if the column count changes.
         parameterboxRow.Cells[0].MergeRight = 13; // 13 Zellen zusammen mergen
         parameterboxRow.Height = "8mm";
-        parameterboxRow.VerticalAlignment = VerticalAlignment.Center;
+        parameterboxRow.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
         Paragraph cell1Tab1Zeile1P = parameterboxRow.Cells[0].AddParagraph();
         if (printingEinwirkung.SelectedEinwirkung.Id == 1)
         {
@@ -498,7 +498,7 @@ public partial class DruckEditor
         // 14 to the right.
         parameterboxRow.Cells[0].MergeRight = 14; // 14 Zellen zusammen mergen
         parameterboxRow.Height = "8mm";
-        parameterboxRow.VerticalAlignment = VerticalAlignment.Center;
+        parameterboxRow.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
         Paragraph BetonversagenZeile1 = parameterboxRow.Cells[0].AddParagraph();
         if (printingEinwirkung.SelectedEinwirkung.Id == 1)
         {

@@ -646,11 +646,11 @@ namespace SharedLib.SharedViews
                     paragraph3.Format.Font.Color = Colors.Red;
                 }
                 // The icon path is resolved two folders above the working location, and the image
-                // is embedded inline as base64 data instead of being linked as a file.
+                // is embedded from memory instead of being linked as a file.
                 string relativerPfad = "../../" + ivm.EinwirkungenListe[k].StatusIcon;
                 paragraph3 = row3.Cells[drd3].AddParagraph();
                 drd3++;
-                Image image_Status = paragraph3.AddImage("base64:" + Convert.ToBase64String(LoadImage(relativerPfad)));
+                Image image_Status = paragraph3.AddImage(BildQuelle(LoadImage(relativerPfad)));
                 // With a fixed width of 10 and the aspect ratio locked, every icon comes out the
                 // same size whatever its pixel dimensions.
                 image_Status.Width = "10";
@@ -751,7 +751,7 @@ namespace SharedLib.SharedViews
             // The installation section always starts on a new page. Its heading is also added as a
             // top-level bookmark in the PDF outline.
             document.LastSection.AddPageBreak();
-            document.LastSection.AddParagraph(DruckEditor.PrintLanguage["Montage_und_Ankerkennwerte"].ToString(), "Heading1").AddBookmark(DruckEditor.PrintLanguage["Montage_und_Ankerkennwerte"].ToString(), true);
+            document.LastSection.AddParagraph(DruckEditor.PrintLanguage["Montage_und_Ankerkennwerte"].ToString(), "Heading1").AddBookmark(DruckEditor.PrintLanguage["Montage_und_Ankerkennwerte"].ToString());
 
             double pageWidth = document.LastSection.PageSetup.PageWidth.Point - document.LastSection.PageSetup.LeftMargin.Point - document.LastSection.PageSetup.RightMargin.Point;
             Table table6 = document.LastSection.AddTable();

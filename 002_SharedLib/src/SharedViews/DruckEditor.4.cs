@@ -80,7 +80,7 @@ namespace SharedLib.SharedViews
             // full table width.
             rowb6.Cells[0].MergeRight = 13;
             rowb6.Height = "8mm";
-            rowb6.VerticalAlignment = VerticalAlignment.Center;
+            rowb6.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             paragraph6b = rowb6.Cells[0].AddParagraph();
             paragraph6b.Format.Font.Bold = true;
             if (printingEinwirkung.SelectedEinwirkung.Id == 1)
@@ -1172,13 +1172,13 @@ namespace SharedLib.SharedViews
                 {
                     WidthBild = 96 + (sharedMainWindow.mainViewModel.DuebelListe.Count() * 12);
                 }
-                rowb6.VerticalAlignment = VerticalAlignment.Center;
+                rowb6.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
                 paragraph6b = rowb6.Cells[xr].AddParagraph();
                 // Definition Abstandsflächen und Bildroutine
                 Double width46 = Unit.Parse("30mm").Point;
-                // The image bytes are embedded through MigraDoc's "base64:" source prefix, so no
+                // The image bytes are handed to MigraDoc as an in-memory image source, so no
                 // temporary file is written.
-                MigraDocCore.DocumentObjectModel.Shapes.Image picture46 = paragraph6b.AddImage("base64:" + Convert.ToBase64String(getPictureFlaeche(0, width33 - 20, WidthBild, PathGeometrieFlaeche, true)));
+                MigraDocCore.DocumentObjectModel.Shapes.Image picture46 = paragraph6b.AddImage(BildQuelle(getPictureFlaeche(0, width33 - 20, WidthBild, PathGeometrieFlaeche, true)));
                 // The plate's x/y dimension ratio decides whether width or height limits the
                 // picture. Plate Id 60000 is treated as square.
                 Double picBemxy = ivm.DimxText / ivm.DimyText;

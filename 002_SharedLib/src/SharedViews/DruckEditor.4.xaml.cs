@@ -156,16 +156,16 @@ namespace SharedLib.SharedViews
 
             // Bookmark name includes the load case Id so each load case section gets its own
             // target.
-            paragraph.AddBookmark("DubSchnittkraefte" + printingEinwirkung.Id, true);
+            paragraph.AddBookmark("DubSchnittkraefte" + printingEinwirkung.Id);
 
             if (printingEinwirkung.Ergebnis.MaxStressZug > 0 && printingEinwirkung.SelectedEinwirkungAnker > 0)
             {
                 paragraph.AddText(PrintLanguage["Spannungsverteilung_in_der_Ankerplatte"].ToString());
                 heighEinw += 9.4;
             }
-            // Picture is rendered for the box (cWidthText - 20) × imgSize and embedded as base64
-            // data instead of a file.
-            Image image = paragraph.AddImage("base64:" + Convert.ToBase64String(getPictureDruckzone(0, cWidthText - 20, imgSize)));
+            // Picture is rendered for the box (cWidthText - 20) × imgSize and embedded from memory
+            // instead of a file.
+            Image image = paragraph.AddImage(BildQuelle(getPictureDruckzone(0, cWidthText - 20, imgSize)));
 
             // Plate aspect ratio; plate type 60000 is treated as square.
             double ar1 = ivm.DimxText / ivm.DimyText;

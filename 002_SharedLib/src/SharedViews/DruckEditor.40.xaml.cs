@@ -107,9 +107,9 @@ namespace SharedLib.SharedViews
                     }
                 }
             }
-            // The picture is embedded as base64 data, so the PDF does not depend on the file path
+            // The picture is embedded from memory, so the PDF does not depend on the file path
             // at render time.
-            MigraDocCore.DocumentObjectModel.Shapes.Image image = par.AddImage("base64:" + Convert.ToBase64String(LoadImage(strFileName)));
+            MigraDocCore.DocumentObjectModel.Shapes.Image image = par.AddImage(BildQuelle(LoadImage(strFileName)));
             image.Width = 250;
             image.LockAspectRatio = true;
             // Ten rows follow under the merged picture cell; every optional row that is added

@@ -20,6 +20,14 @@ namespace SharedLib.SharedViews
 {
     public partial class DruckEditor : Window
     {
+        // Profile series Ids (Profilreihe.Id), named as the print texts name them.
+        enum profilTypes
+        {
+            IPEo = 2000, HEA = 3000, HEB = 4000, HEM = 5000, HEMo = 6000, HEAA = 7000, HEAo = 8000, UNP = 9000, T = 10000, Z = 11000,
+            L = 12000, LWinkel = 12100, X = 13000, RundStahl = 14000, VierkantStahl = 15000, RechteckStahl = 16000,
+            DoppelflachStahl = 17000, Stahlrohr = 18000, Vierkantrohr = 19000, Rechteckrohr = 20000
+        }
+
         public static void print62_Ankerplatte(Document document)
         {
             // Usable text width in points: page width minus both margins.
@@ -81,8 +89,8 @@ namespace SharedLib.SharedViews
 
             Paragraph paragraph = zeile2.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Ankerkoordinaten"].ToString());
-            // The bookmark makes the chapter appear in the PDF outline.
-            paragraph.AddBookmark("Ankerplatte", true);
+            // The bookmark marks the chapter as a jump target.
+            paragraph.AddBookmark("Ankerplatte");
             paragraph.Format.Font.Bold = true;
 
             Table tableChapter1 = zeile2.Cells[5].Elements.AddTable();
@@ -165,7 +173,7 @@ namespace SharedLib.SharedViews
             paragraph.Format.Alignment = ParagraphAlignment.Center;
             // The drawing is requested at this point, so it gets the budget minus only the header
             // row, not minus the rows that follow.
-            Image image = paragraph.AddImage("base64:" + Convert.ToBase64String(getPictureAnbauteil(0, leftColumnWidth - 30, oben)));
+            Image image = paragraph.AddImage(BildQuelle(getPictureAnbauteil(0, leftColumnWidth - 30, oben)));
 
             // The plate's width-to-height ratio decides whether the drawing hits the width or the
             // height limit first. Example: 200 x 100 gives 2.0, which is checked against

@@ -84,7 +84,7 @@ namespace SharedLib.SharedViews
             // width.
             rowc.Cells[0].MergeRight = 13;
             rowc.Height = "8mm";
-            rowc.VerticalAlignment = VerticalAlignment.Center;
+            rowc.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             var schwerpunkt_zentrisch = rowc.Cells[0].AddParagraph();
             schwerpunkt_zentrisch.Format.Font.Bold = true;
             if (printingEinwirkung.SelectedEinwirkung.Id == 1)
@@ -1263,13 +1263,13 @@ namespace SharedLib.SharedViews
                 {
                     maxPgrHeight = 96.0 + sharedMainWindow.mainViewModel.DuebelListe.Count() * 12.0;
                 }
-                rowXYZ.VerticalAlignment = VerticalAlignment.Center;
+                rowXYZ.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
                 text = rowXYZ.Cells[i].AddParagraph();
 
                 var pictureMaxWidth = Unit.FromMillimeter(30).Point;
-                // The picture is rendered into memory and embedded as base64, so no temporary file
+                // The picture is rendered into memory and embedded from it, so no temporary file
                 // is needed. The target width is the last column's width minus 20.
-                var shape = text.AddImage("base64:" + Convert.ToBase64String(getPictureFlaeche(0, restWidth - 20, maxPgrHeight, alleFlaechen, true)));
+                var shape = text.AddImage(BildQuelle(getPictureFlaeche(0, restWidth - 20, maxPgrHeight, alleFlaechen, true)));
                 // The plate's aspect ratio decides whether the plot is limited by width or by
                 // height. Plate Id 60000 is treated as square.
                 var seitenVerhaeltnis = ivm.DimxText / ivm.DimyText;

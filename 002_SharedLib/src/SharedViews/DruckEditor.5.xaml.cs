@@ -114,7 +114,7 @@ namespace SharedLib.SharedViews
 
             // The bookmark name carries the load case id so that each load case gets its own jump
             // target in the PDF.
-            cellinhalt.AddBookmark("DubSchnittkraefte" + printingEinwirkung.Id.ToString(), true);
+            cellinhalt.AddBookmark("DubSchnittkraefte" + printingEinwirkung.Id.ToString());
             //Seitenverhaeltnis des Bildes
             var ratiox = ivm.DimxText / ivm.DimyText;
             // For plate id 60000 the ratio is taken as 1 instead of the entered dimensions.
@@ -122,7 +122,7 @@ namespace SharedLib.SharedViews
                 ratiox = 1;
             // The picture is rendered 20 points narrower than the column so it stays inside the
             // cell.
-            var bilddrucklast = cellinhalt.AddImage("base64:" + Convert.ToBase64String(getPictureDruckzone(0, nebenwert - 20, nebenteilabsolut)));
+            var bilddrucklast = cellinhalt.AddImage(BildQuelle(getPictureDruckzone(0, nebenwert - 20, nebenteilabsolut)));
             // The size is fixed only for plate ids above 0 other than 30000; in all other cases
             // the picture keeps the size it was rendered with.
             if (ivm.SelectedAnkerPlatte.Id != 30000 && ivm.SelectedAnkerPlatte.Id > 0)
@@ -222,9 +222,9 @@ namespace SharedLib.SharedViews
                 langrow4.Cells[0].MergeRight = 8;
                 cellinhalt = langrow4.Cells[0].AddParagraph();
                 if (sharedMainWindow.mainViewModel.LanglochTbVisible == Visibility.Visible)
-                    cellinhalt.AddText(PrintLanguage["Die_Ermittlung_der_Ankerkraefte_erfolgt_unter_der_Annahme_dass_die_Ankerplatte_unter_den_Einwirkungen_eben_bleibt_und_Anker_mittig"]);
+                    cellinhalt.AddText(PrintLanguage["Die_Ermittlung_der_Ankerkraefte_erfolgt_unter_der_Annahme_dass_die_Ankerplatte_unter_den_Einwirkungen_eben_bleibt_und_Anker_mittig"].ToString());
                 else
-                    cellinhalt.AddText(PrintLanguage["Die_Ermittlung_der_Ankerkraefte_erfolgt_unter_der_Annahme_dass_die_Ankerplatte_unter_den_Einwirkungen_eben_bleibt."]);
+                    cellinhalt.AddText(PrintLanguage["Die_Ermittlung_der_Ankerkraefte_erfolgt_unter_der_Annahme_dass_die_Ankerplatte_unter_den_Einwirkungen_eben_bleibt."].ToString());
             }
             else
             {
@@ -532,7 +532,7 @@ namespace SharedLib.SharedViews
             // The overview starts on a new page, under a bookmarked heading and a separate title
             // paragraph.
             document.LastSection.AddPageBreak();
-            document.LastSection.AddParagraph(PrintLanguage["Uebersicht_aller_Lastfaelle"].ToString(), "Heading2").AddBookmark(PrintLanguage["Uebersicht_aller_Lastfaelle"].ToString(), true);
+            document.LastSection.AddParagraph(PrintLanguage["Uebersicht_aller_Lastfaelle"].ToString(), "Heading2").AddBookmark(PrintLanguage["Uebersicht_aller_Lastfaelle"].ToString());
             document.LastSection.AddParagraph(PrintLanguage["Uebersicht_aller_Lastfaelle"].ToString(), "ersterTitel");
 
             // Tension comes before shear; the two tables are added to the last section in this

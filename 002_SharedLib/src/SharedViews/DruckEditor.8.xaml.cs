@@ -139,7 +139,7 @@ namespace SharedLib.SharedViews
             {
                 heightRow2 = ((Unit)"60mm").Point;
             }
-            row2.VerticalAlignment = VerticalAlignment.Center; 
+            row2.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center; 
             double widthRow2 = ((Unit)"50mm").Point;
             if (sharedMainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2)
             {
@@ -153,11 +153,11 @@ namespace SharedLib.SharedViews
             Image image = new Image();
             if (printingEinwirkung.MzdMaxSP.Equals(0) && printingEinwirkung.MzdMinSP.Equals(0))
             {
-                image = row2Par.AddImage("base64:" + Convert.ToBase64String(getPicturePryoutdyna(widthRow2, heightRow2)));
+                image = row2Par.AddImage(BildQuelle(getPicturePryoutdyna(widthRow2, heightRow2)));
             }
             else
             {
-                image = row2Par.AddImage("base64:" + Convert.ToBase64String(getPicturePryoutdynaTorsion(widthRow2, heightRow2)));
+                image = row2Par.AddImage(BildQuelle(getPicturePryoutdynaTorsion(widthRow2, heightRow2)));
             }
             // Plate ids of 30000 or 0 and below get no explicit size. For other plates the side
             // that limits the fit is fixed and the aspect ratio is locked. A plate relatively
@@ -177,7 +177,7 @@ namespace SharedLib.SharedViews
             }
             Row row22 = Bemtable.AddRow();
             Paragraph row2p1 = row22.Cells[1].AddParagraph();
-            row22.Cells[1].VerticalAlignment = VerticalAlignment.Top;
+            row22.Cells[1].VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
             row2p1.AddText("V");
             row2p1.AddFormattedText("Eupd" + tzindex).Subscript = true;
             row2p1.AddText((" = "));
@@ -212,7 +212,7 @@ namespace SharedLib.SharedViews
             // The label and brace span this row and the next. Together they form a two-case
             // definition: the formula when MAX ≠ 0 and the value 1 otherwise.
             row23.Cells[1].MergeDown = 1;
-            row23.Cells[1].VerticalAlignment = VerticalAlignment.Top;
+            row23.Cells[1].VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
             row2p4.AddText("r");
             row2p4.AddFormattedText("x" + tzindex).Subscript = true;
             row2p4.AddText((" = "));
@@ -245,14 +245,14 @@ namespace SharedLib.SharedViews
             Row row3 = Bemtable.AddRow();
             Paragraph row3p1 = row3.Cells[2].AddParagraph();
             row3p1.AddText((" 1"));
-            row3.Cells[7].VerticalAlignment = VerticalAlignment.Center;
+            row3.Cells[7].VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph row3p2 = row3.Cells[7].AddParagraph();
             row3p2.AddText("MAX(...) = 0");
 
             Row row4 = Bemtable.AddRow();
             Paragraph row4p1 = row4.Cells[1].AddParagraph();
             row4.Cells[1].MergeDown = 1;
-            row4.Cells[1].VerticalAlignment = VerticalAlignment.Top;
+            row4.Cells[1].VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
             row4p1.AddText("r");
             row4p1.AddFormattedText("y" + tzindex).Subscript = true;
             row4p1.AddText((" = "));
@@ -284,7 +284,7 @@ namespace SharedLib.SharedViews
             Row row5 = Bemtable.AddRow();
             Paragraph row5p1 = row5.Cells[2].AddParagraph();
             row5p1.AddText((" 1"));
-            row5.Cells[7].VerticalAlignment = VerticalAlignment.Center;
+            row5.Cells[7].VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph row5p2 = row5.Cells[7].AddParagraph();
             row5p2.AddText("MAX(...) = 0");
 

@@ -17,7 +17,7 @@ namespace SharedLib.SharedViews
             // The page break comes first so that the chapter heading and its bookmark always begin
             // on a new page.
             document.LastSection.AddPageBreak();
-            document.LastSection.AddParagraph(PrintLanguage["Nachweise_bei_Zugbeanspruchung"].ToString(), "Heading2").AddBookmark(PrintLanguage["Nachweise_bei_Zugbeanspruchung"].ToString(), true);
+            document.LastSection.AddParagraph(PrintLanguage["Nachweise_bei_Zugbeanspruchung"].ToString(), "Heading2").AddBookmark(PrintLanguage["Nachweise_bei_Zugbeanspruchung"].ToString());
             document.LastSection.AddParagraph(PrintLanguage["Erforderliche_Nachweise_bei_Zugbeanspruchung"].ToString(), "ersterTitel");
 
             // A load case with Id 3 takes the fatigue branch. The forces section is printed here,
@@ -210,7 +210,7 @@ namespace SharedLib.SharedViews
         public static void print4_Querzugnachweise(Document document)
         {
             document.LastSection.AddPageBreak();
-            document.LastSection.AddParagraph(PrintLanguage["Nachweise_bei_Querbeanspruchung"].ToString(), "Heading2").AddBookmark(PrintLanguage["Nachweise_bei_Querbeanspruchung"].ToString(), true);
+            document.LastSection.AddParagraph(PrintLanguage["Nachweise_bei_Querbeanspruchung"].ToString(), "Heading2").AddBookmark(PrintLanguage["Nachweise_bei_Querbeanspruchung"].ToString());
             document.LastSection.AddParagraph(PrintLanguage["Erforderliche_Nachweise_bei_Querbeanspruchung"].ToString(), "ersterTitel");
 
             if (printingEinwirkung.SelectedEinwirkung.Id == 3)
@@ -604,7 +604,7 @@ namespace SharedLib.SharedViews
         public static void print7_AllDirections(Document document)
         {
             document.LastSection.AddPageBreak();
-            document.LastSection.AddParagraph(PrintLanguage["Nachweise_Bemessungsverfahren_B"].ToString(), "Heading2").AddBookmark(PrintLanguage["Nachweise_Bemessungsverfahren_B"].ToString(), true);
+            document.LastSection.AddParagraph(PrintLanguage["Nachweise_Bemessungsverfahren_B"].ToString(), "Heading2").AddBookmark(PrintLanguage["Nachweise_Bemessungsverfahren_B"].ToString());
             document.LastSection.AddParagraph(PrintLanguage["Erforderliche_Nachweise_des_Bemessungsverfahrens_B"].ToString(), "ersterTitel");
 
             print71_Tragfaehigkeit(document, printingEinwirkung.Ergebnis.Betonausbrueche_hef, false, false);
@@ -622,7 +622,7 @@ namespace SharedLib.SharedViews
 
             // The redundancy heading is added with no page break before it, so it continues on the
             // current page.
-            document.LastSection.AddParagraph(PrintLanguage["Nachweise_Redundante_nicht_tragende_Systeme"].ToString(), "Heading2").AddBookmark(PrintLanguage["Nachweise_Redundante_nicht_tragende_Systeme"].ToString(), true);
+            document.LastSection.AddParagraph(PrintLanguage["Nachweise_Redundante_nicht_tragende_Systeme"].ToString(), "Heading2").AddBookmark(PrintLanguage["Nachweise_Redundante_nicht_tragende_Systeme"].ToString());
             document.LastSection.AddParagraph(" ");
             // The chapter reference is built from a fixed string joined to translated words, so
             // only the words around it are translated.

@@ -53,7 +53,7 @@ namespace SharedLib.SharedViews
             Row rowHeader = table.AddRow();
             rowHeader.Cells[0].MergeRight = 13;
             rowHeader.Height = "8mm";
-            rowHeader.VerticalAlignment = VerticalAlignment.Center;
+            rowHeader.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph paragraph = rowHeader.Cells[0].AddParagraph();
 
             //Kopfzeile der Tabelle
@@ -147,7 +147,7 @@ namespace SharedLib.SharedViews
             Row rowHeader = table.AddRow();
             rowHeader.Cells[0].MergeRight = 14;
             rowHeader.Height = "8mm";
-            rowHeader.VerticalAlignment = VerticalAlignment.Center;
+            rowHeader.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph paragraph = rowHeader.Cells[0].AddParagraph();
 
             //Kopfzeile der Tabelle

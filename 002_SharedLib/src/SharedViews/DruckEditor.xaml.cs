@@ -274,7 +274,7 @@ namespace SharedLib.SharedViews {
             try {
                 // The full layout is formatted just to measure. Rendering errors are shown, and
                 // the height found so far, or 0, is returned.
-                docRenderer.PrepareDocument(null);
+                docRenderer.PrepareDocument();
                 int pCount = docRenderer.FormattedDocument.PageCount;
                 for (int pagenr = 1; pagenr <= pCount; pagenr++) {
                     RenderInfo[] renderInfoArray = docRenderer.GetRenderInfoFromPage(pagenr);

@@ -46,7 +46,7 @@ namespace SharedLib.SharedViews
             // them, this whole block, heading and bookmark included, is skipped.
             if (printingEinwirkung.Ergebnis.ZugkraefteVorhanden && printingEinwirkung.Ergebnis.QuerkraefteVorhanden)
             {
-                document.LastSection.AddParagraph(PrintLanguage["Interaktion"].ToString(), "Heading2").AddBookmark(PrintLanguage["Interaktion"].ToString(), true);
+                document.LastSection.AddParagraph(PrintLanguage["Interaktion"].ToString(), "Heading2").AddBookmark(PrintLanguage["Interaktion"].ToString());
                 document.LastSection.AddParagraph(PrintLanguage["Erforderliche_Nachweise_bei_Zug_Querbeanspruchung"].ToString(), "ersterTitel");
 
                 //Interaktion Stahlversagen
@@ -81,7 +81,7 @@ namespace SharedLib.SharedViews
             {
                 // The heading text and the bookmark text use different language keys, so the table
                 // of contents entry can differ from the printed heading.
-                document.LastSection.AddParagraph(PrintLanguage["Nachweise_Redundante_nicht_tragende_Systeme"].ToString(), "Heading2").AddBookmark(PrintLanguage["redundante_nichttragende_Systeme"].ToString(), true);
+                document.LastSection.AddParagraph(PrintLanguage["Nachweise_Redundante_nicht_tragende_Systeme"].ToString(), "Heading2").AddBookmark(PrintLanguage["redundante_nichttragende_Systeme"].ToString());
                 document.LastSection.AddParagraph(PrintLanguage["Nachweis_des_Grenzwertes_fuer_redundante_nichttragende_Systeme"].ToString() + " (CEN/TR 17079:2018, " + PrintLanguage["Kapitel"].ToString() + " 4.5)", "ersterTitel");
                 print73_Nachweis_Redundanz(document);
             }
@@ -626,13 +626,13 @@ namespace SharedLib.SharedViews
             paragraph.Format.Font.Bold = true;
 
             //Spannung in der Ankerplatte
-            Image image = table.AddRow().Cells[1].AddParagraph().AddImage("base64:" + Convert.ToBase64String(AddImageToDocument(printingEinwirkung.Ergebnis.PlateStressImage)));
+            Image image = table.AddRow().Cells[1].AddParagraph().AddImage(BildQuelle(AddImageToDocument(printingEinwirkung.Ergebnis.PlateStressImage)));
             // The image is 10 points narrower than its column, leaving room for cell padding.
             // LockAspectRatio scales the height to match.
             image.Width = (nettoWidth -1) / 2 - 10;
             image.LockAspectRatio = true;
             //Spannung im Beton
-            Image image1 = table.Rows[2].Cells[2].AddParagraph().AddImage("base64:" + Convert.ToBase64String(AddImageToDocument(printingEinwirkung.Ergebnis.ConcreteStressImage)));
+            Image image1 = table.Rows[2].Cells[2].AddParagraph().AddImage(BildQuelle(AddImageToDocument(printingEinwirkung.Ergebnis.ConcreteStressImage)));
             image1.Width = (nettoWidth - 1) / 2 - 10;
             image1.LockAspectRatio = true;
 
