@@ -27,7 +27,7 @@ namespace SharedLib.SharedViews
         //-------------------------------------------------------------------
         // Public Member
         //-------------------------------------------------------------------
-        public static ResourceDictionary PrintLanguage = new ResourceDictionary();
+        public static ResourceDictionary PrintLanguage;
 
         //-------------------------------------------------------------------
         // Print-Functions
