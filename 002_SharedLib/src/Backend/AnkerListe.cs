@@ -749,19 +749,6 @@ namespace SharedLib.Backend
             this.ankerID = ankerID;
         }
         /// <summary>
-        /// Eintrag des Ankerkatalogs nach bmin: Dübelnummer, bmin (50, 100 oder 150) und die Ausführungen mit ihren Typen.
-        /// </summary>
-        public AnkerListe(int ankerID, int bmin, System.Collections.ObjectModel.ObservableCollection<AnkerType> ankerTypen) : this()
-        {
-            this.ankerID = ankerID;
-            Bmin = bmin;
-            AnkerTypen = ankerTypen;
-        }
-
-        public int Bmin { get; }
-        public System.Collections.ObjectModel.ObservableCollection<AnkerType> AnkerTypen { get; }
-
-        /// <summary>
         /// Shallow copy: the description list, dowel list and steel grade collection are shared
         /// with the source. The picture string is copied, not looked up again.
         /// </summary>

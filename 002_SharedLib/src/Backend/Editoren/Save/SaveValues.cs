@@ -798,12 +798,12 @@ namespace SharedLib.Backend.Editoren.Save
                 {
                     // The argument order here is Mx, My, Mz, while Lastfall stores Mz before Mx
                     // and My.
-                    ivm.EinwirkungenListe.Add(new SharedLib.Models.Rahmenlast.Einwirkungen(einwirkungenListe[i].NzdMin, einwirkungenListe[i].VxdMin, einwirkungenListe[i].VydMin, einwirkungenListe[i].MxdMin, einwirkungenListe[i].MydMin, einwirkungenListe[i].MzdMin, einwirkungenListe[i].NzdMax, einwirkungenListe[i].VxdMax, einwirkungenListe[i].VydMax, einwirkungenListe[i].MxdMax, einwirkungenListe[i].MydMax, einwirkungenListe[i].MzdMax, einwirkungenListe[i].Alphasus, einwirkungenListe[i].SelectedEinwirkungId, einwirkungenListe[i].KombiName, false, 0));
+                    ivm.EinwirkungenListe.Add(new Einwirkungen(einwirkungenListe[i].NzdMin, einwirkungenListe[i].VxdMin, einwirkungenListe[i].VydMin, einwirkungenListe[i].MxdMin, einwirkungenListe[i].MydMin, einwirkungenListe[i].MzdMin, einwirkungenListe[i].NzdMax, einwirkungenListe[i].VxdMax, einwirkungenListe[i].VydMax, einwirkungenListe[i].MxdMax, einwirkungenListe[i].MydMax, einwirkungenListe[i].MzdMax, einwirkungenListe[i].Alphasus, einwirkungenListe[i].SelectedEinwirkungId, einwirkungenListe[i].KombiName, false, 0));
 
                 }
                 else
                 {
-                    ivm.EinwirkungenListe.Add(new SharedLib.Models.Rahmenlast.Einwirkungen(einwirkungenListe[i].Nzd, einwirkungenListe[i].Vxd, einwirkungenListe[i].Vyd, einwirkungenListe[i].Mxd, einwirkungenListe[i].Myd, einwirkungenListe[i].Mzd, einwirkungenListe[i].Alphasus, einwirkungenListe[i].SelectedEinwirkungId, einwirkungenListe[i].KombiName, false, 0));
+                    ivm.EinwirkungenListe.Add(new Einwirkungen(einwirkungenListe[i].Nzd, einwirkungenListe[i].Vxd, einwirkungenListe[i].Vyd, einwirkungenListe[i].Mxd, einwirkungenListe[i].Myd, einwirkungenListe[i].Mzd, einwirkungenListe[i].Alphasus, einwirkungenListe[i].SelectedEinwirkungId, einwirkungenListe[i].KombiName, false, 0));
                 }
 
                 // If no stored Id matches selectedEinwirkungenID, the selection stays as it was
