@@ -11,14 +11,12 @@ using System.Windows.Media.Media3D;
 using SharedLib;
 using SharedLib.ViewModels;
 using SharedLib.Models;
-using SharedLib.LanguageClasses;
 using Xceed.Wpf.AvalonDock;
 using SharedLib.Statics;
 using SharedLib.Actions;
 using System.ComponentModel;
 using SharedLib.Backend;
 using SharedLib.SharedViews.CustomMessageBox;
-using AnchorDesign.UtilityClasses;
 using SharedLib.SharedViews;
 using System.Windows.Threading;
 

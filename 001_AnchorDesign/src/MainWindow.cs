@@ -24,8 +24,6 @@ using SharedLib.Statics;
 using SharedLib.Models;
 using SharedLib.SharedViews.CustomMessageBox;
 using SharedLib.Actions;
-using SharedLib.Interactions;
-using SharedLib.Controls;
 using System.Diagnostics.Eventing.Reader;
 using System.Windows.Markup;
 

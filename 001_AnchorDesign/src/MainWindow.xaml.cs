@@ -2,8 +2,6 @@ using SharedLib;
 using SharedLib.Actions;
 using SharedLib.Backend;
 using SharedLib.Backend.Save;
-using SharedLib.Language;
-using SharedLib.SharedAnchor;
 using SharedLib.SharedViews;
 using SharedLib.Statics;
 using SharedLib.Utils;

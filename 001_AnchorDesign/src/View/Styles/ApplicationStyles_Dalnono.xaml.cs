@@ -1,17 +1,13 @@
 using SharedLib;
-using SharedLib.Ribbon;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
 using SharedLib.Actions;
-using SharedLib.Control.Designer;
-using SharedLib.Customs;
 using System;
 using System.Windows.Controls.Ribbon;
 using System.Reflection;
 using System.Linq;
 using SharedLib.Backend;
-using SharedLib.Actions.ViewModel;
 using System.Threading;
 using System.Globalization;
 

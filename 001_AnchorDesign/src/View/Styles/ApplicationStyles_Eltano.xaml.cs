@@ -10,7 +10,6 @@ using System.Threading;
 using SharedLib;
 using SharedLib.Backend;
 using SharedLib.Actions;
-using SharedLib.Utility;
 using System.Windows.Controls.Ribbon;
 using System.Reflection;
 
