@@ -12,6 +12,9 @@ namespace SharedLib.Statics
 
     public enum BefestigungsVariante { Oben, Vorn, Unten, Ruckseitig };
 
+    // Ids der Lastart einer Einwirkung (AppStatics.AnkerLastDataList, SelectedTypEinwirkung): Einwirkungen auf die Ankerplatte oder Ankerkräfte aller Anker vom Anwender
+    public enum EinwirkungIndex { Ankerplatte = 0, Alle = 1 };
+
     /// <summary>
     /// Continuity factor; the Description text is the display name, and the numbers may be stored,
     /// so keep them.
