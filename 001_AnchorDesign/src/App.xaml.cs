@@ -17,7 +17,11 @@ namespace AnchorDesign
                 Shutdown();
                 return;
             }
-            new MainWindow().Show();
+            MainWindow fenster = new MainWindow();
+            fenster.Show();
+            // A project file given at start (opened from the explorer) is loaded at once.
+            if (e.Args.Length == 1 && SharedLib.sharedMainWindow.mainViewModel != null)
+                fenster.Startup_Folder_Path = e.Args[0];
         }
     }
 }

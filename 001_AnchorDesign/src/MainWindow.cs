@@ -55,6 +55,8 @@ namespace AnchorDesign
 
             //mainViewModel title fuer neue Datei initialisieren
             sharedMainWindow.mainViewModel.AppTitle = sharedMainWindow.mainViewModel.AppTitleFirma;
+            //neue Eingabe hat noch keine Datei: Speichern fragt nach dem Namen statt die alte Datei zu ueberschreiben
+            sharedMainWindow.mainViewModel.SLDateiName = "";
 
             //mainViewModel bevor commands angesteuert -> manche Actions in Execute berueksichtigen
             //LadevorgangAktiv, aber nicht immer effektiv, fuer sharedLib notwendig

@@ -59,10 +59,10 @@ namespace SharedLib.Backend
 
         public static bool Save_BenutzerUmgebung(string filePath, int datenGruppe)
         {
-            // When the shared settings object is null this branch dereferences it, so callers must
-            // make sure it already exists.
+            // A missing shared settings object is created here and filled with all data.
             if (AppStatics.benutzerSpezifischeWerte == null)
             {
+                AppStatics.benutzerSpezifischeWerte = new BenutzerUmgebung();
                 AppStatics.benutzerSpezifischeWerte.setValuesFromMVM(3);
             }
 

@@ -778,8 +778,8 @@ namespace SharedLib.Backend.Editoren.Save
             ivm.Years100ButtonChecked = false;
             ivm.Years50ButtonChecked = true;
 
-            // The redundancy limit is taken from SeismLeistungskatDataList at index 0.
-            ivm.SelectedRedundantLimit = AppStatics.SeismLeistungskatDataList.ElementAt(0);
+            // The redundancy limit is the first entry of its list, as for a new input.
+            ivm.SelectedRedundantLimit = AppStatics.RedundanteLimitsDataList.ElementAt(0);
 
             ivm.UserAnzahln1Text = 4;
             ivm.UserFedlimText = 3;
@@ -847,7 +847,7 @@ namespace SharedLib.Backend.Editoren.Save
                 ivm.EinwirkungenListe.Add(new Einwirkungen(nzd_113, vxd_114, vyd_115, mxd_116, myd_117, mzd_118, 0.5, 2, "3"));
             }
 
-            if (ivm.EinwirkungenListe == null)
+            if (ivm.EinwirkungenListe.Count == 0)
             {
                 ivm.EinwirkungenListe.Add(new Einwirkungen(0, 0, 0, 0, 0, 0, 0.5, 0));
             }
