@@ -17,6 +17,9 @@ namespace AnchorDesign
                 Shutdown();
                 return;
             }
+            // Unhandled errors are written to the crash log (Logs folder); old swap files of ended workers are removed.
+            System.AppDomain.CurrentDomain.UnhandledException += new SharedLib.Utils.ErrorLogger().LogUnhandledException;
+            SharedLib.Backend.ExternalProcessing.OrphanFileCleaner.CleanupOrphanFiles(SharedLib.Statics.AppStatics.dateispeichernpfad);
             MainWindow fenster = new MainWindow();
             fenster.Show();
             // A project file given at start (opened from the explorer) is loaded at once.

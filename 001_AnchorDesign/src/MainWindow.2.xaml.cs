@@ -138,6 +138,7 @@ namespace AnchorDesign
 
             int ExitCode = 1;
             SaveLoad.Save_BenutzerUmgebung(AppStatics.settingsFile, ExitCode);
+            JobHandler.DeleteJobFiles();
             e.Cancel = false;
         }
 
