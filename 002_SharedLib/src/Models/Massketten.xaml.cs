@@ -538,7 +538,7 @@ namespace SharedLib.Models
                 var H = sharedMainWindow.mainViewModel.InputViewModel.AbstandEText + sharedMainWindow.mainViewModel.InputViewModel.DimtText + 2;
                 // Index 16 is the point opposite point 0 only because the circle is built with 32
                 // sectors. Changing the sector count requires changing this index too.
-                data6.Add(new MasskettenData(new Point3D(Punkte[0].X, H, Punkte[0].Y), new Point3D(Punkte[16].X, H, Punkte[16].Y), "DurchmesserText"));
+                data6.Add(new MasskettenData(new Point3D(Punkte[0].X, H, Punkte[0].Z), new Point3D(Punkte[16].X, H, Punkte[16].Z), "DurchmesserText"));
 
                 // The dimension line is offset by the radius plus 40 so that it lies outside the
                 // drawn circle.

@@ -735,7 +735,7 @@ namespace SharedLib.SharedViews
         {
             MarkiereGruppe = true;
 
-            if (e.ClickCount == 1 && e.ChangedButton == MouseButton.Left && e.Timestamp == _LastMouseDownTime && _LastMouseDownWasDoubleClick == false)
+            if (e.ClickCount == 1 && e.ChangedButton == MouseButton.Left && e.Timestamp != _LastMouseDownTime && _LastMouseDownWasDoubleClick == false)
             {
                 if (leftpressedBGMove == false)
                 {
@@ -748,7 +748,7 @@ namespace SharedLib.SharedViews
 
             }
 
-            if (e.ClickCount == 2 && e.ChangedButton == MouseButton.Left && e.Timestamp == _LastMouseDownTime && _LastMouseDownWasDoubleClick == false)
+            if (e.ClickCount == 2 && e.ChangedButton == MouseButton.Left && e.Timestamp != _LastMouseDownTime && _LastMouseDownWasDoubleClick == false)
             {
                 // For the double click the point is stored in canvas coordinates, not viewport
                 // coordinates, because it is used for placing the anchor.
