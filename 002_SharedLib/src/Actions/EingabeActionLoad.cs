@@ -1364,9 +1364,8 @@ namespace SharedLib.Actions
 
                 #region Auswertung Ergebnisparameter
                 SharedLib.Backend.TensionAusgabeDataClass Ergebnis = SharedLib.Backend.Run_GetZugLast.LoadAusgangPayload();
-                // The flag from the service call overrides whatever Erfolg the loaded payload
-                // contains.
-                Ergebnis.Erfolg = replyfromServer;
+                // Success needs both the service call and the calculation the payload reports.
+                Ergebnis.Erfolg = replyfromServer && Ergebnis.Erfolg;
                 // Zugkräft an der Decke erhalten um sie im Programm weiter zu verwenden. Die schädigenden Kräfte müssen an die Dübel ausgegeben werden und die Mittelpunkte der Platte vergrößert werden.
                 if (!Ergebnis.Erfolg || serverTried == 10)
                 {

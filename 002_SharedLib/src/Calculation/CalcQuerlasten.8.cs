@@ -538,13 +538,13 @@ namespace SharedLib.Calculation
             shear.GetParameter(ppx, gemi_Lang, belastungX, belastungY, mz, point, lang, db21, fehler1);
             var calcSuccess = false;
             var versuch = 0;
-            // The solver is retried only when it throws, up to 10 times. A false return without an
-            // exception also retries without counting, so the loop can go on until the solver
-            // succeeds.
+            // The solver is retried only when it throws, up to 10 times. A false return ends the
+            // loop as a failure, as in getQuerlast.
             while (!calcSuccess && versuch < 10)
                 try
                 {
                     calcSuccess = shear.GetShear();
+                    if (!calcSuccess) versuch = 10;
                 }
                 catch (Exception)
                 {
