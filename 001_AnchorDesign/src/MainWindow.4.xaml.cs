@@ -172,6 +172,8 @@ namespace AnchorDesign
             if (AppStatics.allow_UpdatePrint)
             {
                 PeriodicCheck.InitializeTimer(_updatetimer, (MainViewModel)this.DataContext, AppStatics.onlinefile_VHupdate_xml, AppStatics.localsaved_VSupdate_xml);
+                // Polls the notification feed on its own timer and shows new notices as toasts.
+                new FeedNotificationService();
             }
             sharedMainWindow.mainViewModel.startBerechnungen();
 

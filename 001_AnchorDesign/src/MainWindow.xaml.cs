@@ -76,7 +76,7 @@ namespace AnchorDesign
 
                 var meldung = $"Technical failure while installing update.";
                 var hyperlinktext = $"Click here to download manually";
-                NotificationHandler.DispatchShowStatic(titel, meldung, "https://downloads.example/AnchorDesign_Setup.exe", hyperlinktext);
+                NotificationHandler.DispatchShowStatic(titel, meldung, AppStatics.onlinefile_setup_exe, hyperlinktext);
             }
         }
 

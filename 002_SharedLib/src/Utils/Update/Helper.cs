@@ -174,7 +174,7 @@ namespace SharedLib.Utils.Update
             {
                 using (Ping ping = new Ping())
                 {
-                    PingReply reply = ping.Send("8.8.8.8", 3000); // 3s timeout
+                    PingReply reply = ping.Send(System.Configuration.ConfigurationManager.AppSettings["ping_Host"], 3000); // 3s timeout
                     return reply.Status == IPStatus.Success;
                 }
             }
