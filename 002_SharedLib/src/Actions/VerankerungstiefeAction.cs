@@ -36,7 +36,15 @@ namespace SharedLib.Actions
             string EqualValues;
             // An empty string means no input differs from the stored old state; otherwise it names
             // what changed.
-            EqualValues = sharedMainWindow.mainViewModel.OldViewModel.EqualValues();
+            // The first run finds no stored state yet: it takes the snapshot and counts as changed,
+            // so the start calculates once.
+            if (sharedMainWindow.mainViewModel.OldViewModel == null)
+            {
+                sharedMainWindow.mainViewModel.OldViewModel = new OldViewModel();
+                EqualValues = "OldViewModel";
+            }
+            else
+                EqualValues = sharedMainWindow.mainViewModel.OldViewModel.EqualValues();
             bool alreadySet;
             alreadySet = false;
             
