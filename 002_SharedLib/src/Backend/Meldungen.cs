@@ -10,10 +10,10 @@ namespace SharedLib.Backend
     /// Weights (Wichtung) of the hints built in Kontrolle.13. Checks also pass 10 and 30 (errors)
     /// directly; only messages above 1 are printed per load case.
     /// </summary>
-    public static class MeldungsTyp
+    public enum MeldungsTyp
     {
-        public const int Info = 1;
-        public const int Warnung = 20;
+        Info = 1,
+        Warnung = 20
     }
 
     /// <summary>
@@ -40,11 +40,26 @@ namespace SharedLib.Backend
             : this(wichtung, text1, true, text2, true, text3) { }
 
         /// <summary>
-        /// umbruch1 / umbruch2 put text2 / text3 on a new line; otherwise a space joins them.
+        /// umbruch1 / umbruch2 put text2 / text3 on a new line; otherwise a space joins them. The weight
+        /// raises the status (StatusLF: 1 check, 10 exceeded, 20 warning, 30 error) of the load case
+        /// being checked, the selected one.
         /// </summary>
         public Meldungen(int wichtung, string text1, bool umbruch1, string text2 = "", bool umbruch2 = false, string text3 = "")
+            : this((MeldungsTyp)wichtung, text1, umbruch1, text2, umbruch2, text3)
         {
-            Wichtung = wichtung;
+            Einwirkungen lastfall = sharedMainWindow.mainViewModel?.InputViewModel.SelectedEinwirkungen;
+            if (lastfall != null && wichtung > lastfall.StatusLF) lastfall.StatusLF = wichtung;
+        }
+
+        /// <summary>
+        /// A hint of the printout (Kontrolle.getHinweise): it leaves the status of the load cases alone.
+        /// </summary>
+        public Meldungen(MeldungsTyp typ, string text1, string text2 = "", string text3 = "")
+            : this(typ, text1, true, text2, true, text3) { }
+
+        public Meldungen(MeldungsTyp typ, string text1, bool umbruch1, string text2 = "", bool umbruch2 = false, string text3 = "")
+        {
+            Wichtung = (int)typ;
             texte = new[] { text1, text2, text3 };
             zeilenumbruch = new[] { umbruch1, umbruch2 };
         }
