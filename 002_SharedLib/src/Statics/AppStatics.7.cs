@@ -10,7 +10,8 @@ namespace SharedLib.Statics
         /// Edition and paths. Runs after the field initialisers, which read firma and intern
         /// unchanged (0 and false). The data folder is LocalApplicationData\SoftwareFolderName, where
         /// the layouts, the settings file, the logs and the benchmarking folder lie. Update and
-        /// notification addresses come from the appSettings of the program's .config file.
+        /// notification addresses come from the appSettings of the program's .config file. Last, the
+        /// choice lists are filled (AppStatics.8.cs).
         /// </summary>
         static AppStatics()
         {
@@ -23,6 +24,7 @@ namespace SharedLib.Statics
             onlinefile_VHupdate_xml = ConfigurationManager.AppSettings["onlinefile_VHupdate_xml"];
             onlinefile_setup_exe = ConfigurationManager.AppSettings["onlinefile_setup_exe"];
             online_NotificationJson = ConfigurationManager.AppSettings["online_NotificationJson"];
+            setzeAuswahllisten();
         }
     }
 }
