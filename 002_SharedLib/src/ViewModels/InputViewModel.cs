@@ -2369,6 +2369,7 @@ namespace SharedLib.ViewModels
             EinwirkungenListe.Add(new Einwirkungen(0, 0, 0, 0, 0, 0, 0.5, 0, true, 0,0));
             selectedEinwirkungen = EinwirkungenListe[0];
 
+            selectedRedundantLimit = AppStatics.RedundanteLimitsDataList.ElementAt(0);
             userFedlimText = 3;
             userAnzahln1Text = 4;
             #endregion
