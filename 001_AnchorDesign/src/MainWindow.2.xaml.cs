@@ -421,7 +421,7 @@ namespace AnchorDesign
         private void Button_MouseEnter(object sender, MouseEventArgs e)
         {
             var action = new FlaecheActionMouseEnter();
-            action.Execute(null);
+            action.Execute((sender as RibbonButton)?.CommandParameter);
         }
 
         /// <summary>
