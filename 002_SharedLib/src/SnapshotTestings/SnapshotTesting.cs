@@ -47,7 +47,7 @@ namespace SharedLib.SnapshotTestings
         private void berechne(string zielDatei)
         {
             SaveLoad.Load_SaveFile(eingabeDatei);
-            new EingabeActionAbt().Execute(null);
+            new VerankerungstiefeAction().Execute(null);
             SerializerObj.WriteErgebnisToText(zielDatei, sharedMainWindow.mainViewModel.InputViewModel.EinwirkungenListe);
         }
     }
