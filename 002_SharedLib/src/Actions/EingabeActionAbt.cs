@@ -280,7 +280,7 @@ namespace SharedLib.Actions
                     e.QuerlastVorhanden = false;
                     e.DrucklastVorhanden = false;
                     // For this load type, the flags come from the forces already distributed to
-                    // each anchor. Lf_einwirkungenDuebel is indexed by the load's Id, and
+                    // each anchor. The entry in Lf_einwirkungenDuebel is found by the load's Id, and
                     // GetEinwirkungDuebelByLF is read for load cases 0 and 1.
                     if (e.SelectedTypEinwirkung.Id == 1)
                     {
@@ -288,8 +288,8 @@ namespace SharedLib.Actions
                         {
                             if (sharedMainWindow.mainViewModel.DuebelListe[i].Lf_einwirkungenDuebel != null &&
                                 sharedMainWindow.mainViewModel.DuebelListe[i].Lf_einwirkungenDuebel.Count() > 0 &&
-                                (sharedMainWindow.mainViewModel.DuebelListe[i].Lf_einwirkungenDuebel[e.Id].Lastfall != null &&
-                                 sharedMainWindow.mainViewModel.DuebelListe[i].Lf_einwirkungenDuebel[e.Id].Lastfall.Count() > 0))
+                                (sharedMainWindow.mainViewModel.DuebelListe[i].Lf_einwirkungenDuebel.First(l => l.Id == e.Id).Lastfall != null &&
+                                 sharedMainWindow.mainViewModel.DuebelListe[i].Lf_einwirkungenDuebel.First(l => l.Id == e.Id).Lastfall.Count() > 0))
                             {
                                 // Tension is flagged here only if the anchor has Nzd > 0 in both
                                 // case 0 and case 1. Shear and compression look at case 0 only.
