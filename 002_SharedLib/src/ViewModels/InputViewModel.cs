@@ -788,7 +788,13 @@ namespace SharedLib.ViewModels
         public Aufzaehlung SelectedBohrverfahren
         {
             get { return selectedBohrverfahren; }
-            set { selectedBohrverfahren = value; OnPropertyChanged(nameof(SelectedBohrverfahren)); }
+            set
+            {
+                selectedBohrverfahren = value;
+                // Bohrertyp counts as the checks and approvals read it: 0 hammer drilling, 1 diamond drilling, 2 suction drilling without cleaning.
+                sharedMainWindow.mainViewModel.Bohrertyp = value.Id == 1 ? 2 : value.Id == 2 ? 1 : 0;
+                OnPropertyChanged(nameof(SelectedBohrverfahren));
+            }
         }
 
         public Aufzaehlung SelectedBohrlochart
