@@ -16,7 +16,8 @@ namespace SharedLib.Calculation
 		/// distance that makes the spacing sufficient at each checked edge and reports the group
 		/// edge distance this implies. Pairs closer than Av_smin are skipped here. Reports are
 		/// issued per pair, so one edge can receive several reports. The result is always true;
-		/// findings appear only through setMeldungen and StatusRandabstand = 2.
+		/// findings appear through setMeldungen, StatusRandabstand = 2 and, for the optimisation
+		/// proposals, the reported edge value in ReqAchsRand*[j] of anchor i.
 		/// </summary>
 		private static bool checkRand_fuerAchs()
 		{
@@ -121,6 +122,7 @@ namespace SharedLib.Calculation
 										if (Rand_ob < my_ltemp - xo)
 										{
 											Meldung = "cy+ ≥ " + roundUp(my_ltemp - xo).ToString();
+											mvm.DuebelListe[i].ReqAchsRandoben[j] = roundUp(my_ltemp - xo);
 											MeldungO = "sx = " + flaeche_y.ToString("0.#") + " / sy = " + flaeche_x.ToString("0.#");
 											Text_o1 = strKnote;
 
@@ -150,6 +152,7 @@ namespace SharedLib.Calculation
 									if (Rand_ob < my_ltemp - xo)
 									{
 										Meldung = "cy+ ≥ " + roundUp(my_ltemp - xo).ToString();
+										mvm.DuebelListe[i].ReqAchsRandoben[j] = roundUp(my_ltemp - xo);
 										MeldungO = "sy = " + flaeche_x.ToString("0.#");
 										Text_o1 = strKnote;
 									}
@@ -165,6 +168,7 @@ namespace SharedLib.Calculation
 									if (Rand_ob < my_ltemp - xo)
 									{
 										Meldung = "cy+ ≥ " + roundUp(my_ltemp - xo).ToString();
+										mvm.DuebelListe[i].ReqAchsRandoben[j] = roundUp(my_ltemp - xo);
 										MeldungO = "sx = " + flaeche_y.ToString("0.#");
 										Text_o1 = strKnote;
 									}
@@ -204,6 +208,7 @@ namespace SharedLib.Calculation
 										if (Rand_un < my_ltemp - xu)
 										{
 											Meldung_u = "cy- ≥ " + roundUp(my_ltemp - xu).ToString();
+											mvm.DuebelListe[i].ReqAchsRandunten[j] = roundUp(my_ltemp - xu);
 											Meldung_u2 = "sx = " + flaeche_y.ToString("0.#") + " / sy = " + flaeche_x.ToString("0.#");
 											Text_u2 = strKnote;
 
@@ -231,6 +236,7 @@ namespace SharedLib.Calculation
 									if (Rand_un < my_ltemp - xu)
 									{
 										Meldung_u = "cy- ≥ " + roundUp(my_ltemp - xu).ToString();
+										mvm.DuebelListe[i].ReqAchsRandunten[j] = roundUp(my_ltemp - xu);
 										Meldung_u2 = "sy = " + flaeche_x.ToString("0.#");
 										Text_u2 = strKnote;
 									}
@@ -246,6 +252,7 @@ namespace SharedLib.Calculation
 									if (Rand_un < my_ltemp - xu)
 									{
 										Meldung_u = "cy- ≥ " + roundUp(my_ltemp - xu).ToString();
+										mvm.DuebelListe[i].ReqAchsRandunten[j] = roundUp(my_ltemp - xu);
 										Meldung_u2 = "sx = " + flaeche_y.ToString("0.#");
 										Text_u2 = strKnote;
 									}
@@ -287,6 +294,7 @@ namespace SharedLib.Calculation
 										if (Rand_li < my_lb - xl)
 										{
 											Meldung_l = "cx- ≥ " + roundUp(my_lb - xl).ToString();
+											mvm.DuebelListe[i].ReqAchsRandlinks[j] = roundUp(my_lb - xl);
 											Meldung_l2 = "sy = " + flaeche_x.ToString("0.#") + " / sx = " + flaeche_y.ToString("0.#");
 											Text_l2 = strKnote;
 
@@ -315,6 +323,7 @@ namespace SharedLib.Calculation
 									if (Rand_li < my_lb - xl)
 									{
 										Meldung_l = "cx- ≥ " + roundUp(my_lb - xl).ToString();
+										mvm.DuebelListe[i].ReqAchsRandlinks[j] = roundUp(my_lb - xl);
 										Meldung_l2 = "sx = " + flaeche_y.ToString("0.#");
 										Text_l2 = strKnote;
 									}
@@ -329,6 +338,7 @@ namespace SharedLib.Calculation
 									if (Rand_li < my_lb - xl)
 									{
 										Meldung_l = "cx- ≥ " + roundUp(my_lb - xl).ToString();
+										mvm.DuebelListe[i].ReqAchsRandlinks[j] = roundUp(my_lb - xl);
 										Meldung_l2 = "sy = " + flaeche_x.ToString("0.#");
 										Text_l2 = strKnote;
 									}
@@ -366,6 +376,7 @@ namespace SharedLib.Calculation
 										if (Rand_re < my_lb - xr)
 										{
 											Meldung_r = "cx+ ≥ " + roundUp(my_lb - xr).ToString();
+											mvm.DuebelListe[i].ReqAchsRandrechts[j] = roundUp(my_lb - xr);
 											Meldung_r2 = "sy = " + flaeche_x.ToString("0.#") + " / sx = " + flaeche_y.ToString("0.#");
 											Text_r2 = strKnote;
 										}
@@ -391,6 +402,7 @@ namespace SharedLib.Calculation
 									if (Rand_re < my_lb - xr)
 									{
 										Meldung_r = "cx+ ≥ " + roundUp(my_lb - xr).ToString();
+										mvm.DuebelListe[i].ReqAchsRandrechts[j] = roundUp(my_lb - xr);
 										Meldung_r2 = "sx = " + flaeche_y.ToString("0.#");
 										Text_r2 = strKnote;
 									}
@@ -405,6 +417,7 @@ namespace SharedLib.Calculation
 									if (Rand_re < my_lb - xr)
 									{
 										Meldung_r = "cx+ ≥ " + roundUp(my_lb - xr).ToString();
+										mvm.DuebelListe[i].ReqAchsRandrechts[j] = roundUp(my_lb - xr);
 										Meldung_r2 = "sy = " + flaeche_x.ToString("0.#");
 										Text_r2 = strKnote;
 									}
@@ -548,6 +561,7 @@ namespace SharedLib.Calculation
 									// The value is rounded up in steps of 5, unlike the other
 									// check, which rounds up to whole numbers.
 									Meldung = "cy+ ≥ " + roundUp(Rand_ob, 5).ToString();
+									mvm.DuebelListe[i].ReqAchsRandoben[j] = roundUp(Rand_ob, 5);
 									if (!flaeche_x.Equals(0))
 									{
 										MeldungO = "sx = " + flaeche_y.ToString("0.#") + " / sy = " + flaeche_x.ToString("0.#");
@@ -568,6 +582,7 @@ namespace SharedLib.Calculation
 								{
 									Rand_un = entspRandabstand_o - xu;
 									Meldung_u = "cy- ≥ " + roundUp(Rand_un, 5).ToString();
+									mvm.DuebelListe[i].ReqAchsRandunten[j] = roundUp(Rand_un, 5);
 									if (!flaeche_x.Equals(0))
 									{
 										Meldung_u2 = "sx = " + flaeche_y.ToString("0.#") + " / sy = " + flaeche_x.ToString("0.#");
@@ -589,6 +604,7 @@ namespace SharedLib.Calculation
 								{
 									Rand_li = entspRandabstand_l - xl;
 									Meldung_l = "cx- ≥ " + roundUp(Rand_li, 5).ToString();
+									mvm.DuebelListe[i].ReqAchsRandlinks[j] = roundUp(Rand_li, 5);
 									if (!flaeche_y.Equals(0))
 									{
 										Meldung_l2 = "sy = " + flaeche_x.ToString("0.#") + " / sx = " + flaeche_y.ToString("0.#");
@@ -609,6 +625,7 @@ namespace SharedLib.Calculation
 								{
 									Rand_re = entspRandabstand_l - xr;
 									Meldung_r = "cx+ ≥ " + roundUp(Rand_re, 5).ToString();
+									mvm.DuebelListe[i].ReqAchsRandrechts[j] = roundUp(Rand_re, 5);
 									if (!flaeche_y.Equals(0))
 									{
 										Meldung_r2 = "sy = " + flaeche_x.ToString("0.#") + " / sx = " + flaeche_y.ToString("0.#");

@@ -287,7 +287,7 @@ namespace SharedLib.Calculation
         /// <summary>
         /// Checks each anchor pair against its nearest selected edges using getRandabstand and
         /// getAchsabstand. It always returns true. Results are reported through StatusAchsabstand,
-        /// sammlung and the marked text fields.
+        /// sammlung, the marked text fields and the gaps' required spacings (merkeAchsabstand).
         /// </summary>
         private static bool checkAchs_fuerRand_BZ3()
         {
@@ -419,6 +419,7 @@ namespace SharedLib.Calculation
                                     {
                                         sharedMainWindow.mainViewModel.ListeRotMarkierteTextfelder.Add("Text_achs_sx" + (k + 1).ToString());
                                     }
+                                    merkeAchsabstand("sx", iSAx, jSAx, roundUp(otherSmin, 5) - dx, vstog);
                                 }
                             }
                         }
@@ -451,6 +452,7 @@ namespace SharedLib.Calculation
                                     {
                                         sharedMainWindow.mainViewModel.ListeRotMarkierteTextfelder.Add("Text_achs_sy" + (k + 1).ToString());
                                     }
+                                    merkeAchsabstand("sy", iSAy, jSAy, roundUp(othersmin, 5) - dz, vswg);
                                 }
                             }
                         }
@@ -551,6 +553,7 @@ namespace SharedLib.Calculation
                                     {
                                         sharedMainWindow.mainViewModel.ListeRotMarkierteTextfelder.Add("Text_achs_sy" + (k + 1).ToString());
                                     }
+                                    merkeAchsabstand("sy", iSAy, jSAy, roundUp(SameSammen, 1) - dz, vstog);
 
                                 }
                                 else if (dx < smin1 && dz.Equals(0))
@@ -569,6 +572,7 @@ namespace SharedLib.Calculation
                                     {
                                         sharedMainWindow.mainViewModel.ListeRotMarkierteTextfelder.Add("Text_achs_sx" + (k + 1).ToString());
                                     }
+                                    merkeAchsabstand("sx", iSAx, jSAx, roundUp(smin1, 1) - dx, vstog);
 
                                 }
                                 else
@@ -596,6 +600,7 @@ namespace SharedLib.Calculation
                                         {
                                             sharedMainWindow.mainViewModel.ListeRotMarkierteTextfelder.Add("Text_achs_sx" + (k + 1).ToString());
                                         }
+                                        merkeAchsabstand("sx", iSAx, jSAx, roundUp(otherSameSammen, 1) - dx, vstog);
 
                                     }
                                 }
@@ -623,6 +628,7 @@ namespace SharedLib.Calculation
                                     {
                                         sharedMainWindow.mainViewModel.ListeRotMarkierteTextfelder.Add("Text_achs_sx" + (k + 1).ToString());
                                     }
+                                    merkeAchsabstand("sx", iSAx, jSAx, roundUp(OtherSammen, 1) - dx, vswg);
                                 }
                                 else if (dz < smin2 && dx.Equals(0))
                                 {
@@ -640,6 +646,7 @@ namespace SharedLib.Calculation
                                     {
                                         sharedMainWindow.mainViewModel.ListeRotMarkierteTextfelder.Add("Text_achs_sy" + (k + 1).ToString());
                                     }
+                                    merkeAchsabstand("sy", iSAy, jSAy, roundUp(smin2, 1) - dz, vswg);
                                 }
                                 else
                                 {
@@ -663,6 +670,7 @@ namespace SharedLib.Calculation
                                             {
                                                 sharedMainWindow.mainViewModel.ListeRotMarkierteTextfelder.Add("Text_achs_sy" + (k + 1).ToString());
                                             }
+                                            merkeAchsabstand("sy", iSAy, jSAy, roundUp(same, 1) - dz, vswg);
                                         }
                                     }
                                 }

@@ -238,6 +238,9 @@ namespace SharedLib.Calculation
                         }
                     }
 
+                    // Proposals of the optimisation buttons from the distance checks above.
+                    setRandKombi();
+
                     if (!checkLoecherAnkerplatte()) { boolKraefteRechnen = false; }
                     // A plate/profile mismatch blocks the force calculation when the plate is
                     // modelled elastically. Otherwise it only invalidates the input.

@@ -276,6 +276,7 @@ namespace SharedLib.Calculation
                 }
             }
 
+            mindestRandabstand = RegularRandabstand;
             // Outside internal mode the hard limit equals the minimum edge distance, so every
             // shortfall is severity 30. In internal mode the limit becomes half of Av_d0.
             double Hartkommazahl_0 = RegularRandabstand;
