@@ -71,7 +71,7 @@ namespace Xceed.Wpf.AvalonDock
                 if (grid.Children.Count > 0)
                     Einfuegen(grid, waagrecht, new LayoutGridResizerControl { ResizeBehavior = GridResizeBehavior.PreviousAndNext }, GridLength.Auto);
                 var groesse = (LayoutElement)kind;
-                Einfuegen(grid, waagrecht, Element(kind), waagrecht ? groesse.DockWidth : groesse.DockHeight);
+                Einfuegen(grid, waagrecht, Element(kind), waagrecht ? groesse.DockWidth : new GridLength(1, GridUnitType.Star));
             }
             return grid;
         }
@@ -111,7 +111,6 @@ namespace Xceed.Wpf.AvalonDock.Layout
     public abstract class LayoutElement : FrameworkContentElement
     {
         public GridLength DockWidth { get; set; } = new GridLength(1, GridUnitType.Star);
-        public GridLength DockHeight { get; set; } = new GridLength(1, GridUnitType.Star);
         internal virtual IEnumerable<LayoutElement> Kinder => Enumerable.Empty<LayoutElement>();
     }
 
@@ -204,16 +203,8 @@ namespace Xceed.Wpf.AvalonDock.Layout.Serialization
             return new XElement(nameof(LayoutPanel), Groesse(panel), new XAttribute(nameof(panel.Orientation), panel.Orientation), panel.Children.Select(Schreiben));
         }
 
-        private static XAttribute[] Groesse(LayoutElement e) => new[]
-        {
-            new XAttribute(nameof(e.DockWidth), new GridLengthConverter().ConvertToInvariantString(e.DockWidth)),
-            new XAttribute(nameof(e.DockHeight), new GridLengthConverter().ConvertToInvariantString(e.DockHeight))
-        };
-
-        public void Deserialize(string filepath)
-        {
-            using (var reader = new StreamReader(filepath)) Deserialize(reader);
-        }
+        private static XAttribute Groesse(LayoutElement e)
+            => new XAttribute(nameof(e.DockWidth), new GridLengthConverter().ConvertToInvariantString(e.DockWidth));
 
         /// <summary>Reads the first element of the text; whatever follows it (other settings) is left alone.</summary>
         public void Deserialize(TextReader reader)
@@ -248,9 +239,7 @@ namespace Xceed.Wpf.AvalonDock.Layout.Serialization
                 foreach (var kind in x.Elements()) panel.Children.Add(Lesen(kind, vorhanden));
                 element = panel;
             }
-            var umrechnen = new GridLengthConverter();
-            element.DockWidth = (GridLength)umrechnen.ConvertFromInvariantString((string)x.Attribute(nameof(element.DockWidth)));
-            element.DockHeight = (GridLength)umrechnen.ConvertFromInvariantString((string)x.Attribute(nameof(element.DockHeight)));
+            element.DockWidth = (GridLength)new GridLengthConverter().ConvertFromInvariantString((string)x.Attribute(nameof(element.DockWidth)));
             return (ILayoutPanelElement)element;
         }
     }

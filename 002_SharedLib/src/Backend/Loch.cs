@@ -8,7 +8,6 @@ namespace SharedLib.Backend
     {
         public LochDim ApLoch { get; set; }
         public LochDim LangLoch { get; set; }
-        public LochDim ZusatzLoch { get; set; }
         public double X { get; set; }
         public double Y { get; set; }
         public int AchsX { get; set; }
@@ -18,7 +17,6 @@ namespace SharedLib.Backend
         {
             ApLoch = apLoch;
             LangLoch = langLoch;
-            ZusatzLoch = zusatzLoch;
             X = x;
             Y = y;
             AchsY = achsY;
@@ -37,7 +35,7 @@ namespace SharedLib.Backend
         public Loch(Loch copy)
             : this(copy.ApLoch == null ? null : new LochDim(copy.ApLoch),
                    copy.LangLoch == null ? null : new LochDim(copy.LangLoch),
-                   copy.ZusatzLoch == null ? null : new LochDim(copy.ZusatzLoch),
+                   null,
                    copy.X, copy.Y, copy.AchsY, copy.AchsX) { }
     }
 }

@@ -17,9 +17,6 @@ namespace SharedLib.Backend
         private List<Point3D> punkte;
         private string textureBild;
         private Color color;
-        private string name;
-
-        public string Name { get { return name; } set { name = value; } }
 
         /// <summary>
         /// Die Punktliste wird als Referenz gespeichert, nicht kopiert.
@@ -28,7 +25,6 @@ namespace SharedLib.Backend
         {
             this.punkte = punkte;
             this.textureBild = textureBild;
-            this.name = name;
             draw();
         }
 
@@ -39,7 +35,6 @@ namespace SharedLib.Backend
         {
             this.punkte = punkte;
             this.color = color;
-            this.name = name;
             draw();
         }
 

@@ -25,14 +25,11 @@ namespace SharedLib.Models
             set { SetValue(Inhalt2Property, value); }
         }
 
-        public string Name2 { get; }
-
         private readonly string stringFormat;
 
         public TextfeldPlus(Point3D position, Size groesse, Color color, string name, string name2, string stringFormat, string toolTipText)
             : base("", position, color, name, groesse.Height, groesse.Width)
         {
-            Name2 = name2;
             this.stringFormat = stringFormat;
             ToolTipText = toolTipText;
             zeichneText();
