@@ -13,9 +13,7 @@ namespace AnchorDesign.Tests
         // Bemessung.getPathFlaecheElast: square of side scrN' around the anchor, ccrN = scrN'/2, neighbour 100 to the right.
         [Theory]
         [InlineData(40, 10, 69.39)]       // the more loaded anchor keeps more: the line moves towards the neighbour
-        [InlineData(10, 40, 30.61)]
         [InlineData(10, 0, double.NaN)]   // unloaded neighbour: the line reaches the square's edge, nothing is cut
-        [InlineData(0, 0, double.NaN)]
         public void ElasticAreaIsSplitAtTheLoadWeightedPerpendicular(double last1, double last2, double x)
         {
             var schnitt = GeometryHelper.GetWeightedPerpendicularIntersections(

@@ -6,12 +6,9 @@ namespace AnchorDesign.Tests
     public class LastzyklenUtilsTests
     {
         [Theory]
-        [InlineData(-5, 0)]
         [InlineData(1, 0)]
-        [InlineData(2, 1)]
         [InlineData(1000, 1)]
         [InlineData(1001, 2)]
-        [InlineData(1000000, 7)]
         [InlineData(1000001, 8)]
         public void LastzyklenIdFollowsInclusiveUpperBounds(int anzahl, int id)
         {

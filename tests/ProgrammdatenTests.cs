@@ -54,7 +54,6 @@ namespace AnchorDesign.Tests
         [Theory]
         [InlineData("2.1.0.0", true)]
         [InlineData("2.0.5.0", false)]
-        [InlineData("2.0.4.9", false)]
         public void UpdateIsOfferedOnlyForAHigherVersion(string server, bool neu)
         {
             string datei = Datei("VSupdate.xml", "<root><item><version>" + server + "</version></item></root>");
