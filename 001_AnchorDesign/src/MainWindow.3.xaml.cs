@@ -384,6 +384,8 @@ namespace AnchorDesign
                         if (sharedMainWindow.mainViewModel.UIControlsViewModel.backStackPointer == sharedMainWindow.mainViewModel.UIControlsViewModel.backStack.Count - 1) { sharedMainWindow.mainViewModel.VorButtonEnabled = false; }
                         if (sharedMainWindow.mainViewModel.UIControlsViewModel.backStackPointer < sharedMainWindow.mainViewModel.UIControlsViewModel.backStack.Count - 1) { sharedMainWindow.mainViewModel.VorButtonEnabled = true; }
                     }
+                    // The binding updates on LostFocus, but the RibbonTextBox runs its command on Enter before that: write the typed value first.
+                    exp.UpdateSource();
                 }
 
                 // Return and Tab are let through so that the binding and focus move still happen.

@@ -886,6 +886,9 @@ namespace SharedLib.ViewModels {
 
             UserProfilVisibile = Visibility.Collapsed;
             StandardProfilVisibile = Visibility.Visible;
+            // Startprofilreihe 19000 (Vierkantrohr): freie Profilmaße wie nach ProfilreiheAction, ohne Flansch
+            profileUserEnabled = true;
+            profileUserStegEnabled = true;
 
 
             spalteAnkerkraefte = 0;
