@@ -606,6 +606,12 @@ namespace AnchorDesign
             VerankerungstiefeAction verankerungstiefeAction = new VerankerungstiefeAction();
             verankerungstiefeAction.Execute(null);
         }
+
+        // An anchor tension entered by hand (load kind 1) is calculated at once.
+        private void DuebelZuglast_SourceUpdated(object sender, System.Windows.Data.DataTransferEventArgs e)
+        {
+            new VerankerungstiefeAction().Execute(null);
+        }
         #endregion
         #endregion
 

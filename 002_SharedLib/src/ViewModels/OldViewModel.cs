@@ -1,7 +1,9 @@
 using SharedLib.Backend;
 using SharedLib.Statics;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Linq;
 
 namespace SharedLib.ViewModels
 {
@@ -251,6 +253,7 @@ namespace SharedLib.ViewModels
         private int selectedEinwirkungenID;
 
         private ObservableCollection<Einwirkungen> oldEinwirkungenListe;
+        private List<double> oldAnkerZuglasten = new List<double>();
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -1273,6 +1276,21 @@ namespace SharedLib.ViewModels
                 {
                     sharedMainWindow.mainViewModel.OldViewModel.OldEinwirkungenListe.Add(new Einwirkungen(item));
                 }
+            }
+
+            // Anchor tensions entered by hand (load kind 1) are kept at the anchors, entry 0 of
+            // their load case, not in the load case itself.
+            List<double> ankerZuglasten = new List<double>();
+            foreach (Einwirkungen lastfall in sharedMainWindow.mainViewModel.InputViewModel.EinwirkungenListe)
+            {
+                if (lastfall.SelectedTypEinwirkung.Id != 1) continue;
+                foreach (var duebel in sharedMainWindow.mainViewModel.DuebelListe)
+                    ankerZuglasten.Add(duebel.GetEinwirkungDuebelByLF(lastfall.Id, 0)?.Nzd ?? 0);
+            }
+            if (!ankerZuglasten.SequenceEqual(sharedMainWindow.mainViewModel.OldViewModel.oldAnkerZuglasten))
+            {
+                sharedMainWindow.mainViewModel.OldViewModel.oldAnkerZuglasten = ankerZuglasten;
+                unequalValues += " + AnkerZuglasten";
             }
 
             // Reaching this point means neither early-return switch changed.
