@@ -39,6 +39,13 @@ namespace Xceed.Wpf.AvalonDock
             }
         }
 
+        // XAML hands the LayoutRoot over before its panels are read (top-down); it is taken again once they are.
+        protected override void OnInitialized(EventArgs e)
+        {
+            base.OnInitialized(e);
+            Layout = layout;
+        }
+
         private void Neuaufbau(object sender, EventArgs e)
         {
             foreach (var h in halter) h.Content = null;

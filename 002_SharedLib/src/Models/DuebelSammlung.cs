@@ -37,7 +37,7 @@ namespace SharedLib.Models
 		/// </summary>
 		public static readonly DependencyProperty DuebelCollectionProperty = DependencyProperty.Register("DuebelCollection", typeof(ObservableCollection<Duebel>), typeof(DuebelSammlung), new PropertyMetadata(new ObservableCollection<Duebel>(), new PropertyChangedCallback(OnDuebelCollectionChanged)));
 		/// <summary>
-		/// Old anchors lose their NeuZeichnen and SelectedEinwirkungen bindings and all children
+		/// Old anchors lose their NeuZeichnen, SelectedEinwirkungen and EinwirkungenListe bindings and all children
 		/// are removed before the new set is bound, so an anchor never stays bound to this
 		/// collection after it is replaced.
 		/// </summary>
@@ -85,6 +85,7 @@ namespace SharedLib.Models
 
                                     BindingOperations.ClearBinding(VisElem, Duebel.NeuZeichnenProperty);
                                     BindingOperations.ClearBinding(VisElem, Duebel.SelectedEinwirkungenProperty);
+                                    BindingOperations.ClearBinding(VisElem, Duebel.EinwirkungenListeProperty);
                                 }
                             }
                             ((DuebelSammlung)d).Children.Clear();

@@ -85,9 +85,11 @@ namespace SharedLib.Statics
                 liste.Add(new Aufzaehlung(ersteId + i, namen[i]));
         }
 
+        //Eckpunkte bis zur ersten Berechnung wie die Vorgabeplatte des MainViewModel: die Lastpfeile der 3D-Ansicht lesen sie schon beim Aufbau des Fensters
         private static AnkerPlatte platte(int id, double radius, string bild = null)
         {
-            return new AnkerPlatte(id, bild, Enums.Material.Stahl, radius, 10, new List<Point2D>(), new List<Point2D>(), new Point2D(0, 0));
+            var ecken = new List<Point2D> { new Point2D(-100, -100), new Point2D(-100, 100), new Point2D(100, 100), new Point2D(100, -100) };
+            return new AnkerPlatte(id, bild, Enums.Material.Stahl, radius, 10, ecken, new List<Point2D>(), new Point2D(0, 0));
         }
 
         private static ListGelAnwendung gel(object state, string name)
