@@ -830,7 +830,7 @@ namespace SharedLib.Backend.Editoren.Save
 							{
                                 // Requires Duebellast to hold at least as many entries as
                                 // DuebelListe, or the index throws.
-                                sharedMainWindow.mainViewModel.DuebelListe.ElementAt(j).GetEinwirkungDuebelByLF(einwirkungenListe[i].Id,0).Nzd = einwirkungenListe[i].Duebellast[j].Nzd;
+                                sharedMainWindow.mainViewModel.DuebelListe.ElementAt(j).GetEinwirkungDuebelByLF(ivm.EinwirkungenListe.Last().Id,0).Nzd = einwirkungenListe[i].Duebellast[j].Nzd;
 							}
 						}
 					}
