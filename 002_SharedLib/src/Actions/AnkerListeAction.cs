@@ -226,11 +226,11 @@ namespace SharedLib.Actions
                             break;
                         }
                     }
-                    // No matching grade: the material is cleared, the follow-up action runs, and
-                    // the method returns early.
+                    // No matching grade: the new anchor's first grade is taken, the follow-up
+                    // action runs, and the method returns early.
                     if (index < 0)
                     {
-                        sharedMainWindow.mainViewModel.InputViewModel.SelectedAnchorMaterial = null;
+                        sharedMainWindow.mainViewModel.InputViewModel.SelectedAnchorMaterial = sharedMainWindow.mainViewModel.InputViewModel.SelectedAnchorType.StahlSorten.FirstOrDefault();
                         var eingabeAbtAction = new EingabeActionAbt();
                         eingabeAbtAction.Execute(null);
                         return;
