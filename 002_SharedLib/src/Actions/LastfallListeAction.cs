@@ -45,7 +45,10 @@ namespace SharedLib.Actions
 
             setFatigue();
             setEinwirkButtons();
-            new VerankerungstiefeAction().Execute(null);
+            // The case's action gallery also runs this when the calculation steps through the
+            // cases (SelectedEinwirkungen), which must not start a calculation inside the running one.
+            if (sharedMainWindow.mainViewModel.IsNotCalculating)
+                new VerankerungstiefeAction().Execute(null);
         }
 
         /// <summary>
