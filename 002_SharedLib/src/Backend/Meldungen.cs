@@ -1,7 +1,9 @@
 using System;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Text.RegularExpressions;
 using System.Windows;
+using SharedLib.Localization;
 using SharedLib.SharedViews;
 
 namespace SharedLib.Backend
@@ -21,8 +23,10 @@ namespace SharedLib.Backend
     /// A key may carry a value after "::" or as [1]..[/1] and [2]..[/2]; the translation takes it
     /// at [placeholder] / [placeholder2], or it is appended. A key without resource stays as text.
     /// </summary>
-    public class Meldungen
+    public class Meldungen : INotifyPropertyChanged
     {
+        public event PropertyChangedEventHandler PropertyChanged;
+
         /// <summary>
         /// The red-marked text fields saved by FlaecheActionMouseEnter and restored on leave.
         /// </summary>
@@ -62,6 +66,8 @@ namespace SharedLib.Backend
             Wichtung = (int)typ;
             texte = new[] { text1, text2, text3 };
             zeilenumbruch = new[] { umbruch1, umbruch2 };
+            // The message list shows the text in the new language after a switch, as the list entries (Aufzaehlung) do.
+            LanguageSwitcher.LanguageChanged += (s, e) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(UebersetzungText)));
         }
 
         /// <summary>
