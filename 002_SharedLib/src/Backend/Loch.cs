@@ -33,9 +33,6 @@ namespace SharedLib.Backend
         /// Kopie mit eigenen Lochabmessungen, damit Änderungen an der Kopie das Original nicht verändern.
         /// </summary>
         public Loch(Loch copy)
-            : this(copy.ApLoch == null ? null : new LochDim(copy.ApLoch),
-                   copy.LangLoch == null ? null : new LochDim(copy.LangLoch),
-                   null,
-                   copy.X, copy.Y, copy.AchsY, copy.AchsX) { }
+            : this(new LochDim(copy.ApLoch), new LochDim(copy.LangLoch), null, copy.X, copy.Y, copy.AchsY, copy.AchsX) { }
     }
 }

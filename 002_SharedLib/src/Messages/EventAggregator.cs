@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace SharedLib.Messages
 {
@@ -28,8 +27,7 @@ namespace SharedLib.Messages
         {
             if (abonnenten.TryGetValue(typeof(T), out List<Delegate> liste))
             {
-                // A copy, so a handler may subscribe further handlers while the message is passed on.
-                foreach (Action<T> handler in liste.ToList())
+                foreach (Action<T> handler in liste)
                 {
                     handler(nachricht);
                 }

@@ -27,7 +27,7 @@ namespace SharedLib.SnapshotTestings
         }
 
         /// <summary>
-        /// "Passed", "Failed (line n)" with the first differing line, or "No benchmark".
+        /// "Passed", "Failed (line n)" at the first differing line, or "No benchmark".
         /// </summary>
         public string RunBenchmark()
         {
