@@ -18,9 +18,9 @@ namespace DrLiElastic
         public void InputProfil_NzMxMy(string form, double breite, double hoehe, double flanschdicke, double stegdicke,
             double laenge, Point lastPunkt, double winkel, double nzd, double mxd, double myd) { }
 
-        public void Get_FEA_BoltForce() => FEA_Erfolg = false;
+        public void Get_FEA_BoltForce() { }
 
-        public bool FEA_Erfolg { get; private set; }
+        public bool FEA_Erfolg { get; }
         public double MaxStress { get; }
         public ImageSource PlateStressImageSource { get; }
         public ImageSource ConcreteStressImageSource { get; }

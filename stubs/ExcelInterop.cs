@@ -17,7 +17,7 @@ namespace Microsoft.Office.Interop.Excel
     public class Workbooks
     {
         // Template is ignored: a new workbook with one empty sheet, as Excel makes it.
-        public Workbook Add(object Template = null) => new Workbook();
+        public Workbook Add(object Template) => new Workbook();
     }
 
     public class Workbook
@@ -29,7 +29,7 @@ namespace Microsoft.Office.Interop.Excel
         public object ActiveSheet { get; }
         public Sheets Sheets { get; }
 
-        public void SaveAs(string Filename, XlFileFormat FileFormat, bool ReadOnlyRecommended = false, bool CreateBackup = false)
+        public void SaveAs(string Filename, XlFileFormat FileFormat, bool ReadOnlyRecommended, bool CreateBackup)
             => Mappe.SaveAs(Filename);
 
         public void Close() => Mappe.Dispose();
@@ -40,11 +40,11 @@ namespace Microsoft.Office.Interop.Excel
         private readonly Workbook mappe;
         internal Sheets(Workbook mappe) { this.mappe = mappe; }
 
-        // Before/After: a Worksheet of this workbook; without either the sheet goes first.
-        public object Add(object Before = null, object After = null)
+        // After: a Worksheet of this workbook; without it the sheet goes first.
+        public object Add(object After = null)
         {
             var blaetter = mappe.Mappe.Worksheets;
-            int position = Before is Worksheet b ? b.Blatt.Position : After is Worksheet a ? a.Blatt.Position + 1 : 1;
+            int position = After is Worksheet a ? a.Blatt.Position + 1 : 1;
             return new Worksheet(blaetter.Add("Sheet" + (blaetter.Count + 1), position));
         }
     }

@@ -46,8 +46,8 @@ namespace Zug
             Point lastPunkt, double eModulBeton, double eModulStahl, int abstandsmontage, int passwort, bool textAusgabe,
             int duebelTyp, double bohrDurchmesser, int xDis, int yDis)
         {
-            umriss = eckpunkte ?? new Point[0];
-            anker = duebel ?? new Point[0];
+            umriss = eckpunkte;
+            anker = duebel;
             int i = Array.IndexOf(gewindeD, gewinde);
             double d = duebelTyp == 3 ? bohrDurchmesser : duebelTyp == 2 || i < 0 ? gewinde : gewinde - 0.9382 * steigung[i];
             flaeche = Enumerable.Repeat(Math.PI / 4 * d * d, anker.Length).ToArray();
