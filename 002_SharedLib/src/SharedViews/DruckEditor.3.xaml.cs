@@ -12,7 +12,7 @@ namespace SharedLib.SharedViews
     /// <summary>
     /// Interaction logic for DruckEditor.xaml
     /// </summary>
-    public partial class DruckEditor : Window
+    public partial class DruckEditor : Window, IComponentConnector
     {
         /// <summary>
         /// Appends the forces, check overview, errors and hints for the current load case to the
