@@ -7,6 +7,7 @@ using System.Windows;
 using SharedLib.Actions;
 using SharedLib.Backend;
 using SharedLib.Statics;
+using MainWindow = SharedLib;
 
 namespace SharedLib.ViewModels
 {
@@ -538,7 +539,7 @@ namespace SharedLib.ViewModels
             {
                 selectedBetonfestigkeit = value;
                 // The box is disabled first, so every case except default leaves it off.
-                sharedMainWindow.mainViewModel.FckTextBoxEnabled = false;
+                MainWindow.sharedMainWindow.mainViewModel.FckTextBoxEnabled = false;
                 // Each Id without a case falls into default. There the manual strength box is
                 // enabled and Fck is taken from FckTextboxText. For listed Ids the box stays
                 // disabled, as set just above.
@@ -601,7 +602,7 @@ namespace SharedLib.ViewModels
                         Fckcube = 105;
                         break;
                     default:
-                        sharedMainWindow.mainViewModel.FckTextBoxEnabled = true;
+                        MainWindow.sharedMainWindow.mainViewModel.FckTextBoxEnabled = true;
                         Fck = FckTextboxText;
                         break;
                 }
@@ -610,7 +611,7 @@ namespace SharedLib.ViewModels
                 if(Bedingung6223Checked)
                 {
                     MoertelFestigkeitText = Math.Max(30, Fck);
-                    sharedMainWindow.mainViewModel.MoertelFestigkeit = MoertelFestigkeitText;
+                    MainWindow.sharedMainWindow.mainViewModel.MoertelFestigkeit = MoertelFestigkeitText;
                 }
                 OnPropertyChanged(nameof(SelectedBetonfestigkeit));
             }
@@ -624,7 +625,7 @@ namespace SharedLib.ViewModels
                 // The upper bound comes from the selected anchor and the lower bound is 20.
                 // Math.Max runs last, so 20 wins even if Av_fckMax is below 20. With Av_fckMax 50,
                 // an input of 70 gives 50 and an input of 12 gives 20.
-                fckTextboxText = Math.Max(20, Math.Min(value, sharedMainWindow.mainViewModel.SelectedAnchor.Av_fckMax));
+                fckTextboxText = Math.Max(20, Math.Min(value, MainWindow.sharedMainWindow.mainViewModel.SelectedAnchor.Av_fckMax));
                 Fck = fckTextboxText;
                 // For free input, the cube strength is taken as 1.25 times the cylinder strength,
                 // e.g. Fck 40 gives Fckcube 50.
@@ -634,7 +635,7 @@ namespace SharedLib.ViewModels
                 if(Bedingung6223Checked)
                 {
                     MoertelFestigkeitText = Math.Max(30, Fck);
-                    sharedMainWindow.mainViewModel.MoertelFestigkeit = MoertelFestigkeitText;
+                    MainWindow.sharedMainWindow.mainViewModel.MoertelFestigkeit = MoertelFestigkeitText;
                 }
                 OnPropertyChanged(nameof(FckTextboxText));
             }
@@ -824,11 +825,11 @@ namespace SharedLib.ViewModels
                 // Only reinforcement Id 2 shows the concrete cover input.
                 if (selectedRandbewehrung.Id == 2)
                 {
-                    sharedMainWindow.mainViewModel.BetondeckungVisible = Visibility.Visible;
+                    MainWindow.sharedMainWindow.mainViewModel.BetondeckungVisible = Visibility.Visible;
                 }
                 else
                 {
-                    sharedMainWindow.mainViewModel.BetondeckungVisible = Visibility.Collapsed;
+                    MainWindow.sharedMainWindow.mainViewModel.BetondeckungVisible = Visibility.Collapsed;
                 }
                 OnPropertyChanged(nameof(SelectedRandbewehrung));
             }
@@ -1218,23 +1219,23 @@ namespace SharedLib.ViewModels
                     // fixes this side, frees the opposite side, switches the arrangement to
                     // decentral (2) and repositions in x. A write that arrives while the flag is
                     // set only clears it, so it starts no second repositioning.
-                    if (!sharedMainWindow.mainViewModel.Randlx_auto)
+                    if (!MainWindow.sharedMainWindow.mainViewModel.Randlx_auto)
                     {
-                        sharedMainWindow.mainViewModel.Randlx_auto = true;
-                        sharedMainWindow.mainViewModel.Rand_lxNegFixed = true;
-                        sharedMainWindow.mainViewModel.Rand_lxPosFixed = false;                        
-                        sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkeranordnung = 2;
+                        MainWindow.sharedMainWindow.mainViewModel.Randlx_auto = true;
+                        MainWindow.sharedMainWindow.mainViewModel.Rand_lxNegFixed = true;
+                        MainWindow.sharedMainWindow.mainViewModel.Rand_lxPosFixed = false;                        
+                        MainWindow.sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkeranordnung = 2;
                         new AnkerPosAction().Execute("x");
                     }
                     else
                     {
-                        sharedMainWindow.mainViewModel.Randlx_auto = false;
+                        MainWindow.sharedMainWindow.mainViewModel.Randlx_auto = false;
                     }
                     OnPropertyChanged(nameof(Rand_lxNegText));
                 }
                 else
                 {
-                    sharedMainWindow.mainViewModel.Randlx_auto = false;
+                    MainWindow.sharedMainWindow.mainViewModel.Randlx_auto = false;
                 }
             }
         }
@@ -1249,23 +1250,23 @@ namespace SharedLib.ViewModels
                     rand_lxPosText = value;                    
                     // This mirrors Rand_lxNegText with the fixed sides swapped. The positive side
                     // is held and the negative side is left free for the positioning.
-                    if (!sharedMainWindow.mainViewModel.Randlx_auto)
+                    if (!MainWindow.sharedMainWindow.mainViewModel.Randlx_auto)
                     {
-                        sharedMainWindow.mainViewModel.Randlx_auto = true;
-                        sharedMainWindow.mainViewModel.Rand_lxPosFixed = true;
-                        sharedMainWindow.mainViewModel.Rand_lxNegFixed = false;
-                        sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkeranordnung = 2;
+                        MainWindow.sharedMainWindow.mainViewModel.Randlx_auto = true;
+                        MainWindow.sharedMainWindow.mainViewModel.Rand_lxPosFixed = true;
+                        MainWindow.sharedMainWindow.mainViewModel.Rand_lxNegFixed = false;
+                        MainWindow.sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkeranordnung = 2;
                         new AnkerPosAction().Execute("x");
                     }
                     else
                     {
-                        sharedMainWindow.mainViewModel.Randlx_auto = false;
+                        MainWindow.sharedMainWindow.mainViewModel.Randlx_auto = false;
                     }
                     OnPropertyChanged(nameof(Rand_lxPosText));
                 }
                 else
                 {
-                    sharedMainWindow.mainViewModel.Randlx_auto = false;
+                    MainWindow.sharedMainWindow.mainViewModel.Randlx_auto = false;
                 }
             }
         }
@@ -1280,24 +1281,24 @@ namespace SharedLib.ViewModels
                     rand_lyPosText = value;
                     // This is the y counterpart to the x edge setters. It uses Randly_auto and
                     // repositions in y, fixing the positive y side.
-                    if (!sharedMainWindow.mainViewModel.Randly_auto)
+                    if (!MainWindow.sharedMainWindow.mainViewModel.Randly_auto)
                     {
-                        sharedMainWindow.mainViewModel.Randly_auto = true;
-                        sharedMainWindow.mainViewModel.Rand_lyPosFixed = true;
-                        sharedMainWindow.mainViewModel.Rand_lyNegFixed = false;
-                        sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkeranordnung = 2;
+                        MainWindow.sharedMainWindow.mainViewModel.Randly_auto = true;
+                        MainWindow.sharedMainWindow.mainViewModel.Rand_lyPosFixed = true;
+                        MainWindow.sharedMainWindow.mainViewModel.Rand_lyNegFixed = false;
+                        MainWindow.sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkeranordnung = 2;
                         new AnkerPosAction().Execute("y");
                     }
                     else
                     {                       
 
-                        sharedMainWindow.mainViewModel.Randly_auto = false;
+                        MainWindow.sharedMainWindow.mainViewModel.Randly_auto = false;
                     }
                     OnPropertyChanged(nameof(Rand_lyPosText));
                 }
                 else
                 {
-                    sharedMainWindow.mainViewModel.Randly_auto = false;
+                    MainWindow.sharedMainWindow.mainViewModel.Randly_auto = false;
                 }
             }
         }
@@ -1312,23 +1313,23 @@ namespace SharedLib.ViewModels
                     rand_lyNegText = value;
                     // This is the y counterpart for the negative side. It fixes it and frees the
                     // positive side.
-                    if (!sharedMainWindow.mainViewModel.Randly_auto)
+                    if (!MainWindow.sharedMainWindow.mainViewModel.Randly_auto)
                     {
-                        sharedMainWindow.mainViewModel.Randly_auto = true;
-                        sharedMainWindow.mainViewModel.Rand_lyNegFixed = true;
-                        sharedMainWindow.mainViewModel.Rand_lyPosFixed = false;
-                        sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkeranordnung = 2;
+                        MainWindow.sharedMainWindow.mainViewModel.Randly_auto = true;
+                        MainWindow.sharedMainWindow.mainViewModel.Rand_lyNegFixed = true;
+                        MainWindow.sharedMainWindow.mainViewModel.Rand_lyPosFixed = false;
+                        MainWindow.sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkeranordnung = 2;
                         new AnkerPosAction().Execute("y");
                     }
                     else
                     {
-                        sharedMainWindow.mainViewModel.Randly_auto = false;
+                        MainWindow.sharedMainWindow.mainViewModel.Randly_auto = false;
                     }
                     OnPropertyChanged(nameof(Rand_lyNegText));
                 }
                 else
                 {
-                    sharedMainWindow.mainViewModel.Randly_auto = false;
+                    MainWindow.sharedMainWindow.mainViewModel.Randly_auto = false;
                 }
             }
         }
@@ -1491,16 +1492,16 @@ namespace SharedLib.ViewModels
                 // input and keep the current values.
                 if(SelectedAPStahlsorte.Id < 10)
                 {
-                    sharedMainWindow.mainViewModel.UserMaterialNonVisible = Visibility.Visible;
-                    sharedMainWindow.mainViewModel.UserMaterialVisible = Visibility.Collapsed;
+                    MainWindow.sharedMainWindow.mainViewModel.UserMaterialNonVisible = Visibility.Visible;
+                    MainWindow.sharedMainWindow.mainViewModel.UserMaterialVisible = Visibility.Collapsed;
                     MaterialName = selectedAPStahlsorte.Name.ToString();
                     UserEModul = selectedAPStahlsorte.EModul;
                     UserStreckgrenze = selectedAPStahlsorte.Streckgrenze;
                 }
                 else
                 {
-                    sharedMainWindow.mainViewModel.UserMaterialNonVisible = Visibility.Collapsed;
-                    sharedMainWindow.mainViewModel.UserMaterialVisible = Visibility.Visible;
+                    MainWindow.sharedMainWindow.mainViewModel.UserMaterialNonVisible = Visibility.Collapsed;
+                    MainWindow.sharedMainWindow.mainViewModel.UserMaterialVisible = Visibility.Visible;
                 }
                 OnPropertyChanged(nameof(SelectedAPStahlsorte));
             }
@@ -1622,13 +1623,13 @@ namespace SharedLib.ViewModels
                 profilUserChecked = value;
                 if (value)
                 {
-                    sharedMainWindow.mainViewModel.UserProfilVisibile = Visibility.Visible;
-                    sharedMainWindow.mainViewModel.StandardProfilVisibile = Visibility.Collapsed;
+                    MainWindow.sharedMainWindow.mainViewModel.UserProfilVisibile = Visibility.Visible;
+                    MainWindow.sharedMainWindow.mainViewModel.StandardProfilVisibile = Visibility.Collapsed;
                 }
                 else
                 {
-                    sharedMainWindow.mainViewModel.UserProfilVisibile = Visibility.Collapsed;
-                    sharedMainWindow.mainViewModel.StandardProfilVisibile = Visibility.Visible;
+                    MainWindow.sharedMainWindow.mainViewModel.UserProfilVisibile = Visibility.Collapsed;
+                    MainWindow.sharedMainWindow.mainViewModel.StandardProfilVisibile = Visibility.Visible;
                 }
                 OnPropertyChanged(nameof(ProfilUserChecked));
             }
@@ -1751,20 +1752,20 @@ namespace SharedLib.ViewModels
                 // otherwise.
                 if (selectedSeismLeistungskat.Id > 1)
                 {
-                    sharedMainWindow.mainViewModel.VerschiebungC2Enabled = true;
+                    MainWindow.sharedMainWindow.mainViewModel.VerschiebungC2Enabled = true;
                     if (selectedSeismVerschiebung.Id > 0)
                     {
-                        sharedMainWindow.mainViewModel.VerschiebungC2MaxEnabled = true;
+                        MainWindow.sharedMainWindow.mainViewModel.VerschiebungC2MaxEnabled = true;
                     }
                     else
                     {
-                        sharedMainWindow.mainViewModel.VerschiebungC2MaxEnabled = false;
+                        MainWindow.sharedMainWindow.mainViewModel.VerschiebungC2MaxEnabled = false;
                     }
                 }
                 else
                 {
-                    sharedMainWindow.mainViewModel.VerschiebungC2Enabled = false;
-                    sharedMainWindow.mainViewModel.VerschiebungC2MaxEnabled = false;
+                    MainWindow.sharedMainWindow.mainViewModel.VerschiebungC2Enabled = false;
+                    MainWindow.sharedMainWindow.mainViewModel.VerschiebungC2MaxEnabled = false;
                 }
                 OnPropertyChanged(nameof(SelectedSeismLeistungskat));
             }
@@ -1780,11 +1781,11 @@ namespace SharedLib.ViewModels
                 // side. Both selections must be non-null here.
                 if (selectedSeismVerschiebung.Id > 0 && selectedSeismLeistungskat.Id > 1)
                 {
-                    sharedMainWindow.mainViewModel.VerschiebungC2MaxEnabled = true;
+                    MainWindow.sharedMainWindow.mainViewModel.VerschiebungC2MaxEnabled = true;
                 }
                 else
                 {
-                    sharedMainWindow.mainViewModel.VerschiebungC2MaxEnabled = false;
+                    MainWindow.sharedMainWindow.mainViewModel.VerschiebungC2MaxEnabled = false;
                 }
                 OnPropertyChanged(nameof(SelectedSeismVerschiebung));
             }
@@ -1894,11 +1895,11 @@ namespace SharedLib.ViewModels
                 // User limits for multiple fixing are editable only for Ids above 0.
                 if(selectedRedundantLimit.Id > 0)
                 {
-                    sharedMainWindow.mainViewModel.UserRedundantEnabled = true;
+                    MainWindow.sharedMainWindow.mainViewModel.UserRedundantEnabled = true;
                 }
                 else
                 {
-                    sharedMainWindow.mainViewModel.UserRedundantEnabled = false;
+                    MainWindow.sharedMainWindow.mainViewModel.UserRedundantEnabled = false;
                 }
                 OnPropertyChanged(nameof(SelectedRedundantLimit));
             }
@@ -2116,13 +2117,13 @@ namespace SharedLib.ViewModels
                     selectedEinwirkungen.Active = true;
                     if (!SelectedEinwirkungen.StatusBerechnung)
                     {
-                        sharedMainWindow.mainViewModel.ErgebnisseVisible = Visibility.Collapsed;
-                        sharedMainWindow.mainViewModel.ErgebnisseNotVisible = Visibility.Visible;
+                        MainWindow.sharedMainWindow.mainViewModel.ErgebnisseVisible = Visibility.Collapsed;
+                        MainWindow.sharedMainWindow.mainViewModel.ErgebnisseNotVisible = Visibility.Visible;
                     }
                     else
                     {
-                        sharedMainWindow.mainViewModel.ErgebnisseVisible = Visibility.Visible;
-                        sharedMainWindow.mainViewModel.ErgebnisseNotVisible = Visibility.Collapsed;
+                        MainWindow.sharedMainWindow.mainViewModel.ErgebnisseVisible = Visibility.Visible;
+                        MainWindow.sharedMainWindow.mainViewModel.ErgebnisseNotVisible = Visibility.Collapsed;
                     }
                 }
                 OnPropertyChanged(nameof(SelectedEinwirkungen)); }
