@@ -7,8 +7,8 @@ using static SharedLib.sharedMainWindow;
 namespace SharedLib.Actions
 {
     /// <summary>
-    /// On hover over a layout, saves the current red-marked field list and adds the fields that
-    /// layout changes (Kontrolle.setRandKombi) to it, so they are highlighted.
+    /// On hover over a layout, saves the current red-marked field list and adds that layout's own
+    /// warnings to it, so the hovered layout's problems are highlighted.
     /// </summary>
     public class FlaecheActionMouseEnter : ICommand
     {
@@ -57,7 +57,7 @@ namespace SharedLib.Actions
                     {
                         foreach (string element in mvm.ListeRotMarkierteTextfelder_cxPlus)
                         {
-                            // Entries are appended, not replaced, so the layout's fields add to
+                            // Entries are appended, not replaced, so the layout's warnings add to
                             // those already shown and duplicates can appear.
                             mvm.ListeRotMarkierteTextfelder.Add(element);
                         }

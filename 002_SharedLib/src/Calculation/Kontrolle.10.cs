@@ -106,7 +106,7 @@ namespace SharedLib.Calculation
         /// Rounds the magnitude up to the next multiple of fixedBase while keeping the sign, so
         /// negative numbers move away from zero. For example, -3.21 with base 0.1 becomes 32.1,
         /// ceiling 33, result -3.3. A zero number or a zero base returns the input unchanged, which
-        /// avoids dividing by zero. Without a base it rounds up to a whole number.
+        /// avoids dividing by zero.
         /// </summary>
         private static double roundUp(double number, double fixedBase = 1)
         {

@@ -559,7 +559,7 @@ namespace SharedLib.Calculation
 								{
 									Rand_ob = entspRandabstand_o - xo;
 									// The value is rounded up in steps of 5, unlike the other
-									// check, which rounds up to whole numbers.
+									// check, which rounds without a step.
 									Meldung = "cy+ ≥ " + roundUp(Rand_ob, 5).ToString();
 									mvm.DuebelListe[i].ReqAchsRandoben[j] = roundUp(Rand_ob, 5);
 									if (!flaeche_x.Equals(0))
