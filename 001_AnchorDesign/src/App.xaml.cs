@@ -17,6 +17,10 @@ namespace AnchorDesign
                 Shutdown();
                 return;
             }
+            // Bound numbers are converted with the elements' Language, which is en-US unless set; it
+            // follows the system culture, which the number boxes' own handlers use as well.
+            FrameworkElement.LanguageProperty.OverrideMetadata(typeof(FrameworkElement), new FrameworkPropertyMetadata(
+                System.Windows.Markup.XmlLanguage.GetLanguage(System.Globalization.CultureInfo.CurrentCulture.IetfLanguageTag)));
             // Unhandled errors are written to the crash log (Logs folder); old swap files of ended workers are removed.
             System.AppDomain.CurrentDomain.UnhandledException += new SharedLib.Utils.ErrorLogger().LogUnhandledException;
             SharedLib.Backend.ExternalProcessing.OrphanFileCleaner.CleanupOrphanFiles(SharedLib.Statics.AppStatics.dateispeichernpfad);
