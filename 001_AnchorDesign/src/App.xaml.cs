@@ -24,7 +24,11 @@ namespace AnchorDesign
             // Unhandled errors are written to the crash log (Logs folder); old swap files of ended workers are removed.
             System.AppDomain.CurrentDomain.UnhandledException += new SharedLib.Utils.ErrorLogger().LogUnhandledException;
             SharedLib.Backend.ExternalProcessing.OrphanFileCleaner.CleanupOrphanFiles(SharedLib.Statics.AppStatics.dateispeichernpfad);
+            // The splash screen shows while the main window is built and closes once it has loaded.
+            SharedLib.Utils.SplashScreenHandler splash = new SharedLib.Utils.SplashScreenHandler();
+            splash.ShowSplashScreen();
             MainWindow fenster = new MainWindow();
+            fenster.Loaded += (s, a) => splash.CloseSplashScreen();
             fenster.Show();
             // A project file given at start (opened from the explorer) is loaded at once.
             if (e.Args.Length == 1 && SharedLib.sharedMainWindow.mainViewModel != null)

@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using System.Windows;
 
 namespace SharedLib.Utils
@@ -12,20 +11,26 @@ namespace SharedLib.Utils
         private SplashScreen _splashScreen;
 
         /// <summary>
-        /// Displays a splash screen with an image and waits for 3 seconds before closing.
+        /// Displays a splash screen with an image until CloseSplashScreen is called (App shows it
+        /// before the main window is built and closes it when that window has loaded).
         /// </summary>
         public void ShowSplashScreen()
         {
-            // The relative path is a resource in the calling assembly; this blocks the calling
-            // thread for the whole delay.
+            // The relative path is a resource in the entry assembly (the program's Images folder).
+            // The splash is a window of its own, so it stays visible while the calling thread
+            // builds the main window.
             _splashScreen = new SplashScreen("Images/splashScreen.png");
             _splashScreen.Show(false);
+        }
 
-            // Keep the splash screen open for 3 seconds
-            Thread.Sleep(3000);
-            // The near-zero fade time makes the splash screen close almost immediately instead of
-            // fading.
-            _splashScreen.Close(TimeSpan.FromSeconds(0.001));
+        /// <summary>
+        /// Closes the splash screen.
+        /// </summary>
+        public void CloseSplashScreen()
+        {
+            // A zero fade time closes the splash screen at once; a fade would first make the
+            // splash the active window, taking the focus from the main window.
+            _splashScreen.Close(TimeSpan.Zero);
         }
     }
 }
