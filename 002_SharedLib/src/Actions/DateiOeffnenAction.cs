@@ -164,6 +164,11 @@ namespace SharedLib.Actions {
             if (sharedMainWindow.mainViewModel.RecentFolder.Count() > 5) {
                 sharedMainWindow.mainViewModel.RecentFolder.Remove(sharedMainWindow.mainViewModel.RecentFolder.Last());
             }
+            // Removing the only file leaves the list empty; it gets the "---" placeholder back, as
+            // at the start, so index 0 above can be read again and no empty list is saved.
+            if (sharedMainWindow.mainViewModel.RecentFiles.Count() == 0) {
+                sharedMainWindow.mainViewModel.RecentFiles.Add(new RecentData("---", "---", "---"));
+            }
             int Nutzer = 1;
             SaveLoad.Save_BenutzerUmgebung(settingsFile, Nutzer);
         }

@@ -270,6 +270,14 @@ namespace SharedLib.Actions {
                 sharedMainWindow.mainViewModel.DateiPfad = Path.GetDirectoryName(filename);
                 sharedMainWindow.mainViewModel.DateiName = Path.GetFileNameWithoutExtension(filename);
             }
+            // Removing the only entry leaves a list empty; it gets the "---" placeholder back, as
+            // at the start, so index 0 above can be read again and no empty list is saved.
+            if (sharedMainWindow.mainViewModel.RecentFiles.Count() == 0) {
+                sharedMainWindow.mainViewModel.RecentFiles.Add(new RecentData("---", "---", "---"));
+            }
+            if (sharedMainWindow.mainViewModel.RecentFolder.Count() == 0) {
+                sharedMainWindow.mainViewModel.RecentFolder.Add(new RecentData("---", "---", "---"));
+            }
             int Nutzer = 1;
             SaveLoad.Save_BenutzerUmgebung(settingsFile, Nutzer);
         }

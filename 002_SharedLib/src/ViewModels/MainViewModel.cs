@@ -666,8 +666,8 @@ namespace SharedLib.ViewModels {
             //Recent Files
             RecentFiles = new ObservableCollection<RecentData>();
             // A placeholder entry keeps ElementAt(0) below from throwing when no recent files are
-            // stored. A stored but empty list is copied as is, and ElementAt(0) then throws.
-            if (AppStatics.benutzerSpezifischeWerte.recentFiles == null) {
+            // stored, whether the stored list is missing or empty.
+            if (AppStatics.benutzerSpezifischeWerte.recentFiles == null || AppStatics.benutzerSpezifischeWerte.recentFiles.Count == 0) {
                 RecentFiles.Add(new RecentData("---", "---", "---"));
             } else {
                 RecentFiles = new ObservableCollection<Backend.Save.RecentData>(AppStatics.benutzerSpezifischeWerte.recentFiles);
@@ -680,7 +680,7 @@ namespace SharedLib.ViewModels {
 
             RecentFolder = new ObservableCollection<RecentData>();
             // Same placeholder rule as for recent files: ElementAt(0) needs at least one entry.
-            if (AppStatics.benutzerSpezifischeWerte.recentFolder == null)
+            if (AppStatics.benutzerSpezifischeWerte.recentFolder == null || AppStatics.benutzerSpezifischeWerte.recentFolder.Count == 0)
                 RecentFolder.Add(new RecentData("---", "---", "---"));
             else
                 RecentFolder = new ObservableCollection<RecentData>(AppStatics.benutzerSpezifischeWerte.recentFolder);
