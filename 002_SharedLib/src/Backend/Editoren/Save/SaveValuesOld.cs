@@ -733,11 +733,13 @@ namespace SharedLib.Backend.Editoren.Save
             {
                 ivm.MetallChecked = true;
                 ivm.NichtmetallChecked = false;
+                ivm.SelectedTypAnbauteil = AppStatics.AnbauteilDataList.ElementAt(0);
             }
             else
             {
                 ivm.MetallChecked = false;
                 ivm.NichtmetallChecked = true;
+                ivm.SelectedTypAnbauteil = AppStatics.AnbauteilDataList.ElementAt(1);
             }
             new SharedLib.Actions.AbstandsmontageAction().Execute("Material");
 
