@@ -429,6 +429,9 @@ namespace SharedLib.Backend.Editoren.Save
             mvm.Position = position;
             mvm.Telefon = telefon;
             mvm.Email = email;
+            // Files written before the date was saved have no selectedDate; they keep the current date.
+            if (selectedDate != null)
+                mvm.SelectedDate = selectedDate;
 
             // -------------------------------------------------------------- setze Bemessungsverfahren
             if (selectedBemessungsverfahrenID > 2)
