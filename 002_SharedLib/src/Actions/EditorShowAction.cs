@@ -102,6 +102,8 @@ namespace SharedLib.Actions {
 
             } else if (((string) parameter).Equals("Druckeditor_silent")) {
 
+                sharedMainWindow.mainViewModel.PrintableEinwirkungenListe.Clear();
+
                 sharedMainWindow.mainViewModel.LFfehlerfrei = true;
                 sharedMainWindow.mainViewModel.LFAktiv = true;
 
