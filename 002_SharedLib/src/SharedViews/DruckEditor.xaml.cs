@@ -169,7 +169,7 @@ namespace SharedLib.SharedViews {
             // selection mode it clears it when no case is ticked.
             report = CreateDocument();
             DdlWriter.WriteToFile(report, "MigraDoc.mdddl");
-            PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer() { Document = report };
+            PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true) { Document = report };
 
             // Saving depends on there being something to print. The overwrite prompt below can
             // still turn it off.
