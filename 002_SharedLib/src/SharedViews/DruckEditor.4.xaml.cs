@@ -183,6 +183,12 @@ namespace SharedLib.SharedViews
 
                 image.LockAspectRatio = true;
             }
+            else
+            {
+                // getPictureDruckzone renders these plates at ratio 1, which getBytes draws at
+                // 3 x 96 dpi; PdfSharpCore would take 96 dpi and print the picture 3 times too large.
+                image.Resolution = 3 * 96;
+            }
             if (printingEinwirkung.Ergebnis.MaxStressZug > 0 && printingEinwirkung.SelectedEinwirkungAnker > 0)
             {
                 paragraph = dBezeordn.Cells[colind].AddParagraph();
