@@ -231,8 +231,8 @@ namespace SharedLib.Actions
                     if (index < 0)
                     {
                         sharedMainWindow.mainViewModel.InputViewModel.SelectedAnchorMaterial = sharedMainWindow.mainViewModel.InputViewModel.SelectedAnchorType.StahlSorten.FirstOrDefault();
-                        var eingabeAbtAction = new EingabeActionAbt();
-                        eingabeAbtAction.Execute(null);
+                        var verankerungstiefeAction = new VerankerungstiefeAction();
+                        verankerungstiefeAction.Execute(null);
                         return;
                     }
                 }
