@@ -424,6 +424,12 @@ namespace AnchorDesign
             action.Execute((sender as RibbonButton)?.CommandParameter);
         }
 
+        private void Button_MouseLeave(object sender, MouseEventArgs e)
+        {
+            var action = new FlaecheActionMouseLeave();
+            action.Execute((sender as RibbonButton)?.CommandParameter);
+        }
+
         /// <summary>
         /// The two radio buttons set the one flag Jahre100ButtonChecked: 50 years checked means the
         /// flag is false. The anchorage depth is recalculated after every change.
