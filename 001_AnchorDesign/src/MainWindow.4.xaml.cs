@@ -452,6 +452,16 @@ namespace AnchorDesign
                 verankerungstiefeAction.Execute(null);
             }
         }
+        private void Lv_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            // A pick in the product list sets the anchor type the way the ribbon type gallery does;
+            // the gallery's binding then runs AnkerAuswahlCommand with "SelectedAnchorType". A
+            // selection that came from the view model (one-way binding) is already set and skipped.
+            if (lv.SelectedItem != null && lv.SelectedItem != sharedMainWindow.mainViewModel.InputViewModel.SelectedAnchorType)
+            {
+                sharedMainWindow.mainViewModel.InputViewModel.SelectedAnchorType = (AnkerListe)lv.SelectedItem;
+            }
+        }
         private void DockPanel_PreviewKeyDown(object sender, KeyEventArgs e)
         {
             System.Console.WriteLine(sender.ToString() + " " + e.Key.ToString());
