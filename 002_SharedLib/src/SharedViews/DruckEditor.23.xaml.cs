@@ -895,5 +895,17 @@ namespace SharedLib.SharedViews
             MigraDocBild.ImageSourceImpl ??= new PdfSharpCore.Utils.ImageSharpImageSource<SixLabors.ImageSharp.PixelFormats.Rgba32>();
             return MigraDocBild.FromBinary("*" + Guid.NewGuid().ToString("B"), () => bild);
         }
+
+        // Adds a rendered picture through the container's AddImage at the dpi that getBytes wrote
+        // into the PNG, as PdfSharpCore reads every picture at 96 dpi. A picture left at its
+        // rendered size so prints at that size; with one side set and the ratio locked, the
+        // resolution cancels out.
+        private static Image BildInRenderDpi(Func<MigraDocBild.IImageSource, Image> addImage, byte[] bild)
+        {
+            Image image = addImage(BildQuelle(bild));
+            var metadaten = SixLabors.ImageSharp.Image.Identify(bild).Metadata;
+            image.Resolution = Math.Round(metadaten.ResolutionUnits == SixLabors.ImageSharp.Metadata.PixelResolutionUnit.PixelsPerMeter ? metadaten.HorizontalResolution * 0.0254 : metadaten.HorizontalResolution);
+            return image;
+        }
     }
 }

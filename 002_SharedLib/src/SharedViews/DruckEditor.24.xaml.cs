@@ -618,9 +618,9 @@ namespace SharedLib.SharedViews {
                             row5.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
                             var paragraphDrawing = row5.Cells[currentIndex].AddParagraph();
                             var rahmenWidth = ((Unit)"30mm").Point;
-                            var bild = paragraphDrawing.AddImage(BildQuelle(getPictureFlaeche(0,
+                            var bild = BildInRenderDpi(paragraphDrawing.AddImage, getPictureFlaeche(0,
                                                                      parstuff - 20, rahmenHeight,
-                                                                     betonausbruch[i].PathFlaechen, false)));
+                                                                     betonausbruch[i].PathFlaechen, false));
 
                             // The image keeps the plate's own aspect ratio. Plate type 60000 is
                             // forced to a square. If the ratio is wider than the frame allows, the

@@ -1145,7 +1145,7 @@ namespace SharedLib.SharedViews
                 // This is 30 mm expressed in points (about 85). After subtracting 20, the width
                 // limit is about 65 points.
                 double pageHeight = Unit.FromMillimeter(100 - 70).Point;
-                Image image = paragraph.AddImage(BildQuelle(getPictureFlaeche(0, widthTemp - 20, newPersKpzA, pathFlaechen, true)));
+                Image image = BildInRenderDpi(paragraph.AddImage, getPictureFlaeche(0, widthTemp - 20, newPersKpzA, pathFlaechen, true));
                 // This is the plate's width-to-height ratio. Plate Id 60000 is forced to a ratio
                 // of 1.
                 double piantGrandezza = ivm.DimxText / ivm.DimyText;

@@ -1122,7 +1122,7 @@ namespace SharedLib.SharedViews
                 // PlatteHohe is 30 mm converted to points, about 85 pt. Minus 20 it caps the
                 // picture width for wide plates.
                 double PlatteHohe = ((MigraDocCore.DocumentObjectModel.Unit)"30mm").Point;
-                MigraDocCore.DocumentObjectModel.Shapes.Image image = paragraph.AddImage(BildQuelle(getPictureFlaeche(0, val - 20, bildBreite, pathFlaechen, true)));
+                MigraDocCore.DocumentObjectModel.Shapes.Image image = BildInRenderDpi(paragraph.AddImage, getPictureFlaeche(0, val - 20, bildBreite, pathFlaechen, true));
                 // The plate aspect ratio comes from the entered dimensions. The plate with Id
                 // 60000 is treated as square.
                 double PlatteVR = ivm.DimxText / ivm.DimyText;

@@ -1618,7 +1618,7 @@ namespace SharedLib.SharedViews
                 // 30 mm converted to points (about 85), used as the width limit of the placed
                 // image.
                 var imageWidth = ((Unit)"30mm").Point;
-                var image = paragraph.AddImage(BildQuelle(getPictureFlaeche(0, ausgabeBreite - 20, height, PathFlaechen, true)));
+                var image = BildInRenderDpi(paragraph.AddImage, getPictureFlaeche(0, ausgabeBreite - 20, height, PathFlaechen, true));
 
                 // alpha is the plate's width-to-height ratio. Plate Id 60000 is forced to 1 and
                 // treated as square.

@@ -1004,7 +1004,7 @@ namespace SharedLib.SharedViews
                 MigraDocCore.DocumentObjectModel.Shapes.Image m1;
                 // The image is drawn at the width of the last column minus 20 and at height rigY,
                 // then embedded from memory.
-                m1 = paragraph.AddImage(BildQuelle(getPictureFlaeche(0, grossColumnWidth - 20, rigY, figures, true)));
+                m1 = BildInRenderDpi(paragraph.AddImage, getPictureFlaeche(0, grossColumnWidth - 20, rigY, figures, true));
                 // Ratio of the plate dimensions. Plate id 60000 is treated as square. A DimyText
                 // of zero gives infinity or NaN here.
                 double ratio = ivm.DimxText / ivm.DimyText;

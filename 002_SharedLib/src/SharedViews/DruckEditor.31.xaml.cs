@@ -1197,7 +1197,7 @@ namespace SharedLib.SharedViews
                         double width1 = ((MigraDocCore.DocumentObjectModel.Unit)"30mm").Point;
                         // The picture is made at the width of the last column minus 20 and
                         // embedded from memory, so no file is needed at print time.
-                        Image image1 = paragraph.AddImage(BildQuelle(getPictureFlaeche(0, width - 20, rcMax, betonausbruch[i2].PathFlaechen, false)));
+                        Image image1 = BildInRenderDpi(paragraph.AddImage, getPictureFlaeche(0, width - 20, rcMax, betonausbruch[i2].PathFlaechen, false));
                         double verhaeltnisX = ivm.DimxText / ivm.DimyText;
 
                         // The plate with Id 60000 is always treated as square for the aspect

@@ -1293,7 +1293,7 @@ namespace SharedLib.SharedViews
                 row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
                 cell = row.Cells[n].AddParagraph();
                 double width2 = ((Unit)"30mm").Point;
-                Image image = cell.AddImage(BildQuelle(getPictureFlaeche(0, newWidth - 20, h, l_PathStruct, true)));
+                Image image = BildInRenderDpi(cell.AddImage, getPictureFlaeche(0, newWidth - 20, h, l_PathStruct, true));
                 // picRatio is the plate's width-to-height ratio, which sets whether the image is
                 // bounded by its width or its height. Plate id 60000 is treated as square.
                 double picRatio = ivm.DimxText / ivm.DimyText;

@@ -1277,7 +1277,7 @@ namespace SharedLib.SharedViews
 
                     var widthInPoints = ((Unit)"30mm").Point;
                     Image image2 =
-                        paragraph4.AddImage(BildQuelle(getPictureFlaeche(0, wd - 20, zHoehe, betonausbruch[j].PathFlaechen, false)));
+                        BildInRenderDpi(paragraph4.AddImage, getPictureFlaeche(0, wd - 20, zHoehe, betonausbruch[j].PathFlaechen, false));
                     // This is the width-to-height ratio of the plate. Plate Id 60000 is forced to
                     // a ratio of 1.
                     var myUnsererTopView = ivm.DimxText / ivm.DimyText;

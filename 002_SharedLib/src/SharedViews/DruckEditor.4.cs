@@ -1178,7 +1178,7 @@ namespace SharedLib.SharedViews
                 Double width46 = Unit.Parse("30mm").Point;
                 // The image bytes are handed to MigraDoc as an in-memory image source, so no
                 // temporary file is written.
-                MigraDocCore.DocumentObjectModel.Shapes.Image picture46 = paragraph6b.AddImage(BildQuelle(getPictureFlaeche(0, width33 - 20, WidthBild, PathGeometrieFlaeche, true)));
+                MigraDocCore.DocumentObjectModel.Shapes.Image picture46 = BildInRenderDpi(paragraph6b.AddImage, getPictureFlaeche(0, width33 - 20, WidthBild, PathGeometrieFlaeche, true));
                 // The plate's x/y dimension ratio decides whether width or height limits the
                 // picture. Plate Id 60000 is treated as square.
                 Double picBemxy = ivm.DimxText / ivm.DimyText;

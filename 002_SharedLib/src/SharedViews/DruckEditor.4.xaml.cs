@@ -165,7 +165,7 @@ namespace SharedLib.SharedViews
             }
             // Picture is rendered for the box (cWidthText - 20) × imgSize and embedded from memory
             // instead of a file.
-            Image image = paragraph.AddImage(BildQuelle(getPictureDruckzone(0, cWidthText - 20, imgSize)));
+            Image image = BildInRenderDpi(paragraph.AddImage, getPictureDruckzone(0, cWidthText - 20, imgSize));
 
             // Plate aspect ratio; plate type 60000 is treated as square.
             double ar1 = ivm.DimxText / ivm.DimyText;
@@ -182,12 +182,6 @@ namespace SharedLib.SharedViews
                     image.Height = imgSize;
 
                 image.LockAspectRatio = true;
-            }
-            else
-            {
-                // getPictureDruckzone renders these plates at ratio 1, which getBytes draws at
-                // 3 x 96 dpi; PdfSharpCore would take 96 dpi and print the picture 3 times too large.
-                image.Resolution = 3 * 96;
             }
             if (printingEinwirkung.Ergebnis.MaxStressZug > 0 && printingEinwirkung.SelectedEinwirkungAnker > 0)
             {

@@ -173,7 +173,7 @@ namespace SharedLib.SharedViews
             paragraph.Format.Alignment = ParagraphAlignment.Center;
             // The drawing is requested at this point, so it gets the budget minus only the header
             // row, not minus the rows that follow.
-            Image image = paragraph.AddImage(BildQuelle(getPictureAnbauteil(0, leftColumnWidth - 30, oben)));
+            Image image = BildInRenderDpi(paragraph.AddImage, getPictureAnbauteil(0, leftColumnWidth - 30, oben));
 
             // The plate's width-to-height ratio decides whether the drawing hits the width or the
             // height limit first. Example: 200 x 100 gives 2.0, which is checked against

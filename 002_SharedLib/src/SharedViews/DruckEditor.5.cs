@@ -1269,7 +1269,7 @@ namespace SharedLib.SharedViews
                 var pictureMaxWidth = Unit.FromMillimeter(30).Point;
                 // The picture is rendered into memory and embedded from it, so no temporary file
                 // is needed. The target width is the last column's width minus 20.
-                var shape = text.AddImage(BildQuelle(getPictureFlaeche(0, restWidth - 20, maxPgrHeight, alleFlaechen, true)));
+                var shape = BildInRenderDpi(text.AddImage, getPictureFlaeche(0, restWidth - 20, maxPgrHeight, alleFlaechen, true));
                 // The plate's aspect ratio decides whether the plot is limited by width or by
                 // height. Plate Id 60000 is treated as square.
                 var seitenVerhaeltnis = ivm.DimxText / ivm.DimyText;

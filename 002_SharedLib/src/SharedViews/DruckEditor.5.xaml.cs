@@ -122,7 +122,7 @@ namespace SharedLib.SharedViews
                 ratiox = 1;
             // The picture is rendered 20 points narrower than the column so it stays inside the
             // cell.
-            var bilddrucklast = cellinhalt.AddImage(BildQuelle(getPictureDruckzone(0, nebenwert - 20, nebenteilabsolut)));
+            var bilddrucklast = BildInRenderDpi(cellinhalt.AddImage, getPictureDruckzone(0, nebenwert - 20, nebenteilabsolut));
             // The size is fixed only for plate ids above 0 other than 30000; in all other cases
             // the picture keeps the size it was rendered with.
             if (ivm.SelectedAnkerPlatte.Id != 30000 && ivm.SelectedAnkerPlatte.Id > 0)

@@ -114,7 +114,7 @@ namespace SharedLib.SharedViews
             header.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
 
             paragraph = header.Cells[4].AddParagraph();
-            var image = paragraph.AddImage(BildQuelle(getPictureBKB(0, tableWidth - 20, imageLines, fallBetonkantenbruch, "V")));
+            var image = BildInRenderDpi(paragraph.AddImage, getPictureBKB(0, tableWidth - 20, imageLines, fallBetonkantenbruch, "V"));
 
             if (ivm.SelectedAnkerPlatte.Id != 30000 && ivm.SelectedAnkerPlatte.Id > 0)
             {
@@ -187,7 +187,7 @@ namespace SharedLib.SharedViews
             paragraph = header2.Cells[4].AddParagraph();
             // "M" selects the sketch of the moment-only forces; the first sketch used "V" for the
             // direct shear forces.
-            image = paragraph.AddImage(BildQuelle(getPictureBKB(0, tableWidth - 20, imageLines, fallBetonkantenbruch, "M")));
+            image = BildInRenderDpi(paragraph.AddImage, getPictureBKB(0, tableWidth - 20, imageLines, fallBetonkantenbruch, "M"));
 
             if (ivm.SelectedAnkerPlatte.Id != 30000 && ivm.SelectedAnkerPlatte.Id > 0)
             {

@@ -153,11 +153,11 @@ namespace SharedLib.SharedViews
             Image image = new Image();
             if (printingEinwirkung.MzdMaxSP.Equals(0) && printingEinwirkung.MzdMinSP.Equals(0))
             {
-                image = row2Par.AddImage(BildQuelle(getPicturePryoutdyna(widthRow2, heightRow2)));
+                image = BildInRenderDpi(row2Par.AddImage, getPicturePryoutdyna(widthRow2, heightRow2));
             }
             else
             {
-                image = row2Par.AddImage(BildQuelle(getPicturePryoutdynaTorsion(widthRow2, heightRow2)));
+                image = BildInRenderDpi(row2Par.AddImage, getPicturePryoutdynaTorsion(widthRow2, heightRow2));
             }
             // Plate ids of 30000 or 0 and below get no explicit size. For other plates the side
             // that limits the fit is fixed and the aspect ratio is locked. A plate relatively

@@ -202,7 +202,7 @@ namespace SharedLib.SharedViews
             paragraph.Format.Alignment = ParagraphAlignment.Center;
             // The sketch bytes are embedded as an in-memory image. The last argument picks
             // direction 1 or 2.
-            var image = paragraph.AddImage(BildQuelle(getPictureBKBdyna(bildPlatzBreite, bildPlatzHoehe, rand, 1)));
+            var image = BildInRenderDpi(paragraph.AddImage, getPictureBKBdyna(bildPlatzBreite, bildPlatzHoehe, rand, 1));
             // Aspect fitting applies only to a selected plate whose Id is positive and not 30000.
             // Other images keep their natural size.
             if (ivm.SelectedAnkerPlatte.Id != 30000 && ivm.SelectedAnkerPlatte.Id > 0)
@@ -228,7 +228,7 @@ namespace SharedLib.SharedViews
             row12.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             paragraph = row12.Cells[8].AddParagraph();
             paragraph.Format.Alignment = ParagraphAlignment.Center;
-            image = paragraph.AddImage(BildQuelle(getPictureBKBdyna(bildPlatzBreite, bildPlatzHoehe, rand, 2)));
+            image = BildInRenderDpi(paragraph.AddImage, getPictureBKBdyna(bildPlatzBreite, bildPlatzHoehe, rand, 2));
             // The same plate-based fitting rule as for the direction-1 sketch.
             if (ivm.SelectedAnkerPlatte.Id != 30000 && ivm.SelectedAnkerPlatte.Id > 0)
             {
