@@ -394,12 +394,11 @@ namespace AnchorDesign
                     e.Handled = false;
                     if (rt.Name == "tb_scale")
                     {
-                        if (rt.Text != "")
+                        if (rt.Text != "" && double.TryParse(rt.Text, out double tb_scale))
                         {
                             // A non-positive scale falls back to the computed scale. Text that
-                            // does not parse as a number throws here.
-                            var tb_scale = double.Parse(rt.Text);
-                            if (tb_scale > 0) { sharedMainWindow.mainViewModel.UserSkalierung = double.Parse(rt.Text); }
+                            // does not parse as a number is treated like empty text.
+                            if (tb_scale > 0) { sharedMainWindow.mainViewModel.UserSkalierung = tb_scale; }
                             else sharedMainWindow.mainViewModel.UserSkalierung = sharedMainWindow.mainViewModel.Skalierung;
                         }
                         else e.Handled = true;
