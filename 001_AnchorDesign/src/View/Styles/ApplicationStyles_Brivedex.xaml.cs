@@ -301,8 +301,8 @@ namespace AnchorDesign.View.Styles
                 if (_tb.Text == "")
                 {
                     // An empty combination field falls back to the name of the selected load case.
-                    // This assumes a load case is selected.
-                    _tb.Text = sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.KombiName;
+                    // With no load case selected the field stays empty.
+                    _tb.Text = sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen?.KombiName;
                 }
             }
         }
