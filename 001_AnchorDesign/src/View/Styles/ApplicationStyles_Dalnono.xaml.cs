@@ -265,10 +265,10 @@ namespace AnchorDesign.View.Styles
             RibbonTextBox rtb = sender as RibbonTextBox;
             if (rtb != null)
             {
-                if (rtb.Text == "")
+                if (rtb.Text == "" && SharedLib.sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen != null)
                 {
                     // An emptied box falls back to the combination name of the selected load case;
-                    // nothing here checks whether a load case is selected.
+                    // with no load case selected the box is left as it is.
                     rtb.Text = SharedLib.sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.KombiName;
                 }
             }
