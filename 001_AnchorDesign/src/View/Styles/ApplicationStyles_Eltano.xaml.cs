@@ -245,12 +245,13 @@ namespace AnchorDesign.View.Styles
         private void ListViewItem_GotFocus(object sender, RoutedEventArgs e)
         {
             ListBoxItem box = sender as ListBoxItem;
-            // Assumes the item content is an Einwirkungen and a combination is already selected;
-            // otherwise this throws.
+            // Assumes the item content is an Einwirkungen; otherwise this throws. With no
+            // combination selected yet, the focused one is selected.
             Einwirkungen kombi = (Einwirkungen)box.Content;
             // The depth is recalculated only when a different combination gets focus, not when the
             // selected one is focused again.
-            if (kombi.Id != sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.Id)
+            if (sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen == null
+                || kombi.Id != sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.Id)
             {
                 box.IsSelected = true; // hiermit werden andere einträge der listview abgewählt
                 VerankerungstiefeAction action = new VerankerungstiefeAction();
@@ -282,7 +283,10 @@ namespace AnchorDesign.View.Styles
             {
                 if (focus.Text == "")
                 {
-                    focus.Text = sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.KombiName;
+                    if (sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen != null)
+                    {
+                        focus.Text = sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.KombiName;
+                    }
                 }
             }
         }
