@@ -51,10 +51,10 @@ namespace AnchorDesign.View.Styles
 			if (text == null || text.Equals("")) return "";
 
 			double x;
-			// A value that parses is re-emitted with the current culture's format, e.g. "1.5"
-			// under a culture using "," may parse as 15 and come back as "15", because
-			// NumberStyles.Any allows thousands separators.
-			if (double.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out x))
+			// A value that parses is re-emitted with the current culture's format; thousands
+			// separators are not accepted, so "1.5" under a culture using "," goes to the
+			// fallback below instead of parsing as 15.
+			if (double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out x))
 			{
 				return x.ToString() ?? "";
 			}
@@ -314,7 +314,7 @@ namespace AnchorDesign.View.Styles
 				// name.
 				if (rtb.Text == "")
 				{
-					rtb.Text = sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.KombiName;
+					rtb.Text = sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen?.KombiName;
 				}
 			}
 
