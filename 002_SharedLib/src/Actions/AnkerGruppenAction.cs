@@ -233,9 +233,12 @@ namespace SharedLib.Actions
 
 
                         sharedMainWindow.mainViewModel.RundeAnkergruppeVisible = Visibility.Visible;
-                        // The user angle is reset before the layout is built, so the circle starts
-                        // without extra rotation.
-                        sharedMainWindow.mainViewModel.InputViewModel.WinkelUser = 0.0;
+                        // When switching into the round group, the user angle is reset before the
+                        // layout is built, so the circle starts without extra rotation.
+                        if (ActualAnkergruppe != 18301)
+                        {
+                            sharedMainWindow.mainViewModel.InputViewModel.WinkelUser = 0.0;
+                        }
                         sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkeranordnung = 1;
                         setAnkerlayout();
 
