@@ -105,9 +105,9 @@ namespace SharedLib.Actions {
                     // 2024-01-02 03:04:05 becomes "a_tmp20240102030405.tmp".
                     var timestamp = DateTime.Now.ToString("yyyyMMddHHmmss");
 
-                    // Replace is case-sensitive, so only an upper-case ".MAD" is rewritten,
-                    // although the extension test above ignores case.
-                    datei = pathName.Replace(".MAD", "_tmp" + timestamp + ".tmp");
+                    // The extension is cut off by its length, so any case of ".MAD" is rewritten,
+                    // matching the case-insensitive extension test above.
+                    datei = pathName.Substring(0, pathName.Length - 4) + "_tmp" + timestamp + ".tmp";
 
                     // If a file with this temporary name already exists, no rename takes place.
                     if (!File.Exists(datei)) {
@@ -118,7 +118,7 @@ namespace SharedLib.Actions {
                     // its place.
                     setRecentData(pathName, false);
 
-                    pathName = pathName.Replace(".MAD", ".MKTAD");
+                    pathName = pathName.Substring(0, pathName.Length - 4) + ".MKTAD";
 
                     try {
                         //Speichern
