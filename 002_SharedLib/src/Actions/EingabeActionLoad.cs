@@ -195,6 +195,10 @@ namespace SharedLib.Actions
                                 ivm.EinwirkungenListe[j].SelectedEinwirkungAnker = 1; //EBP->Elastische Bettung der Ankerplatte
                                 getZuglastElast(ref erg, 0, BatchId.Value);
                             }
+                            else
+                            {
+                                ivm.EinwirkungenListe[j].SelectedEinwirkungAnker = 0; //Starre Ankerplatte
+                            }
                             getZuglast(ref erg, 0, BatchId.Value);
                         }
                         else
@@ -1698,6 +1702,7 @@ namespace SharedLib.Actions
             catch (Exception e)
             {
                 Console.WriteLine(e.Message);
+                replyfromServer = false;
             }
 
             // The output payload is read even when the call above threw. FEA_Erfolg is then
