@@ -747,10 +747,9 @@ namespace SharedLib.Actions
                         {
                             // The second split result is shown only when its status differs from
                             // the first. An equal status is treated as the same governing case and
-                            // left blank, but the three rows are still used. This comparison reads
-                            // MassgSpalten1_hef, which the condition above does not check for
-                            // null.
-                            if (!ivm.SelectedEinwirkungen.Ergebnis.MassgSpalten2_hef.StatusFd.Equals(ivm.SelectedEinwirkungen.Ergebnis.MassgSpalten1_hef.StatusFd))
+                            // left blank, but the three rows are still used. A missing first
+                            // result counts as a different status.
+                            if ((ivm.SelectedEinwirkungen.Ergebnis.MassgSpalten1_hef == null) || !ivm.SelectedEinwirkungen.Ergebnis.MassgSpalten2_hef.StatusFd.Equals(ivm.SelectedEinwirkungen.Ergebnis.MassgSpalten1_hef.StatusFd))
                             {
                                 excelSheetOutput.Cells[zeile, 1] = "NgEd";
                                 excelSheetOutput.Cells[zeile, 2] = ivm.SelectedEinwirkungen.Ergebnis.MassgSpalten2_hef.FgEd;
