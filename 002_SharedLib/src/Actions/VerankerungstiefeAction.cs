@@ -203,7 +203,7 @@ namespace SharedLib.Actions
                 sharedMainWindow.mainViewModel.StatusBerechnung = 0;
                 for (int i = 0; i < sharedMainWindow.mainViewModel.InputViewModel.EinwirkungenListe.Count(); i++)
                 {
-                    if (sharedMainWindow.mainViewModel.InputViewModel.EinwirkungenListe[i].StatusLF > sharedMainWindow.mainViewModel.StatusBerechnung)
+                    if (sharedMainWindow.mainViewModel.StatusBerechnung != -1 && sharedMainWindow.mainViewModel.InputViewModel.EinwirkungenListe[i].StatusLF > sharedMainWindow.mainViewModel.StatusBerechnung)
                     {
                         sharedMainWindow.mainViewModel.StatusBerechnung = sharedMainWindow.mainViewModel.InputViewModel.EinwirkungenListe[i].StatusLF;
                     }
