@@ -34,6 +34,8 @@ namespace SharedLib.Actions
         }
         public void Execute(object parameter)
         {
+            mvm = sharedMainWindow.mainViewModel;
+            ivm = mvm.InputViewModel;
             // With stand-off mounting active, a distance of 0 becomes 3.
             if (sharedMainWindow.mainViewModel.InputViewModel.AbstandsmontageSelectedItem.ID != 0)
             {
