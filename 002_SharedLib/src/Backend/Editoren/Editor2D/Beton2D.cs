@@ -149,7 +149,7 @@ namespace SharedLib.Backend.Editoren.Editor2D
                     // point.
                     int count = polygonPoints.Count;
 
-                    if (polygonPoints.Count % 2 == 0)
+                    if (count > 0 && polygonPoints.Count % 2 == 0)
                     {
                         polygonPoints.RemoveAt(count - 1);
                     }
@@ -204,7 +204,7 @@ namespace SharedLib.Backend.Editoren.Editor2D
 
                     int count = polygonPoints.Count;
 
-                    if (polygonPoints.Count % 2 == 0)
+                    if (count > 0 && polygonPoints.Count % 2 == 0)
                     {
                         polygonPoints.RemoveAt(count - 1);
                     }
@@ -281,7 +281,7 @@ namespace SharedLib.Backend.Editoren.Editor2D
 
                     int count = polygonPoints.Count;
 
-                    if (polygonPoints.Count % 2 == 0)
+                    if (count > 0 && polygonPoints.Count % 2 == 0)
                     {
                         polygonPoints.RemoveAt(count - 1);
                     }
@@ -334,7 +334,7 @@ namespace SharedLib.Backend.Editoren.Editor2D
 
                     int count = polygonPoints.Count;
 
-                    if (polygonPoints.Count % 2 == 0)
+                    if (count > 0 && polygonPoints.Count % 2 == 0)
                     {
                         polygonPoints.RemoveAt(count - 1);
                     }
@@ -427,7 +427,7 @@ namespace SharedLib.Backend.Editoren.Editor2D
 
                     int count = polygonPoints.Count;
 
-                    if (polygonPoints.Count % 2 == 0)
+                    if (count > 0 && polygonPoints.Count % 2 == 0)
                     {
                         polygonPoints.RemoveAt(count - 1);
                     }
@@ -479,7 +479,7 @@ namespace SharedLib.Backend.Editoren.Editor2D
                     }
                     int count = polygonPoints.Count;
 
-                    if (polygonPoints.Count % 2 == 0)
+                    if (count > 0 && polygonPoints.Count % 2 == 0)
                     {
                         polygonPoints.RemoveAt(count - 1);
                     }
@@ -570,7 +570,7 @@ namespace SharedLib.Backend.Editoren.Editor2D
 
                     int count = polygonPoints.Count;
 
-                    if (polygonPoints.Count % 2 == 0)
+                    if (count > 0 && polygonPoints.Count % 2 == 0)
                     {
                         polygonPoints.RemoveAt(count - 1);
                     }
@@ -624,7 +624,7 @@ namespace SharedLib.Backend.Editoren.Editor2D
 
                     int count = polygonPoints.Count;
 
-                    if (polygonPoints.Count % 2 == 0)
+                    if (count > 0 && polygonPoints.Count % 2 == 0)
                     {
                         polygonPoints.RemoveAt(count - 1);
                     }
