@@ -54,7 +54,7 @@ namespace SharedLib.Backend.Editoren.Editor2D
 
         /// <summary>
         /// These lower-case fields are separate from Duebel2DXCoords and Duebel2DYCoords; the
-        /// setters and getters below read them.
+        /// setters and getters below do not use them.
         /// </summary>
         public int i;
         public double duebel2DXCoords;
@@ -118,9 +118,8 @@ namespace SharedLib.Backend.Editoren.Editor2D
         /// <param name="Duebel2DXCoords">X-Coordinaten</param>
         public void setDuebel2DXcoords(double Duebel2DXCoords)
         {
-            // Assigns from the field duebel2DXCoords, not from the parameter, so the argument has
-            // no effect.
-            this.Duebel2DXCoords = duebel2DXCoords;
+            // Assigns the parameter to the X coordinate field.
+            this.Duebel2DXCoords = Duebel2DXCoords;
         }
 
         /// <summary>
@@ -129,7 +128,7 @@ namespace SharedLib.Backend.Editoren.Editor2D
         /// <returns></returns>
         public double getDuebel2DXcoords()
         {
-            return duebel2DXCoords;
+            return Duebel2DXCoords;
         }
 
         /// <summary>
@@ -138,9 +137,8 @@ namespace SharedLib.Backend.Editoren.Editor2D
         /// <param name="Duebel2DYCoords">Y-Coordinaten</param>
         public void setDuebel2DYCoords(double Duebel2DYCoords)
         {
-            // Assigns from the field duebel2DYCoords, not from the parameter, so the argument has
-            // no effect.
-            this.Duebel2DYCoords = duebel2DYCoords;
+            // Assigns the parameter to the Y coordinate field.
+            this.Duebel2DYCoords = Duebel2DYCoords;
         }
 
         /// <summary>
@@ -149,7 +147,7 @@ namespace SharedLib.Backend.Editoren.Editor2D
         /// <returns></returns>
         public double getDuebel2DYCoords()
         {
-            return duebel2DYCoords;
+            return Duebel2DYCoords;
         }
 
         /// <summary>
@@ -180,15 +178,12 @@ namespace SharedLib.Backend.Editoren.Editor2D
         /// <param name="copy">Dübel wird kopiert</param>
         public Duebel2D(Duebel2D copy)
         {
-            // Reads the static viewModel, so NewDuebel must have set it first; the copy argument
-            // is not read.
-            Duebel2DXCoords = viewModel.XCoordinate;
-            Duebel2DYCoords = viewModel.YCoordinate;
-            this.Width = Width;
-            this.Height = Height;
-            // TextBox is read through its dependency property and is null unless set, so
-            // Background here would throw.
-            DuebelColor = TextBox.Background;
+            // Copies coordinates, size and colour from the given Dübel.
+            Duebel2DXCoords = copy.Duebel2DXCoords;
+            Duebel2DYCoords = copy.Duebel2DYCoords;
+            this.Width = copy.Width;
+            this.Height = copy.Height;
+            DuebelColor = copy.DuebelColor;
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
