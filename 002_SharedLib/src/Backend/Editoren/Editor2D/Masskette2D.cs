@@ -455,8 +455,8 @@ namespace SharedLib.Backend.Editoren.Editor2D
             {
                 if (sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerPlatte.Id == 40000)
                 {
-                    BetonPointsXAchse.Add(new System.Windows.Point(maxX + CenterPointX + 100 + maxXanker, (maxYBeton - CenterPointY) * -1));
-                    BetonPointsXAchse.Add(new System.Windows.Point(maxX + CenterPointX + 100 + maxXanker, (minY + CenterPointY)));
+                    BetonPointsXAchse.Add(new System.Windows.Point(maxX + CenterPointX + 100 + maxXanker, (maxYBeton + CenterPointY)));
+                    BetonPointsXAchse.Add(new System.Windows.Point(maxX + CenterPointX + 100 + maxXanker, (maxY + CenterPointY)));
                 }
                 else
                 {
@@ -470,8 +470,8 @@ namespace SharedLib.Backend.Editoren.Editor2D
                     
                     if (sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerPlatte.Id == 40000)
                     {
-                        BetonPointsXAchse.Add(new System.Windows.Point(maxX + CenterPointX + 100 + maxXanker, (maxY+CenterPointY)));
-                        BetonPointsXAchse.Add(new System.Windows.Point(maxX + CenterPointX + 100 + maxXanker, (minYBeton - CenterPointY) * -1));
+                        BetonPointsXAchse.Add(new System.Windows.Point(maxX + CenterPointX + 100 + maxXanker, (minY + CenterPointY)));
+                        BetonPointsXAchse.Add(new System.Windows.Point(maxX + CenterPointX + 100 + maxXanker, (minYBeton + CenterPointY)));
                     }
                     else
                     {
