@@ -59,8 +59,8 @@ namespace SharedLib.Backend.Editoren.Editor2D
             Foreground = System.Windows.Media.Brushes.Black;
             
             textbox.Background = System.Windows.Media.Brushes.Transparent; //ist ein farbe das eig transparent wirkt
-            // In this constructor color is never set, so the brush is built from its default
-            // value.
+            // In this constructor color is set to black before the brush is built.
+            color = System.Windows.Media.Colors.Black;
             Brush foreground = new SolidColorBrush(color);
             textbox.Foreground = foreground; //schriftfarbe
             textbox.BorderThickness = new Thickness(0);
