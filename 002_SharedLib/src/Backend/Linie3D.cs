@@ -259,11 +259,13 @@ public class Linie3D : UIElement3D
         }
         else
         {
-            // The bound is Count - 2, so with 4 points only index 0 runs. That draws 0-1 and the
-            // gap 1-2, while the last segment 2-3 is not drawn.
-            for (int index = 0; index < this.linePoints.Count - 2; index += 2)
+            // The bound is Count - 1, so with 4 points index 0 and 2 run. That draws 0-1, the
+            // gap 1-2 and the last segment 2-3.
+            for (int index = 0; index < this.linePoints.Count - 1; index += 2)
             {
                 this.drawLinie(ref mesh, this.linePoints[index], this.linePoints[index + 1], this.thickness, this.color, index, this.ebene);
+                if (index + 2 >= this.linePoints.Count)
+                    break;
                 // The gap segment gets zero thickness, so its eight positions collapse onto the
                 // line. It still takes up an index slot, which keeps the numbering of later
                 // segments aligned.
