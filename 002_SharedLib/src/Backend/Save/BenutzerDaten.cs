@@ -114,8 +114,7 @@ namespace SharedLib.Backend.Save
             }
         }
         /// <summary>
-        /// The sprache parameter is not assigned; sprache and all list and proxy fields stay at
-        /// their defaults.
+        /// All list and proxy fields stay at their defaults.
         /// </summary>
         public BenutzerUmgebung(String savedir, String ingBuero, String bearbeiter, String email, String tel, String spracheAusdruck, int papierformat, String sprache)
         {
@@ -126,6 +125,7 @@ namespace SharedLib.Backend.Save
             this.telefon = tel;
             this.spracheAusdruck = spracheAusdruck;
             this.papierformat = papierformat;
+            this.sprache = sprache;
         }
 
         /// <summary>
