@@ -87,7 +87,14 @@ namespace SharedLib.Backend
                             Console.WriteLine("exception from from server" + ex.Message.ToString());
                             // Jobs that throw still get a reply, so the client's blocking read
                             // never hangs on a server-side error.
-                            WriteBack(server, "ERR|" + ex?.ToString());
+                            try
+                            {
+                                WriteBack(server, "ERR|" + ex?.ToString());
+                            }
+                            catch (IOException)
+                            {
+                                // Pipe already broken; the client is gone, so the outer loop waits again.
+                            }
                         }
                     }
                     // client disconnected (canceled). Loop back and wait again
