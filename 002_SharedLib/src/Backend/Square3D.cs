@@ -24,9 +24,9 @@ namespace SharedLib.Backend
             p1 = new Point3D();
             p2 = new Point3D();
             p3 = new Point3D();
-            // The parameterless constructor sets an empty texture path rather than null, so draw
-            // takes the image branch and builds a URI with no file name.
-            textureBild = "";
+            // The parameterless constructor leaves the texture path null, so draw
+            // uses the solid colour.
+            textureBild = null;
             color = Colors.Black;
             draw();
         }
