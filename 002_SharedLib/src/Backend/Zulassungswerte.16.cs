@@ -572,7 +572,7 @@ namespace SharedLib.Backend
                     break;
                 case 6:
                     {
-                        av_NRkp_eq1 = new List<double> { 8.5 };
+                        av_NRkp_eq1 = new List<double> { 8.0 };
                     }
                     break;
                 case 7:
