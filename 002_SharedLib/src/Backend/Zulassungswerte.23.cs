@@ -990,9 +990,8 @@ namespace SharedLib.Backend
 				case 50:
 					av_gammaMsN = 2.86;
 					av_gammaMsV = 2.38;
-					// Unlike the external thread variant, the bending factor for class 50 is 1.56,
-					// not 2.38.
-					av_gammaMsM = 1.56;
+					// As in the external thread variant, the bending factor for class 50 is 2.38.
+					av_gammaMsM = 2.38;
 					if (ankerDimensionId == 6)
 					{
 						av_NRks = 124;
