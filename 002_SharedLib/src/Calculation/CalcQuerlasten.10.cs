@@ -123,7 +123,7 @@ namespace SharedLib.Calculation
                                 // the edge.
                                 if (!TempGroupedByRow.ElementAt(rows).ElementAt(j).Id.Equals(TempGroupedByDistanceToEdge.ElementAt(0).ElementAt(i).Id))
                                 {
-                                    if (!TempGroupedByRow.ElementAt(rows).ElementAt(j).Id.Equals(TempGroupedByDistanceToEdge.ElementAt(0).ElementAt(i + 1).Id)) //Wenn eine der Schrauben mit Breite 25 am Fall mit Breite 25 und am Rand dabei ist, wird keine Veränderung an der Geometrie vorgenommen
+                                    if (TempGroupedByDistanceToEdge.ElementAt(0).Count() <= i + 1 || !TempGroupedByRow.ElementAt(rows).ElementAt(j).Id.Equals(TempGroupedByDistanceToEdge.ElementAt(0).ElementAt(i + 1).Id)) //Wenn eine der Schrauben mit Breite 25 am Fall mit Breite 25 und am Rand dabei ist, wird keine Veränderung an der Geometrie vorgenommen
                                     {
                                         FaelleL[i][FirstRandCounter].Last().Loch.LangLoch.Rund = false;
 
