@@ -211,15 +211,15 @@ namespace SharedLib.Calculation
                                     // dowel k+1 when the group has more than one. This needs the
                                     // group to have at least k+2 dowels.
                                     betonkantenFaelleD[k][fallnummer].Add(new Models.Duebel(betonkantenFaelleQ25.ElementAt(0).ElementAt(k)));
-                                    if (betonkantenFaelleQ25.ElementAt(i).Count() > 1)
+                                    if (betonkantenFaelleQ25.ElementAt(0).Count() > 1)
                                     {
-                                        betonkantenFaelleD[k][fallnummer].Add(new Models.Duebel(betonkantenFaelleQ25.ElementAt(i).ElementAt(k + 1)));
+                                        betonkantenFaelleD[k][fallnummer].Add(new Models.Duebel(betonkantenFaelleQ25.ElementAt(0).ElementAt(k + 1)));
                                     }
                                     fallnummer++;
 
                                     // With three or more narrow slots at the same distance, one
                                     // more cumulative case is added that holds the whole group.
-                                    if (betonkantenFaelleQ25.ElementAt(i).Count() > 2)
+                                    if (betonkantenFaelleQ25.ElementAt(0).Count() > 2)
                                     {
                                         betonkantenFaelleD[k].Add(new List<Models.Duebel>());
                                         if (fallnummer > 0)
@@ -229,15 +229,15 @@ namespace SharedLib.Calculation
                                                 betonkantenFaelleD[k][fallnummer].Add(new Models.Duebel(betonkantenFaelleD[k][fallnummer - 1][k2]));
                                             }
                                         }
-                                        for (int k2 = 0; k2 < betonkantenFaelleQ25.ElementAt(i).Count(); k2++)
+                                        for (int k2 = 0; k2 < betonkantenFaelleQ25.ElementAt(0).Count(); k2++)
                                         {
-                                            int dId = betonkantenFaelleQ25.ElementAt(i).ElementAt(k2).Id;
+                                            int dId = betonkantenFaelleQ25.ElementAt(0).ElementAt(k2).Id;
 
                                             // Skips dowels already taken into the first case, by
                                             // Id, so none appears twice.
                                             if (!betonkantenFaelleD[k][fallnummer].Any(x => x.Id == dId))
                                             {
-                                                betonkantenFaelleD[k][fallnummer].Add(new Models.Duebel(betonkantenFaelleQ25.ElementAt(i).ElementAt(k2)));
+                                                betonkantenFaelleD[k][fallnummer].Add(new Models.Duebel(betonkantenFaelleQ25.ElementAt(0).ElementAt(k2)));
                                                 if (rand == "links" || rand == "rechts")
                                                 {
                                                     // The added slot is widened to 2.5 in the direction
@@ -289,22 +289,22 @@ namespace SharedLib.Calculation
                                 // the narrow slots.
                                 if (alleDuebelFaelle.ElementAt(i).Key.Equals(betonkantenFaelleLang.First().Key))
                                 {
-                                    for (int k2 = 0; k2 < betonkantenFaelleLang.ElementAt(i).Count(); k2++)
+                                    for (int k2 = 0; k2 < betonkantenFaelleLang.ElementAt(0).Count(); k2++)
                                     {
-                                        betonkantenFaelleD[k][fallnummer].Add(new Models.Duebel(betonkantenFaelleLang.ElementAt(i).ElementAt(k2)));
+                                        betonkantenFaelleD[k][fallnummer].Add(new Models.Duebel(betonkantenFaelleLang.ElementAt(0).ElementAt(k2)));
                                     }
                                     if (alleDuebelFaelle.ElementAt(i).Key.Equals(betonkantenFaelleQ25.First().Key))
                                     {
                                         // Adds one narrow slot when the case has fewer than two
                                         // dowels; otherwise, from variant 1 onward, it adds slot
                                         // k-1.
-                                        if (betonkantenFaelleD[k][fallnummer].Count() < 2 && betonkantenFaelleQ25.ElementAt(i) != null)
+                                        if (betonkantenFaelleD[k][fallnummer].Count() < 2 && betonkantenFaelleQ25.ElementAt(0) != null)
                                         {
-                                            betonkantenFaelleD[k][fallnummer].Add(new Models.Duebel(betonkantenFaelleQ25.ElementAt(i).ElementAt(k)));
+                                            betonkantenFaelleD[k][fallnummer].Add(new Models.Duebel(betonkantenFaelleQ25.ElementAt(0).ElementAt(k)));
                                         }
-                                        else if (k > 0 && betonkantenFaelleQ25.ElementAt(i) != null)
+                                        else if (k > 0 && betonkantenFaelleQ25.ElementAt(0) != null)
                                         {
-                                            betonkantenFaelleD[k][fallnummer].Add(new Models.Duebel(betonkantenFaelleQ25.ElementAt(i).ElementAt(k - 1)));
+                                            betonkantenFaelleD[k][fallnummer].Add(new Models.Duebel(betonkantenFaelleQ25.ElementAt(0).ElementAt(k - 1)));
                                         }
                                     }
                                     fallnummer++;
@@ -312,7 +312,7 @@ namespace SharedLib.Calculation
                                     // If the group has more dowels than its round holes and more
                                     // than two in all, a further case adds the remaining narrow
                                     // slots, widened to 2.5.
-                                    if (alleDuebelFaelle.ElementAt(i).Count() > betonkantenFaelleLang.ElementAt(i).Count()
+                                    if (alleDuebelFaelle.ElementAt(i).Count() > betonkantenFaelleLang.ElementAt(0).Count()
                                         && alleDuebelFaelle.ElementAt(i).Count() > 2)
                                     {
 
@@ -325,13 +325,13 @@ namespace SharedLib.Calculation
                                             }
                                         }
 
-                                        for (int k2 = 0; k2 < betonkantenFaelleQ25.ElementAt(i).Count(); k2++)
+                                        for (int k2 = 0; k2 < betonkantenFaelleQ25.ElementAt(0).Count(); k2++)
                                         {
-                                            int dId = betonkantenFaelleQ25.ElementAt(i).ElementAt(k2).Id;
+                                            int dId = betonkantenFaelleQ25.ElementAt(0).ElementAt(k2).Id;
 
                                             if (!betonkantenFaelleD[k][fallnummer].Any(x => x.Id == dId))
                                             {
-                                                betonkantenFaelleD[k][fallnummer].Add(new Models.Duebel(betonkantenFaelleQ25.ElementAt(i).ElementAt(k2)));
+                                                betonkantenFaelleD[k][fallnummer].Add(new Models.Duebel(betonkantenFaelleQ25.ElementAt(0).ElementAt(k2)));
                                                 if (rand == "links" || rand == "rechts")
                                                 {
                                                     betonkantenFaelleD[k][fallnummer].Last().Loch.LangLoch.Breite = 2.5;
