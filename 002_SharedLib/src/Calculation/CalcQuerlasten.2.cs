@@ -551,8 +551,8 @@ namespace SharedLib.Calculation
                     foreach (Duebel d in xx.DuebelGruppe)
                     {
                         // Exzentrische Querkraft
-                        vz_x += d.GetEinwirkungDuebelByLF(ivm.SelectedEinwirkungen.Id, 0).Vxd;
-                        vz_y += d.GetEinwirkungDuebelByLF(ivm.SelectedEinwirkungen.Id, 0).Vyd;
+                        vz_x += d.GetEinwirkungDuebelByLF(ivm.SelectedEinwirkungen.Id, lf).Vxd;
+                        vz_y += d.GetEinwirkungDuebelByLF(ivm.SelectedEinwirkungen.Id, lf).Vyd;
                     }
                     xx.FgEd= Math.Sqrt(Math.Pow(vz_x, 2) + Math.Pow(vz_y, 2));
                 }
