@@ -710,6 +710,7 @@ namespace SharedLib.Calculation
                         case "links":
                             for (int i = 0; i < evm.FaelleBetonkantenbruchLinks.Count(); i++)
                             {
+                                EbeneFall = 0;
                                 for (int j = 0; j < evm.FaelleBetonkantenbruchLinks[i].Betonkantenbrueche.Count(); j++)
                                 {
                                     if (evm.FaelleBetonkantenbruchLinks[i].Betonkantenbrueche[j].StatusFd > evm.FaelleBetonkantenbruchLinks[i].Betonkantenbrueche[EbeneFall].StatusFd)
