@@ -193,7 +193,7 @@ namespace SharedLib.Calculation
 
                         // The pryout width uses the other anchor's distance to the same edge.
                         d1rand = sharedMainWindow.mainViewModel.DuebelListe[negErg].RandRechts;
-                        if (vRkCB / psi > 0.7)
+                        if (psi > 0 && vRkCB / psi > 0.7)
                         {
                             // For example, Av_hef = 80 and an edge distance of 100 give 1.5·80 +
                             // 1.5·100 = 270.
