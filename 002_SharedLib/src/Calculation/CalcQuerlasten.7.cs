@@ -154,8 +154,7 @@ namespace SharedLib.Calculation
             for (int i = 0; i < n; i++)
             {
                 // A group that shares an anchor with an existing merged group is unioned into it.
-                // The first merged group containing the anchor wins, so two merged groups that
-                // only meet later are not joined to each other.
+                // Any other merged group that the grown group then meets is joined to it as well.
                 for (int j = 0; j < n; j++)//gibt es irgendwelche Duebel wo Duebel mit andere Gruppen schneidet
                 {
                     if (results[j].Contains(duebelliste[i]))
@@ -170,9 +169,17 @@ namespace SharedLib.Calculation
                             Boolean isContained = false;
                             for (int k = 0; k < results1.Count(); k++)
                             {
-                                if (results1[k].Contains(duebelliste[i]))
+                                if (results1[k].Intersect(results[j]).Any())
                                 {
                                     results1[k] = myUnion(results1[k], results[j].ToList());
+                                    for (int m = results1.Count() - 1; m > k; m--)
+                                    {
+                                        if (results1[m].Intersect(results1[k]).Any())
+                                        {
+                                            results1[k] = myUnion(results1[k], results1[m].ToList());
+                                            results1.RemoveAt(m);
+                                        }
+                                    }
                                     isContained = true;
                                     break;
                                 }
@@ -237,7 +244,10 @@ namespace SharedLib.Calculation
                 {
                     var c2a = Math.Max(c3, c1) / 1.5;
                     var c2b = ivm.DickehText / 1.5;
-                    c2 = Math.Max(c2a, c2b);
+                    var c2neu = Math.Max(c2a, c2b);
+                    VRkcp1 = VRkcp1 * Math.Pow(mvm.SelectedAnchor.Av_dnom, 0.1 * Math.Pow(mvm.SelectedAnchor.Av_lf / c2neu, 0.5) - y) * Math.Pow(mvm.SelectedAnchor.Av_lf, 0.1 * Math.Pow(mvm.SelectedAnchor.Av_dnom / c2neu, 0.2) - z) * Math.Pow(c2neu / c2, 1.5);
+                    A0cV2 = 4.5 * Math.Pow(c2neu, 2);
+                    c2 = c2neu;
 
                 }
             }
