@@ -95,9 +95,11 @@ namespace SharedLib.Calculation
                             if (l[i].Contains(item))
                             {
                                 l[i] = myUnion(l[i], l[j]);
-                                // RemoveAt shifts later groups down by one, so the inner loop
-                                // continues at the next index without revisiting the removed slot.
+                                // The grown group may now meet a group already passed, so the
+                                // inner loop starts again; i follows the merged group.
                                 l.RemoveAt(j);
+                                if (j < i) i--;
+                                j = -1;
                                 break;
                             }
                         }
@@ -200,7 +202,7 @@ namespace SharedLib.Calculation
                                 l[i][ixCount].Add(new Duebel(b.ElementAt(j).ElementAt(wxs)));
                                 if (!b.ElementAt(j).ElementAt(wxs).Id.Equals(a.ElementAt(0).ElementAt(i).Id))      //letztes Element mit 1.Element vergleichen, wenn nicht identisch, dann behandle sie wie bisher (letztes Element)
                                 {
-                                    if (!b.ElementAt(j).ElementAt(wxs).Id.Equals(a.ElementAt(0).ElementAt(i + 1).Id))  
+                                    if (a.ElementAt(0).Count() <= i + 1 || !b.ElementAt(j).ElementAt(wxs).Id.Equals(a.ElementAt(0).ElementAt(i + 1).Id))  
                                     {
                                         // Marking as edge hole means Rund false and the slot
                                         // dimension across the edge set to 2.5, the same limit
