@@ -931,6 +931,8 @@ namespace SharedLib.Calculation
             var lfGesamt = 0;
             var testMaxGesamt = 0d;
             var lfGesamtGesamt = 0;
+            var idxLf = 0;
+            var idxLfGesamt = 0;
 
             //LF für Zug relevant
             for (int i = 0; i < ivm.SelectedEinwirkungen.Dyna_LF_Zug.Count(); i++)
@@ -951,6 +953,7 @@ namespace SharedLib.Calculation
                     {
                         testMax = massgBetonausbruch_hef.Last().StatusFd;
                         lfGesamt = i;
+                        idxLf = massgBetonausbruch_hef.Count - 1;
                         // Each list is stored with the index of its own governing case, and the
                         // factored and unfactored lists are swapped here. The assignments after
                         // the loop swap them back.
@@ -960,13 +963,14 @@ namespace SharedLib.Calculation
                     {
                         testMaxGesamt = massgBetonausbruch.Last().StatusFd;
                         lfGesamtGesamt= i;
+                        idxLfGesamt = massgBetonausbruch.Count - 1;
                         kombBetonausbrueche_hef = evm.Betonausbrueche;
                     }
                 }
             }
          
-            evm.MassgBetonausbruch = massgBetonausbruch[lfGesamtGesamt];
-            evm.MassgBetonausbruch_hef = massgBetonausbruch_hef[lfGesamt];
+            evm.MassgBetonausbruch = massgBetonausbruch[idxLfGesamt];
+            evm.MassgBetonausbruch_hef = massgBetonausbruch_hef[idxLf];
             evm.Betonausbrueche_hef = kombBetonausbrueche;
             evm.Betonausbrueche = kombBetonausbrueche_hef;
 
@@ -1639,7 +1643,7 @@ namespace SharedLib.Calculation
                     if (testMax < massgSpalten.Last().StatusFd)
                     {
                         testMax = massgSpalten.Last().StatusFd;
-                        lfGesamt = i;
+                        lfGesamt = massgSpalten.Count - 1;
                         fresdSpalten = evm.Spalten1_hef;
                         
                         if (mvm.SelectedAnchor.Property_Spalten2)
