@@ -354,7 +354,7 @@ public abstract partial class Kontrolle
                             }
                             else
                             {
-                                valid = true;
+                                valid = false;
                             }
                             break;
 
