@@ -377,9 +377,9 @@ namespace SharedLib.Calculation
             }
             else
             {
-                // Compares without rounding, so it can add "DimxText" although the rounded check
-                // at 321 did not, or add it twice.
-                if (ivm.DimxText < MinimPlattenlaenge)
+                // Compares with the same rounding as the check above and adds "DimxText" only
+                // once.
+                if (Math.Round(ivm.DimxText, 3) < Math.Round(MinimPlattenlaenge, 3) && !sharedMainWindow.mainViewModel.ListeRotMarkierteTextfelder.Contains("DimxText"))
                 {
                     sharedMainWindow.mainViewModel.ListeRotMarkierteTextfelder.Add($"DimxText");
                 }
