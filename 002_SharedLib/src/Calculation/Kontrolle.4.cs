@@ -224,7 +224,7 @@ namespace SharedLib.Calculation
                 // A round plate must enclose the circle through the anchor plus the edge distance.
                 // For example, an anchor at (30, 40) with a diameter of 10 gives 50 + 12 = 62,
                 // doubled to 124, before roundUp with step 0.2.
-                double maxPlattenlaenge = roundUp((Math.Sqrt(((Math.Pow(mvm.DuebelListe[j].MyPosition.X, 2)) + (Math.Pow(mvm.DuebelListe[j].MyPosition.Z, 2))) + plattenrandabstand) * 2), 0.2);
+                double maxPlattenlaenge = roundUp((Math.Sqrt((Math.Pow(mvm.DuebelListe[j].MyPosition.X, 2)) + (Math.Pow(mvm.DuebelListe[j].MyPosition.Z, 2))) + plattenrandabstand) * 2, 0.2);
                 if (mvm.DuebelListe[j].Loch.LangLoch.Breite.Equals(2.5))
                 {
                     plattenrandabstand = 1.5 * mvm.DurchmesserRundloch;
@@ -321,11 +321,11 @@ namespace SharedLib.Calculation
             {
                 double plattenrandabstand = Math.Round((1.2 * mvm.DurchmesserRundloch), 3);
                 // The outer length is computed exactly as for the round plate.
-                double maxPlattenlaengeAP = roundUp((Math.Sqrt(((Math.Pow(mvm.DuebelListe[j].MyPosition.X, 2)) + (Math.Pow(mvm.DuebelListe[j].MyPosition.Z, 2))) + plattenrandabstand) * 2), 0.2);
+                double maxPlattenlaengeAP = roundUp((Math.Sqrt((Math.Pow(mvm.DuebelListe[j].MyPosition.X, 2)) + (Math.Pow(mvm.DuebelListe[j].MyPosition.Z, 2))) + plattenrandabstand) * 2, 0.2);
                 // This is the inner diameter for a ring: the anchor radius minus the edge
                 // distance, doubled. It is the counterpart of the outer length on the line above,
                 // which adds the edge distance.
-                double maxPlattenBreiteAP = roundUp((Math.Sqrt(((Math.Pow(mvm.DuebelListe[j].MyPosition.X, 2)) + (Math.Pow(mvm.DuebelListe[j].MyPosition.Z, 2))) - plattenrandabstand) * 2), -0.2);
+                double maxPlattenBreiteAP = roundUp((Math.Sqrt((Math.Pow(mvm.DuebelListe[j].MyPosition.X, 2)) + (Math.Pow(mvm.DuebelListe[j].MyPosition.Z, 2))) - plattenrandabstand) * 2, -0.2);
 
                 if (mvm.DuebelListe[j].Loch.LangLoch.Breite.Equals(2.5))
                 {
