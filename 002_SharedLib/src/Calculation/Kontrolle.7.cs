@@ -395,7 +395,7 @@ namespace SharedLib.Calculation
                     sharedMainWindow.mainViewModel.MeldungenListeAbt.Add(new Meldungen(20, "Flanschdicke_kontrollieren!"));
                     correct = false;
                 }
-                if (ivm.UserProfilStegdicke.Equals(0) && ivm.SelectedProfilreihe.Id < 14000 && ivm.SelectedProfilreihe.Id > 16000)
+                if (ivm.UserProfilStegdicke.Equals(0) && (ivm.SelectedProfilreihe.Id < 14000 || ivm.SelectedProfilreihe.Id > 16000))
                 {
                     sharedMainWindow.mainViewModel.MeldungenListeAbt.Add(new Meldungen(20, "Stegbreite_kontrollieren!"));
                     correct = false;
