@@ -298,9 +298,11 @@ namespace SharedLib.Calculation
             }
             catch (Exception e)
             {
-                // An exception only goes to the console. Whatever flags were set before the throw
-                // are the ones still used below.
+                // An exception goes to the console and blocks the force calculation, since the
+                // input could not be fully checked.
                 Console.WriteLine(e);
+                status = false;
+                boolKraefteRechnen = false;
             }
 
             // When forces may not be computed, the stale anchor forces of the selected load case
@@ -444,6 +446,8 @@ namespace SharedLib.Calculation
             catch (Exception e)
             {
                 Console.WriteLine(e);
+                results = false;
+                boolKraefteRechnen = false;
             }
 
             if (boolKraefteRechnen == false)
