@@ -24,10 +24,10 @@ namespace SharedLib.Converter
                 // mechanical up to 15 dynamic, so the binding order must match.
                 for (int i = 0; i < values.Length; i++)
                 {
-                    // Only bool values take part, and the value itself is not checked: any bound
-                    // bool at an index requires the matching property to be true. Non-bool entries
+                    // Only bool values take part: a bound bool that is true at an index requires
+                    // the matching property to be true. Non-bool entries
                     // and indexes above 15 are ignored.
-                    if (values[i] is bool)
+                    if (values[i] is bool && (bool)values[i])
                     {
                         bool bolValue = (bool)values[i];
                         switch (i)
