@@ -425,11 +425,18 @@ namespace SharedLib.Models
             }
             else if (e.Action == NotifyCollectionChangedAction.Replace)
             {
-                // On replace, every case is rebuilt with a single default entry, so any previous
-                // forces and any second entry are lost.
+                // On replace, a case already present keeps its entries; any other case is built
+                // with a single default entry.
+                List<Lastfaelle> bisherige = this.lf_einwirkungenDuebel.ToList();
                 this.lf_einwirkungenDuebel.Clear();
                 foreach(Einwirkungen einwirkung in EinwirkungenListe)
                 {
+                    Lastfaelle vorhanden = bisherige.FirstOrDefault(l => l.Id == einwirkung.Id);
+                    if (vorhanden != null)
+                    {
+                        this.lf_einwirkungenDuebel.Add(vorhanden);
+                        continue;
+                    }
                     this.lf_einwirkungenDuebel.Add(new Lastfaelle());
                     this.lf_einwirkungenDuebel.Last().Id = einwirkung.Id;
 
@@ -511,7 +518,7 @@ namespace SharedLib.Models
                     if (einDuebel.Id == id)
                     {
                         SelectedEinwirkungDuebel = einDuebel;
-                        return SelectedEinwirkungDuebel;
+                        return einDuebel;
                     }
                 }
             }
