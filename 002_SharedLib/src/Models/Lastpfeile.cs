@@ -57,9 +57,8 @@ namespace SharedLib.Models
 							gefunden = true;
 						}
 					}
-					// Once the arrow has been seen, every following child that is a Textfeld
-					// qualifies. The early return below makes sure only the first one with a
-					// non-zero value is changed.
+					// Once the arrow has been seen, the first following child that is a Textfeld
+					// is its label. Only that label is examined, and the handler returns after it.
 					if (Children[i] is Textfeld && gefunden)
 					{
 						// The values are read and written through reflection by property name, so
@@ -72,7 +71,7 @@ namespace SharedLib.Models
 								double val = (double)info.GetValue(Children[i]);
 								// Values within 1e-25 of zero are not flipped, so there is no
 								// change between 0 and -0. If Inhalt is zero, the loop moves on to
-								// Inhalt2, or on to the next label.
+								// Inhalt2.
 								if (!(val >= -0.0000000000000000000000001 && val <= 0.0000000000000000000000001))
 								{
 									val *= -1.0;
@@ -85,6 +84,7 @@ namespace SharedLib.Models
 							}
 
 						}
+						return;
 
 
 					}
