@@ -232,10 +232,9 @@ namespace SharedLib.Models
                 if (sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher != null
                     && sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Count == 0)
                 {
-                    // With no holes defined, a round hole of 2.5 × Av_df is used. The second
-                    // argument differs, so for any Av_df above zero a slot is drawn instead of a
-                    // circle.
-                    eckPoints = createHole(sharedMainWindow.mainViewModel.SelectedAnchor.Av_df * 2.5, sharedMainWindow.mainViewModel.SelectedAnchor.Av_df, 36);
+                    // With no holes defined, a round hole of 2.5 × Av_df is used. Both
+                    // arguments are equal, so a circle is drawn.
+                    eckPoints = createHole(sharedMainWindow.mainViewModel.SelectedAnchor.Av_df * 2.5, sharedMainWindow.mainViewModel.SelectedAnchor.Av_df * 2.5, 36);
                 }
                 else if (sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher != null
                          && sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Count > 0
