@@ -480,6 +480,9 @@ namespace SharedLib.Models
                     e.Handled = true;
                 }
             };
+            // Captured by this draw() call's handlers alone, so it is reset each time the box is
+            // rebuilt.
+            string lastTB = "";
             // An unchanged value just redraws, which resets the box width set on click; a changed
             // value only sets the flag, and the redraw then follows through the Inhalt binding.
             textbox.LostKeyboardFocus += (sender, e) =>
@@ -493,6 +496,7 @@ namespace SharedLib.Models
                 if (oldValue != ((TextBox)elementWithFocus).Text)
                 {
                     eingabeVerlassen = true;
+                    lastTB = "";
                 }
                 else
                 {
@@ -500,9 +504,6 @@ namespace SharedLib.Models
                     draw();
                 }
             };
-            // Captured by this draw() call's handlers alone, so it is reset each time the box is
-            // rebuilt.
-            string lastTB = "";
             // On click, widens the box to at least 50 units for editing, loads the unformatted
             // load value, strips the unit suffix and selects all on first entry. Clicks while
             // printing or after cancel are ignored.
