@@ -20,7 +20,7 @@ namespace SharedLib.SharedViews
             if (!File.Exists(pdfPath))
             {
                 MessageBox.Show("PDF file not found.");
-                this.Close();
+                this.Loaded += (s, e) => this.Close();
                 return;
             }
            
@@ -49,7 +49,7 @@ namespace SharedLib.SharedViews
             {
                 
                 MessageBox.Show("Failed to load PDF: " + ex.Message);
-                this.Close();
+                this.Loaded += (s, e) => this.Close();
             }
         }
 
