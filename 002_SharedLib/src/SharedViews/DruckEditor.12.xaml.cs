@@ -763,6 +763,7 @@ namespace SharedLib.SharedViews
             paraCell.AddText(" | " + PrintLanguage["Bohrverfahren"].ToString() + ":");
             // Drilling Id 1 is suction drilling without cleaning and Id 2 is diamond drilling. The
             // default case points the reader to the notes page.
+            helpText2 = "";
             switch (ivm.SelectedBohrverfahren.Id)
             {
                 case 1:
