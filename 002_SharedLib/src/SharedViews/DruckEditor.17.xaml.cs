@@ -594,11 +594,10 @@ namespace SharedLib.SharedViews
             }
             else if (verhaeltnis < 0.25)
             {
-                // For small plates, the canvas is enlarged 4x but only 2x in dpi. This makes it
-                // appear twice as large at print size.
+                // For small plates, the canvas is enlarged 4x in both size and dpi.
                 xWidth *= 4;
                 yHeight *= 4;
-                dpi = 2 * 96;
+                dpi = 4 * 96;
             }
             else if (verhaeltnis <= 10)
             {
