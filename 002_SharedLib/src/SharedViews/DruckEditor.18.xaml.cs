@@ -176,6 +176,7 @@ namespace SharedLib.SharedViews
                 }
 
                 apPath.Data = myPathGeometry;
+                img.Children.Add(apPath);
             }
             else
             {
