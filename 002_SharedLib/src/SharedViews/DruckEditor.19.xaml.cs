@@ -165,6 +165,8 @@ namespace SharedLib.SharedViews
                 right = 50;
                 top = left;
                 bottom = right;
+                left_offset += Math.Abs(left);
+                top_offset += Math.Abs(top);
             }
 
             //oben
