@@ -145,6 +145,8 @@ namespace SharedLib.SharedViews
                 maxx = 50;
                 miny = minx;
                 maxy = maxx;
+                faktorAnchorPlateX += Math.Abs(minx);
+                faktorAnchorPlateY += Math.Abs(miny);
             }
 
             //Koordinatensystem Ursprung
@@ -280,8 +282,8 @@ namespace SharedLib.SharedViews
             // Scales loads to drawing units so the largest shear component spans 90% of the
             // smallest half-extent of the plate. Example: extents of ±250 and faktorx = 50 give
             // abstand = 250 / 50 * 0.9 = 4.5, so a 50 shear is drawn 225 long. If all four shear
-            // values are zero, faktorx is zero and abstand becomes infinite or NaN.
-            double abstand = Math.Min(Math.Min(Math.Abs(minx), Math.Abs(maxx)), Math.Min(Math.Abs(miny), Math.Abs(maxy))) / faktorx * 0.9;
+            // values are zero, faktorx is zero and abstand is set to zero.
+            double abstand = faktorx.Equals(0) ? 0 : Math.Min(Math.Min(Math.Abs(minx), Math.Abs(maxx)), Math.Min(Math.Abs(miny), Math.Abs(maxy))) / faktorx * 0.9;
 
 
             double Zugx = Zug * abstand;
