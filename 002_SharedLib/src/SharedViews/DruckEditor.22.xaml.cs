@@ -444,11 +444,11 @@ namespace SharedLib.SharedViews
                     {
                         for (int i = 0; i < qlist.Count(); i++)
                         {
-                            // The loads are read in their stored order, not in the qlist order.
-                            // qlist only supplies the count. Load i is paired with the i-th dowel
+                            // The loads are read in the qlist order, sorted by dowel number.
+                            // Load i is paired with the i-th dowel
                             // sorted by DuebelNummer.
-                            double myx = fallBKB.Querlasten_V_Rand.ElementAt(i)[0];
-                            double myy = fallBKB.Querlasten_V_Rand.ElementAt(i)[1];
+                            double myx = qlist.ElementAt(i)[0];
+                            double myy = qlist.ElementAt(i)[1];
                             double lenM = Math.Sqrt(Math.Pow(myx, 2) + Math.Pow(myy, 2));
                             // ElementAt throws if there are more loads than dowels in dl.
                             var du = dlist.ElementAt(i);
@@ -569,8 +569,8 @@ namespace SharedLib.SharedViews
                     {
                         for (int i = 0; i < qlist.Count(); i++)
                         {
-                            double myx = fallBKB.Querlasten_M.ElementAt(i)[0];
-                            double myy = fallBKB.Querlasten_M.ElementAt(i)[1];
+                            double myx = qlist.ElementAt(i)[0];
+                            double myy = qlist.ElementAt(i)[1];
                             double lenM = Math.Sqrt(Math.Pow(myx, 2) + Math.Pow(myy, 2));
                             var du = dlist.ElementAt(i);
                             double len = lenM * mythreshhold;
