@@ -1097,7 +1097,7 @@ namespace SharedLib.SharedViews
                 //Geombild
                 row2 = table.AddRow();
                 rowID5++;
-                int colInRow = 0;
+                int colInRow = 1;
                 List<PathGeometry> pathFlaechen = new List<PathGeometry>();
                 // With several groups only the last area of each group is drawn. A single group
                 // draws all of its areas.
@@ -1110,7 +1110,7 @@ namespace SharedLib.SharedViews
                 }
                 else pathFlaechen = betonausbruch[0].PathFlaechen;
                 // The picture cell is merged with the next cell. The picture itself is added to
-                // cell 0, which colInRow points to.
+                // cell 1, which colInRow points to.
                 row2.Cells[1].MergeRight = 1;
                 double bildBreite = 132;
                 // The picture width grows with the anchor count beyond 3: 96 + 12 per anchor. For
