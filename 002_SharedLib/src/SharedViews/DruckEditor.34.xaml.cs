@@ -992,6 +992,8 @@ namespace SharedLib.SharedViews
                     num++;
                     paragraph4 = row.Cells[num].AddParagraph("-");
                     num++;
+                    paragraph4 = row.Cells[num].AddParagraph("-");
+                    num++;
                     paragraph4 = row.Cells[num].AddParagraph();
                     num++;
                     paragraph4.AddText(betonausbruch[j].CMin.ToString("0.0"));
@@ -1003,13 +1005,11 @@ namespace SharedLib.SharedViews
                     {
                         paragraph4 = row.Cells[num].AddParagraph("-");
                         num++;
-                        // flag4 is never set in this method, so this cell stays empty. num still
-                        // advances so the following dashes stay in their columns.
+                        // flag4 is never set in this method, so no extra dash is added here.
                         if (flag4)
                         {
                             paragraph4 = row.Cells[num].AddParagraph("-");
                         }
-                        num++;
                         paragraph4 = row.Cells[num].AddParagraph("-");
                         num++;
                         paragraph4 = row.Cells[num].AddParagraph("-");
