@@ -793,11 +793,11 @@ namespace SharedLib.SharedViews
 
                     for (int i = 0; i < zeilen; i++)
                     {
-                        int ii = DuebelListeMitZug[i].Id;
+                        int ii = DuebelListeMitZug[n * (int)countCoulms + i].Id;
 
                         paragraph = row.Cells[index].AddParagraph();
                         index++;
-                        paragraph.AddText($"{printingEinwirkung.Ergebnis.NEdi[n * (int)countCoulms + ii].ToString("0.00")}");
+                        paragraph.AddText($"{printingEinwirkung.Ergebnis.NEdi[ii].ToString("0.00")}");
                     }
 
                     //Nachweis ni Rd,p
@@ -810,15 +810,15 @@ namespace SharedLib.SharedViews
 
                     for (int i = 0; i < zeilen; i++)
                     {
-                        int ii = DuebelListeMitZug[i].Id;
+                        int ii = DuebelListeMitZug[n * (int)countCoulms + i].Id;
 
                         paragraph = row.Cells[index].AddParagraph();
                         index++;
                         // Unlike the steel table, no dash is printed for compressive load. Every
                         // filtered anchor prints its pull-out utilisation.
-                        paragraph.AddText($"{printingEinwirkung.Ergebnis.StatusNdpi[n * (int)countCoulms + ii].ToString("0.000")}");
+                        paragraph.AddText($"{printingEinwirkung.Ergebnis.StatusNdpi[ii].ToString("0.000")}");
 
-                        if (dEquals(printingEinwirkung.Ergebnis.StatusNdpi[n * (int)countCoulms + ii], printingEinwirkung.Ergebnis.StatusNdp))
+                        if (dEquals(printingEinwirkung.Ergebnis.StatusNdpi[ii], printingEinwirkung.Ergebnis.StatusNdp))
                         {
                             paragraph.Format.Font.Bold = true;
                         }
