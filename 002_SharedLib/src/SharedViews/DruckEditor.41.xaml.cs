@@ -162,7 +162,7 @@ namespace SharedLib.SharedViews
             // counter adds rows for the Profilreihe 1000 branch, which prints eccentricity as a
             // small coordinate table instead of the profile table.
             if (ivm.SelectedProfilreihe.Id == 1000 && ivm.SelectedAnkerPlatte.Id != 30000) { counter += 2; }
-            if (ivm.SelectedAnkerPlatte.Id == 30000) { counter += 1; }
+            if (ivm.SelectedAnkerPlatte.Id == 30000) { counter += ivm.SelectedProfilreihe.Id == 1000 ? 1 : -1; }
             // The drawing cell spans the header row plus one row per anchor plus counter further
             // rows: the blank row below the anchor list and the rows the profile and hole branches
             // add. If a branch gains or loses a row, counter has to change with it, or the drawing
