@@ -116,27 +116,27 @@ namespace SharedLib.SharedViews
             table.BottomPadding = 2;
             table.Format.Font.Size = 8;
             Column column = table.AddColumn();
-            // This column is briefly set to 186 mm and 15 mm only to read those widths in points.
-            // Its final width is 1 mm. spaltenbreite is the remaining page width after 186 mm,
+            // This column is briefly set to 181 mm and 15 mm only to read those widths in points.
+            // Its final width is 1 mm. spaltenbreite is the remaining page width after 181 mm,
             // used for the last column. spalte is one 15 mm anchor column, used later to size the
             // anchor table.
-            column.Width = "186mm";
+            column.Width = "181mm";
             double spaltenbreite = areaX - column.Width.Point;
             column.Width = "15mm";
             double spalte = column.Width.Point;
             column.Width = "1mm";
             column.Format.Alignment = ParagraphAlignment.Left;
 
-            // One 1 mm column, 13 columns of 15 mm and one remainder column give 15 columns.
-            // MergeRight = 14 spans them all.
-            for (int i = 0; i < 13; i++)
+            // One 1 mm column, 12 columns of 15 mm and one remainder column give 14 columns.
+            // MergeRight = 13 spans them all.
+            for (int i = 0; i < 12; i++)
             {
                 column = table.AddColumn();
                 column.Width = "15mm";
                 column.Format.Alignment = ParagraphAlignment.Center;
             }
 
-            // The last column takes the width left over after 186 mm, so the table fills the text
+            // The last column takes the width left over after 181 mm, so the table fills the text
             // area.
             column = table.AddColumn(spaltenbreite);
 
@@ -145,7 +145,7 @@ namespace SharedLib.SharedViews
             row.HeightRule = RowHeightRule.Exactly;
 
             Row rowHeader = table.AddRow();
-            rowHeader.Cells[0].MergeRight = 14;
+            rowHeader.Cells[0].MergeRight = 13;
             rowHeader.Height = "8mm";
             rowHeader.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph paragraph = rowHeader.Cells[0].AddParagraph();
@@ -162,7 +162,7 @@ namespace SharedLib.SharedViews
             paragraph.Format.Font.Bold = true;
 
             Row row1 = table.AddRow();
-            row1.Cells[0].MergeRight = 14;
+            row1.Cells[0].MergeRight = 13;
             paragraph = row1.Cells[0].AddParagraph();
             // The formula line is built piece by piece so subscripts ("tief"), superscripts
             // ("hoch") and Greek letters ("symbol": g, a, b) get their own character formats.
@@ -323,11 +323,11 @@ namespace SharedLib.SharedViews
             else { paragraph.AddFormattedText(printingEinwirkung.Ergebnis.StatusVdsM.ToString("0.000"), "blackB"); }
 
             // The per-anchor table is only added for more than one anchor. It sits nested in one
-            // cell that spans all 15 columns.
+            // cell that spans all 14 columns.
             if (sharedMainWindow.mainViewModel.DuebelListe.Count() > 1)
             {
                 Row rowQ = table.AddRow();
-                rowQ.Cells[0].MergeRight = 14;
+                rowQ.Cells[0].MergeRight = 13;
 
                 Table tableQ = rowQ.Cells[0].Elements.AddTable();
 
@@ -462,7 +462,7 @@ namespace SharedLib.SharedViews
                 }
             }
             //nicht an neue Seite auf der mitten in der Tabelle umgebrochen wird
-            row.KeepWith = table.Rows.Count - 1;
+            table.Rows[0].KeepWith = table.Rows.Count - 1;
         }
     }
 }
