@@ -168,7 +168,11 @@ namespace SharedLib.SharedViews {
             // CreateDocument must run before somethingToPrint is read. It sets that flag, and in
             // selection mode it clears it when no case is ticked.
             report = CreateDocument();
-            DdlWriter.WriteToFile(report, "MigraDoc.mdddl");
+            try {
+                DdlWriter.WriteToFile(report, Path.Combine(Path.GetTempPath(), "MigraDoc.mdddl"));
+            } catch (Exception) {
+                /* Nix passiert */
+            }
             PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true) { Document = report };
 
             // Saving depends on there being something to print. The overwrite prompt below can
@@ -218,18 +222,18 @@ namespace SharedLib.SharedViews {
             }
             if (saveFile == true) {
                 try {
-                    // A failed save is reported but does not stop the open/show step below. That
-                    // step then works on whatever is at that path.
+                    // A failed save is reported and skips the open/show step below.
                     pdfRenderer.PdfDocument.Save(dateiPath);
                 } catch (Exception ex) {
                     string ErrorMessage = Application.Current.FindResource("Fehler").ToString();
                     CustomMessageBox.CustomMessageBox.Show(ex.Message, ErrorMessage);
+                    saveFile = false;
                 }
-                if (AppStatics.allow_UpdatePrint) {
+                if (saveFile && AppStatics.allow_UpdatePrint) {
                     // With update-print rights, the file is kept and opened by the shell's default
                     // handler instead of the built-in viewer.
                     System.Diagnostics.Process.Start(dateiPath);
-                } else {
+                } else if (saveFile) {
                     ShowPdf(dateiPath);
                     try {
                         // ShowDialog blocks until the viewer closes, so the temporary file is
@@ -348,7 +352,7 @@ namespace SharedLib.SharedViews {
                     // Current case selected in the input view.
                     printingEinwirkung = ivm.SelectedEinwirkungen;
                 } else {
-                    printingEinwirkung = ivm.EinwirkungenListe[maxLF];
+                    printingEinwirkung = maxLF >= 0 ? ivm.EinwirkungenListe[maxLF] : ivm.SelectedEinwirkungen;
                 }
 
                 // Notes are computed per case before its pages are built, since the pages read
