@@ -143,6 +143,8 @@ namespace SharedLib.SharedViews
                 maxx = 50;
                 miny = minx;
                 maxy = maxx;
+                widthMinX += Math.Abs(minx);
+                widthMinY += Math.Abs(miny);
             }
             System.Windows.Shapes.Path axs = new System.Windows.Shapes.Path
             {
@@ -325,10 +327,6 @@ namespace SharedLib.SharedViews
                     // units through dlsammt.
                     double maxVxd = ratio2 * dlsammt;
                     double maxVxd2 = maxR * dlsammt;
-
-                    //use form for position
-                    widthMinX += sharedMainWindow.mainViewModel.InputViewModel.ExzentricXText;
-                    widthMinY -= sharedMainWindow.mainViewModel.InputViewModel.ExzentricYText;
 
                     System.Windows.Shapes.Polyline polyLine = new System.Windows.Shapes.Polyline
                     {
