@@ -96,6 +96,7 @@ namespace SharedLib.SharedViews
                 findPosition = viewModel.Coordinatelist.Count;
             viewModel.Coordinatelist.Insert((findPosition), new Coordinates(xDuebel, yDuebel, DuebelID));
             viewModel.Coordinatelist.ResetItem(findPosition);
+            viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
             viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
 
 
@@ -243,8 +244,8 @@ namespace SharedLib.SharedViews
                         sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher
                             .Add(new Loch(
                                 new LochDim(1.0, 2.5, false),
-                                new LochDim(1.0, 2.5, false), null, xDuebel,
-                                -1.0*yDuebel, y, x));
+                                new LochDim(1.0, 2.5, false), null, item.xCoordinate,
+                                -1.0*item.yCoordinate, y, x));
                     }
                     else
                     {
@@ -252,8 +253,8 @@ namespace SharedLib.SharedViews
                         sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher
                             .Add(new Loch(
                                 new LochDim(1.0, 1.0, true),
-                                new LochDim(1.0, 1.0, true), null, xDuebel,
-                                -1.0*yDuebel, y, x));
+                                new LochDim(1.0, 1.0, true), null, item.xCoordinate,
+                                -1.0*item.yCoordinate, y, x));
                     }
                     j++;
                 }
@@ -366,6 +367,7 @@ namespace SharedLib.SharedViews
                         viewModel.Coordinatelist[index].rundloch = false;
                         viewModel.Coordinatelist[index].vertikal = true;
                         viewModel.Coordinatelist.ResetItem(index);
+                        viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
                         viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
 
                         uniqueI++;
