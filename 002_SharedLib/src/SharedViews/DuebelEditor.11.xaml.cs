@@ -193,9 +193,8 @@ namespace SharedLib.SharedViews
                     sharedMainWindow.mainViewModel.InputViewModel.Achsabstaende_sx.Add(achsabstand);
                 }
 
-                // Distinct y values ordered top to bottom, so each spacing is positive. This inner
-                // loop repeats once per x group, so sy holds the y spacings as many times as there
-                // are distinct x columns.
+                // Distinct y values ordered top to bottom, so each spacing is positive. The outer
+                // loop runs at most once, so sy holds each y spacing once.
                 var distanceY = from ach in viewModel.Coordinatelist
                                 orderby ach.YCoordinate
                                 group ach by ach.YCoordinate into groupY
@@ -204,7 +203,7 @@ namespace SharedLib.SharedViews
 
                 sharedMainWindow.mainViewModel.InputViewModel.Achsabstaende_sy = new ObservableCollection<double> { 0 };
 
-                foreach (var item in distanceX)
+                foreach (var item in distanceX.Take(1))
                 {
                     for (int j = 0; j < distanceY.Count() - 1; j++)
                     {
@@ -242,13 +241,13 @@ namespace SharedLib.SharedViews
                     }
                     if (!viewModel.Coordinatelist[k].rundloch)
                     {
-                        // Each entry is built from the x and y of the converted hole, not from
-                        // item, so every rebuilt hole gets the same position.
-                        sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 2.5, false), new LochDim(1, 2.5, false), null, x, -1 * y, county, countx));
+                        // Each entry is built from the x and y of item, so every rebuilt hole
+                        // keeps its own position.
+                        sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 2.5, false), new LochDim(1, 2.5, false), null, item.xCoordinate, -1 * item.yCoordinate, county, countx));
                     }
                     else
                     {
-                        sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true), null, x, -1 * y, county, countx));
+                        sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true), null, item.xCoordinate, -1 * item.yCoordinate, county, countx));
                     }
                     k++;
                 }
