@@ -39,12 +39,12 @@ namespace SharedLib.SharedViews
                         ydistance = ydistance * -1;
                     }
 
-                    // Two holes count as overlapping only when both axis distances are non-zero
-                    // and below DurchmesserAnker + 1. With diameter 20, dx 15 and dy 10 is
-                    // flagged. Holes sharing an x or a y value are never flagged here, and every
-                    // pair is visited twice.
-                    if (xdistance < DurchmesserAnker + 1 && xdistance != 0 && ydistance < DurchmesserAnker + 1 &&
-                        ydistance != 0)
+                    // Two holes count as overlapping when both axis distances are below
+                    // DurchmesserAnker + 1 and at least one of them is non-zero. With diameter 20,
+                    // dx 15 and dy 10 is flagged. Holes sharing an x or a y value are flagged as
+                    // well, and every pair is visited twice.
+                    if (xdistance < DurchmesserAnker + 1 && ydistance < DurchmesserAnker + 1 &&
+                        (xdistance != 0 || ydistance != 0))
                     {
                         // textBoxes is indexed by list position i on one side and by coord.id on
                         // the other, so a coordinate's id has to match its position in
