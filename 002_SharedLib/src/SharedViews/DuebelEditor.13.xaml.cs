@@ -636,11 +636,10 @@ namespace SharedLib.SharedViews
                                     {
 
                                         // Field i - 1 is the spacing above the highest marked row.
-                                        // It is opened only for i > 1, so a marking whose highest
-                                        // row is index 1 opens nothing here.
+                                        // It is opened for i >= 1, so the index never goes below 0.
                                         if (i < textfeld2DCollectionIDY.Count)
                                         {
-                                            if (i > 1)
+                                            if (i >= 1)
                                             {
                                                 textfeld2DCollectionIDY[i - 1].IsReadOnly = false;
                                                 textfeld2DCollectionIDY[i - 1].BorderThickness = new Thickness(1);
@@ -793,7 +792,7 @@ namespace SharedLib.SharedViews
                         }
                         else if (SelectedAnkerpoint != new Point(FirstX, leftesty1) || SelectedAnkerpoint != new Point(rightx, FirstY))
                         {
-                            if (z == 3)
+                            if (z == 3 && SelectedAnkerpoint.X != FirstX && SelectedAnkerpoint.X != rightx)
                             {
                                 textfeld2DCollectionIDX[0].IsReadOnly = false;
                                 textfeld2DCollectionIDX[1].IsReadOnly = false;
@@ -903,9 +902,9 @@ namespace SharedLib.SharedViews
                     ChangebleTextboxYID.Clear();
                     if (Enumerable.Count(Coordinatelist1) > 1)
                     {
-                        // Three rows and the anchor is neither of the two extreme points: both Y
-                        // fields are opened.
-                        if (SelectedAnkerpoint != new Point(FirstX1, leftesty2) && SelectedAnkerpoint != new Point(rightx1, FirstY1) && z1 == 3)
+                        // Three rows and the anchor lies in the middle row: both Y fields are
+                        // opened.
+                        if (SelectedAnkerpoint != new Point(FirstX1, leftesty2) && SelectedAnkerpoint != new Point(rightx1, FirstY1) && z1 == 3 && SelectedAnkerpoint.Y != leftesty2 && SelectedAnkerpoint.Y != FirstY1)
                         {
                             textfeld2DCollectionIDY[0].IsReadOnly = false;
                             textfeld2DCollectionIDY[1].IsReadOnly = false;
@@ -1209,18 +1208,20 @@ namespace SharedLib.SharedViews
                     if (SelectedAnkerpoint == new Point(FirstX1, leftesty2) || SelectedAnkerpoint == new Point(rightx1, FirstY1) || z1 == 2)
                     {
                         // Bottom row maps to the last Y field, because rows are indexed from the
-                        // top. The ids of these two fields are not added to ChangebleTextboxYID.
+                        // top. The ids of these two fields are added to ChangebleTextboxYID.
                         if (SelectedAnkerY == leftesty2)
                         {
                             var index = textfeld2DCollectionIDY.Count - 1;
                             textfeld2DCollectionIDY[index].IsReadOnly = false;
                             textfeld2DCollectionIDY[index].BorderThickness = new Thickness(1);
+                            ChangebleTextboxYID.Add(textfeld2DCollectionIDY[index].textBoxId);
                         }
                         // Coordinatelist1[0] is the top row, whose spacing is field 0.
                         if (SelectedAnkerY == Coordinatelist1.ElementAt(0).Y)
                         {
                             textfeld2DCollectionIDY[0].IsReadOnly = false;
                             textfeld2DCollectionIDY[0].BorderThickness = new Thickness(1);
+                            ChangebleTextboxYID.Add(textfeld2DCollectionIDY[0].textBoxId);
                         }
                     }
                     else if (SelectedAnkerpoint.Y != leftesty2 && SelectedAnkerpoint.Y != FirstY1 && z1 == 3)
