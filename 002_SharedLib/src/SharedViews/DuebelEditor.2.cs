@@ -53,6 +53,7 @@ namespace SharedLib.SharedViews
                     // tooltip, text block slot and list position.
                     deleteCounter = viewModel.Coordinatelist[i].id;
                     viewModel.Coordinatelist.Remove(viewModel.Coordinatelist[i]);
+                    DuebelListe2D.RemoveAt(i);
                     break;
                 }
 
@@ -177,9 +178,8 @@ namespace SharedLib.SharedViews
                     0
                 };
 
-            // The y gaps are added once for every x axis, so with k x axes sy holds 1 + k·(m-1)
-            // entries for m y axes.
-            foreach (var item in xCoordinateLists)
+            // The y gaps are added once, so sy holds m entries for m y axes.
+            foreach (var item in xCoordinateLists.Take(1))
             {
                 for (int i = 0; i < yCoordinateLists.Count() - 1; i++)
                 {
@@ -219,15 +219,14 @@ namespace SharedLib.SharedViews
                 // being enumerated.
                 if (!viewModel.Coordinatelist[xIndex].rundloch)
                 {
-                    // Every Loch receives RectXCoord and RectYCoord, the converted hole's
-                    // position, instead of its own coordinate. Only the axis indices differ per
-                    // hole. LochDim(1, 2.5, false) marks a non-round hole and (1, 1, true) marks a
+                    // Every Loch receives its own coordinate and axis indices.
+                    // LochDim(1, 2.5, false) marks a non-round hole and (1, 1, true) marks a
                     // round one.
-                    sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(new Backend.Loch(new Backend.LochDim(1, 2.5, false), new Backend.LochDim(1, 2.5, false), null, RectXCoord, RectYCoord * -1, yIndexCounter, xIndexCounter));
+                    sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(new Backend.Loch(new Backend.LochDim(1, 2.5, false), new Backend.LochDim(1, 2.5, false), null, coordinates.xCoordinate, coordinates.yCoordinate * -1, yIndexCounter, xIndexCounter));
                 }
                 else
                 {
-                    sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(new Backend.Loch(new Backend.LochDim(1, 1, true), new Backend.LochDim(1, 1, true), null, RectXCoord, RectYCoord * -1, yIndexCounter, xIndexCounter));
+                    sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(new Backend.Loch(new Backend.LochDim(1, 1, true), new Backend.LochDim(1, 1, true), null, coordinates.xCoordinate, coordinates.yCoordinate * -1, yIndexCounter, xIndexCounter));
                 }
 
                 xIndex++;
