@@ -685,8 +685,8 @@ namespace SharedLib.SharedViews
                         else
                         {
 
-                            // First point at or below minY: the value is capped at the X plate
-                            // spacing at q and q+1, so AnkerPlattenXAchse needs at least two
+                            // First point at or below minY: the value is capped at the Y plate
+                            // spacing at q and q+1, so AnkerPlattenYAchse needs at least two
                             // points here too.
                             double pX4Marker = 0;
                             if (AnkePlatteInEingabeMaskeID == 40000)
@@ -701,10 +701,10 @@ namespace SharedLib.SharedViews
                             }
                             double ypX4Marker2 = (SortedSchnittpunkteY_Achse[q].Y - DefaultMasseketten.StartMassketteY_Achse[0].Y);
 
-                            if (pX4Marker > (DefaultMasseketten.AnkerPlattenXAchse[q + 1].X - DefaultMasseketten.AnkerPlattenXAchse[q].X))
+                            if (pX4Marker > (DefaultMasseketten.AnkerPlattenYAchse[q + 1].X - DefaultMasseketten.AnkerPlattenYAchse[q].X))
                             {
 
-                                pX4Marker = DefaultMasseketten.AnkerPlattenXAchse[q + 1].X - DefaultMasseketten.AnkerPlattenXAchse[q].X;
+                                pX4Marker = DefaultMasseketten.AnkerPlattenYAchse[q + 1].X - DefaultMasseketten.AnkerPlattenYAchse[q].X;
 
                             }
 
