@@ -194,11 +194,10 @@ namespace SharedLib.SharedViews
                     arrowLine3.Y2 = MousePosition.Y + maxYMK;
 
                     double ZwX = (ShapesPositionXY.Y - (MousePosition.Y + maxYMK)) / 2;
-                    // Unlike the line, these label values mix MousePosition.X with the Y extents,
-                    // so label position and text agree with the arrow only when NullPunktX equals
-                    // NullPunktY.
-                    double ZwX2 = MousePosition.X + maxYMK - (ZwX * -1);
-                    double ZwX3 = (MousePosition.X + maxYMK - ShapesPositionXY.Y);
+                    // Like the line, these label values combine MousePosition.Y with the Y extents,
+                    // so label position and text agree with the arrow.
+                    double ZwX2 = MousePosition.Y + maxYMK - (ZwX * -1);
+                    double ZwX3 = (MousePosition.Y + maxYMK - ShapesPositionXY.Y);
 
                     textfeld2D = new Textfeld2D( TextBoxWidth, TextBoxHeight, TextSize , ZommState, TextDegreeDirection, TextBoxId, TextboxInhalt, TextBoxstart, TextBoxend);
                     textfeld2D.TextBoxId = 1338;
@@ -239,8 +238,8 @@ namespace SharedLib.SharedViews
                     arrowLine4.Y2 = MousePosition.Y + minYMK;
 
                     double ZwX = (ShapesPositionXY.Y - (MousePosition.Y + minYMK)) / 2;
-                    double ZwX2 = MousePosition.X + minYMK + ZwX;
-                    double ZwX3 = (ShapesPositionXY.Y - (MousePosition.X + minYMK));
+                    double ZwX2 = MousePosition.Y + minYMK + ZwX;
+                    double ZwX3 = (ShapesPositionXY.Y - (MousePosition.Y + minYMK));
 
 
                     textfeld2D = new Textfeld2D( TextBoxWidth, TextBoxHeight, TextSize , ZommState, TextDegreeDirection, TextBoxId, TextboxInhalt, TextBoxstart, TextBoxend);
