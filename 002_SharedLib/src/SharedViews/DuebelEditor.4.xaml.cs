@@ -215,8 +215,8 @@ namespace SharedLib.SharedViews
                                         // DuebelListe2D is indexed with the same j as
                                         // Coordinatelist, so shapes and coordinates must stay in
                                         // the same order.
-                                        figures[j].SetValue(Canvas.LeftProperty, (G2DCanvas.Height / 2) - (bohrDurchmesser / 2) + viewModel.Coordinatelist[j].XCoordinate);
-                                        figures[j].SetValue(Canvas.TopProperty, (G2DCanvas.Height / 2) - (bohrDurchmesser / 2) - viewModel.Coordinatelist[j].YCoordinate);
+                                        figures[j].SetValue(Canvas.LeftProperty, (G2DCanvas.Height / 2) - ((viewModel.Coordinatelist[j].horizontal == true ? bohrLaenge : bohrDurchmesser) / 2) + viewModel.Coordinatelist[j].XCoordinate);
+                                        figures[j].SetValue(Canvas.TopProperty, (G2DCanvas.Height / 2) - ((viewModel.Coordinatelist[j].horizontal != true && viewModel.Coordinatelist[j].vertikal == true ? bohrLaenge : bohrDurchmesser) / 2) - viewModel.Coordinatelist[j].YCoordinate);
 
 
                                         // Ends any drag that is in progress, so the moved shape
@@ -1066,9 +1066,9 @@ namespace SharedLib.SharedViews
                                 }
                                 else if (setNewYCoordTop == true)
                                 {
-                                    // The bound uses the X snapshot count to index the Y snapshot.
+                                    // The bound uses the Y snapshot count to index the Y snapshot.
                                     // Both lists are meant to have one point per anchor.
-                                    for (int i = 0; i <= SortedCoordinatelistX_Achse.Count - 1; i++)
+                                    for (int i = 0; i <= SortedCoordinatelistY_Achse.Count - 1; i++)
                                     {
                                         if (SortedCoordinatelistY_Achse[i].Y != SelectedAnkerY)
                                         {
@@ -1189,8 +1189,8 @@ namespace SharedLib.SharedViews
                                                 viewModel.Coordinatelist[i].YCoordinate = viewModel.Coordinatelist[i].YCoordinate + verschiebungY;
 
                                                 var figures = DuebelListe2D;
-                                                figures[i].SetValue(Canvas.LeftProperty, (G2DCanvas.Height / 2) - (bohrDurchmesser / 2) + SelectedAnkerX);
-                                                figures[i].SetValue(Canvas.TopProperty, (G2DCanvas.Height / 2) - (bohrDurchmesser / 2) - viewModel.Coordinatelist[i].YCoordinate);
+                                                figures[i].SetValue(Canvas.LeftProperty, (G2DCanvas.Height / 2) - ((viewModel.Coordinatelist[i].vertikal != true && viewModel.Coordinatelist[i].horizontal == true ? bohrLaenge : bohrDurchmesser) / 2) + SelectedAnkerX);
+                                                figures[i].SetValue(Canvas.TopProperty, (G2DCanvas.Height / 2) - ((viewModel.Coordinatelist[i].vertikal == true ? bohrLaenge : bohrDurchmesser) / 2) - viewModel.Coordinatelist[i].YCoordinate);
 
                                                 _isRectDragInProg = false;
                                                 activeRec.ReleaseMouseCapture();
@@ -1217,8 +1217,8 @@ namespace SharedLib.SharedViews
                                                 viewModel.Coordinatelist[i].XCoordinate = SelectedAnkerX;
 
                                                 var figures = DuebelListe2D;
-                                                figures[i].SetValue(Canvas.LeftProperty, (G2DCanvas.Height / 2) - (bohrDurchmesser / 2) + SelectedAnkerX);
-                                                figures[i].SetValue(Canvas.TopProperty, (G2DCanvas.Height / 2) - (bohrDurchmesser / 2) - viewModel.Coordinatelist[i].YCoordinate);
+                                                figures[i].SetValue(Canvas.LeftProperty, (G2DCanvas.Height / 2) - ((viewModel.Coordinatelist[i].vertikal != true && viewModel.Coordinatelist[i].horizontal == true ? bohrLaenge : bohrDurchmesser) / 2) + SelectedAnkerX);
+                                                figures[i].SetValue(Canvas.TopProperty, (G2DCanvas.Height / 2) - ((viewModel.Coordinatelist[i].vertikal == true ? bohrLaenge : bohrDurchmesser) / 2) - viewModel.Coordinatelist[i].YCoordinate);
 
                                                 _isRectDragInProg = false;
                                                 activeRec.ReleaseMouseCapture();
