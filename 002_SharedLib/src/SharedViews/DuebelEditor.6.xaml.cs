@@ -144,9 +144,9 @@ namespace SharedLib.SharedViews
                     // because the trigger already fires 100 before the edge.
                     DifferenzUnten = (RealSetAnkerY) - (SmallestY + Rheight);
 
-                    if (DifferenzUnten > 0)
+                    if (DifferenzUnten > -100)
                     {
-                        // Only a real overshoot gets the margin, and it is stored as a negative
+                        // The margin is added and the result is stored as a negative
                         // value. For example, an overshoot of 30 becomes -130.
                         DifferenzUnten = (DifferenzUnten + 100) * -1;
                     }
@@ -289,9 +289,9 @@ namespace SharedLib.SharedViews
                             Collection<UIElement> SelectedElementsByTagn = new Collection<UIElement>();
                             foreach (UIElement element in Koordinatenachsen.Children)
                             {
-                                // Canvas children are found by a Uid equal to the list index i.
-                                // This only finds the anchor when its id equals its position.
-                                if (Regex.IsMatch(element.Uid, @"^\d+") && element.Uid == i.ToString())
+                                // Canvas children are found by a Uid equal to the id of the
+                                // entry at list index i.
+                                if (Regex.IsMatch(element.Uid, @"^\d+") && element.Uid == viewModel.Coordinatelist[i].id.ToString())
                                 {
                                     SelectedElementsByTagn.Add(element);
                                 }
@@ -431,7 +431,7 @@ namespace SharedLib.SharedViews
                             Collection<UIElement> SelectedElementsByTagn = new Collection<UIElement>();
                             foreach (UIElement element in Koordinatenachsen.Children)
                             {
-                                if (Regex.IsMatch(element.Uid, @"^\d+") && element.Uid == i.ToString())
+                                if (Regex.IsMatch(element.Uid, @"^\d+") && element.Uid == viewModel.Coordinatelist[i].id.ToString())
                                 {
                                     SelectedElementsByTagn.Add(element);
                                 }
@@ -499,13 +499,13 @@ namespace SharedLib.SharedViews
                             activeTextBlock = new TextBlock();
 
                             activeTextBlock.Text = (id + 1).ToString();
-                            // textBoxes is addressed by id here, so this assumes ids match
-                            // positions in the list.
-                            textBoxes.RemoveAt(id);
+                            // textBoxes is addressed by list position, the same as
+                            // Coordinatelist.
+                            textBoxes.RemoveAt(i);
                             activeTextBlock.Uid = editorduebel.Uid.ToString();
-                            textBoxes.Insert(id, activeTextBlock);
-                            textBoxes[id].Background = Brushes.RoyalBlue;
-                            textBoxes[id].Foreground = Brushes.White;
+                            textBoxes.Insert(i, activeTextBlock);
+                            textBoxes[i].Background = Brushes.RoyalBlue;
+                            textBoxes[i].Foreground = Brushes.White;
                             if (durchmesserRund < laengeRund)
                             {
                                 activeTextBlock.Padding = new Thickness(4, 1, 4, 1);
@@ -747,8 +747,9 @@ namespace SharedLib.SharedViews
             {
                 var shape = e.OriginalSource as Shape;
 
-                // The shape is removed from the canvas by reference. The three lists are then
-                // cleared at the index where the id matches.
+                // The shape is removed from the canvas by reference. The lists are then cleared
+                // at the index where the id matches; the group's hole list only if it has that
+                // index, since an anchor placed in the editor may not be in it yet.
                 Koordinatenachsen.Children.Remove(shape);
 
                 var test2 = Convert.ToInt32(shape.Uid);
@@ -760,6 +761,8 @@ namespace SharedLib.SharedViews
                         viewModel.Coordinatelist.Remove(viewModel.Coordinatelist[i]);
                         DuebelListe2D.RemoveAt(i);
                         textBoxes.Remove(this.textBoxes[i]);
+                        if (i < sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Count)
+                            sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.RemoveAt(i);
                     }
                 }
 
