@@ -331,10 +331,10 @@ namespace SharedLib.SharedViews
                 DifferenzUnten = (RealSetAnkerY - (SmallestY + Rheight));
 
 
-                // A positive bottom overshoot is stored as a negative value that includes the 100
+                // The bottom overshoot is stored as a negative value that includes the 100
                 // margin, which is why the comparison below uses <= to keep the most negative one.
                 // Example: an overshoot of 20 becomes -120.
-                if (DifferenzUnten > 0)
+                if (DifferenzUnten > -100)
                 {
                     DifferenzUnten = (DifferenzUnten + 100) * -1;
                 }
@@ -429,18 +429,18 @@ namespace SharedLib.SharedViews
             {
 
 
-                // A minus is accepted only at position 0 and only when the text already contains
-                // one; in every other case it is blocked.
+                // A minus is accepted only at position 0 and only when the text does not contain
+                // one yet; in every other case it is blocked.
                 if (((TextBox)sender).SelectionStart == 0)
                 {
 
                     if (((TextBox)sender).Text.Contains("-"))
                     {
-                        e.Handled = false;
+                        e.Handled = true;
                         return;
                     }
 
-                    e.Handled = true;
+                    e.Handled = false;
                 }
                 else
                 {
