@@ -38,10 +38,14 @@ namespace SharedLib.SharedViews
                 else
                 {
                     TextBoxXId = ((Coordinates)dataContext).Id;
-                    // double.Parse throws on empty or non-numeric text, so an unparsable entry
-                    // ends the handler before anything is moved.
-                    enteredPosition_Y = double.Parse(YCoordinatesTextBox);
-                    enteredPosition_X = double.Parse(XCoordinatesTextBox);
+                    // An empty or non-numeric entry ends the handler before anything is moved.
+                    double parsedY, parsedX;
+                    if (!double.TryParse(YCoordinatesTextBox, out parsedY) || !double.TryParse(XCoordinatesTextBox, out parsedX))
+                    {
+                        return;
+                    }
+                    enteredPosition_Y = parsedY;
+                    enteredPosition_X = parsedX;
                 }
                 double DurWidthAnker = 0, DurHeightAnker = 0;
                 for (int i = 0; i <= viewModel.Coordinatelist.Count - 1; i++)
@@ -125,11 +129,10 @@ namespace SharedLib.SharedViews
                 {
                     mustChangeSizeBottom = true;
                     DifferenzUnten = RealSetAnkerY - (SmallestY + Rheight);
-                    if (DifferenzUnten > 0)
+                    if (DifferenzUnten > -100)
                     {
-                        // Only an anchor that lies below the current edge gets the 100 margin
-                        // added here; an anchor inside the bottom margin band keeps its raw
-                        // non-positive difference.
+                        // An anchor below the current edge or inside the bottom margin band gets
+                        // the 100 margin added here.
                         DifferenzUnten = (DifferenzUnten + 100) * -1;
                     }
                     if (DifferenzUnten <= DifferenzUnten2)
@@ -226,10 +229,9 @@ namespace SharedLib.SharedViews
 
                                      sharedMainWindow.mainViewModel.InputViewModel.Achsabstaende_sy = new ObservableCollection<double>();
                                     sharedMainWindow.mainViewModel.InputViewModel.Achsabstaende_sy.Add(0.0);
-                                    // The Y gaps are added once for every distinct X group, so
-                                    // with more than one X column the same Y spacings appear
-                                    // repeatedly.
-                                    foreach (var group1 in groups)
+                                    // The Y gaps between distinct Y values sorted descending are
+                                    // added once.
+                                    foreach (var group1 in groups.Take(1))
                                     {
                       
                                         for (int k = 0; k < sortedGroups1.Count() - 1; k++)
@@ -269,7 +271,7 @@ namespace SharedLib.SharedViews
                                                 break;
                                             }
                                         }
-                                        Loch l = new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true), null, TempxCoordinat, (-1) * TempyCoordinat, yIndex, xIndex);
+                                        Loch l = new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true), null, coord.xCoordinate, (-1) * coord.yCoordinate, yIndex, xIndex);
                                         sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(l);
                                     }
 
@@ -392,7 +394,7 @@ namespace SharedLib.SharedViews
                                 // The new shape goes in at child index j, the place the removed
                                 // round shape took when the canvas order matches the row order.
                                 Koordinatenachsen.Children.Insert(j, newDuebel);
-                                DuebelListe2D.Add(newDuebel);
+                                DuebelListe2D[j] = newDuebel;
                                 newDuebel.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
                                 newDuebel.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
                                 newDuebel.MouseLeftButtonDown += EditorDuebel_MouseLeftButtonDown;
@@ -406,10 +408,11 @@ namespace SharedLib.SharedViews
                     }
                 }
 
-                // Adds a hole at the last entered position, then the list is replaced by the
-                // selected group's holes, so the shown outline and spacings follow the rebuilt
-                // list.
-                aktiveAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true), null, leftxProp, (-1) * TopyProp, 0, 0));
+                // While the lists are separate, adds a hole at the last entered position, then the
+                // list is replaced by the selected group's holes, so the shown outline and spacings
+                // follow the rebuilt list.
+                if (!ReferenceEquals(aktiveAnkerGruppe.Loecher, sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher))
+                    aktiveAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true), null, leftxProp, (-1) * TopyProp, 0, 0));
                 aktiveAnkerGruppe.Loecher = sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher;
                 StandardMassketten();
                 drawBeton(ref this.BetonPolygon, ref this.G2DCanvas, Colors.LightGray, 0.6, Colors.Gray);
