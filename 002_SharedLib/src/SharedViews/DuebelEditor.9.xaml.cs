@@ -46,8 +46,12 @@ namespace SharedLib.SharedViews
                     TextBoxId = ((Coordinates)boundObject).Id;
 
                     var textBox = e.OriginalSource as TextBox;
-                    enteredPosition_Y = double.Parse(YCoordinatesTextBox);
-                    enteredPosition_X = double.Parse(XCoordinatesTextBox);
+                    if (!double.TryParse(YCoordinatesTextBox, out double parsedY) || !double.TryParse(XCoordinatesTextBox, out double parsedX))
+                    {
+                        return;
+                    }
+                    enteredPosition_Y = parsedY;
+                    enteredPosition_X = parsedX;
 
                 }
     
@@ -356,7 +360,7 @@ namespace SharedLib.SharedViews
                                         RechteckExtra.Fill = brush;
 
                                         Koordinatenachsen.Children.Insert(m, RechteckExtra);
-                                        DuebelListe2D.Add(RechteckExtra);
+                                        DuebelListe2D[m] = RechteckExtra;
                                         RechteckExtra.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
                                         RechteckExtra.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
                                         RechteckExtra.MouseLeftButtonDown += EditorDuebel_MouseLeftButtonDown;
