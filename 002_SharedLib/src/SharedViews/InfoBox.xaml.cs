@@ -176,7 +176,7 @@ namespace SharedLib.SharedViews
             if ((sender as Hyperlink).Name == "myEmail") myEmail.TextDecorations = null;
             if (HRef.Name == "myInternet") myInternet.TextDecorations = null;
 
-            Mouse.OverrideCursor = Cursors.Arrow;
+            Mouse.OverrideCursor = null;
         }
 
         /// <summary>
