@@ -93,9 +93,9 @@ namespace SharedLib.SharedViews
             {
                 MessageBox.Show("Error in translator: " + IDsFile + " is missing in resources.\n" + resourceUri_IDsFile + "\nResource not found");
             }
-            // Without a local file, a missing target dictionary is replaced by SecondarySprache,
+            // Without an existing local file, a missing target dictionary is replaced by SecondarySprache,
             // so every entry gets the fallback text.
-            if (!ResourceExists(resourceUri_ToBeTransFile) && localfile == "None")
+            if (!ResourceExists(resourceUri_ToBeTransFile) && (localfile == "None" || !System.IO.File.Exists(localfile)))
             {
                 resourceUri_ToBeTransFile = resourceUri_SecondarySprache;
             }
