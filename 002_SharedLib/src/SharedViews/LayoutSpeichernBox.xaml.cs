@@ -198,7 +198,7 @@ namespace SharedLib.SharedViews
                                 entferntName = sharedMainWindow.mainViewModel.ListeLayoutNames.ElementAt(i).NamensKuerzel;
 
                                 // ist es das aktuelle Layout?
-                                if (sharedMainWindow.mainViewModel.SelectedLayout == sharedMainWindow.mainViewModel.RecentLayouts.ElementAt(i))
+                                if (i < sharedMainWindow.mainViewModel.RecentLayouts.Count && sharedMainWindow.mainViewModel.SelectedLayout == sharedMainWindow.mainViewModel.RecentLayouts.ElementAt(i))
                                 {
                                     // dann das erste Layout nehmen
                                     sharedMainWindow.mainViewModel.SelectedLayout = sharedMainWindow.mainViewModel.RecentLayouts.ElementAt(0);
@@ -208,7 +208,8 @@ namespace SharedLib.SharedViews
                                 cmb_Layout.Text = sharedMainWindow.mainViewModel.SelectedLayout.Shortname;
 
                                 // aus der Liste der Layouts entfernen
-                                sharedMainWindow.mainViewModel.RecentLayouts.RemoveAt(i);
+                                if (i < sharedMainWindow.mainViewModel.RecentLayouts.Count)
+                                    sharedMainWindow.mainViewModel.RecentLayouts.RemoveAt(i);
                                 // Both lists are removed at the same index to keep
                                 // ListeLayoutNames aligned with RecentLayouts.
                                 sharedMainWindow.mainViewModel.ListeLayoutNames.RemoveAt(i);
@@ -260,11 +261,11 @@ namespace SharedLib.SharedViews
                 }
 
                 // ist der Layoutname neu?
-                int countLayouts = sharedMainWindow.mainViewModel.ListeLayoutNames.Count();
+                int countLayouts = sharedMainWindow.mainViewModel.ListeLayoutNames.Select(a => a.Id).DefaultIfEmpty(-1).Max() + 1;
 
                 if (!enthalten)
                 {
-                    // A new name gets the next free Id (the current count) and is selected, so OK
+                    // A new name gets the next free Id (one above the highest in use) and is selected, so OK
                     // saves under it.
                     sharedMainWindow.mainViewModel.ListeLayoutNames.Add(new Aufzaehlung(countLayouts, shortname));
 
