@@ -84,13 +84,15 @@ namespace SharedLib.SharedViews
         private void PositionToasts()
         {
             var workingArea = SystemParameters.WorkArea;
+            var bottom = workingArea.Bottom;
 
             for (int i = 0; i < _openToasts.Count; i++)
             {
                 var toast = _openToasts[i];
                 // Example: work area bottom 1040 and toast height 90 give tops of 940 for index 0
                 // and 840 for index 1.
-                var top = workingArea.Bottom - ((toast.ActualHeight + ToastMargin) * (i + 1));
+                bottom -= toast.ActualHeight + ToastMargin;
+                var top = bottom;
 
                 toast.Left = workingArea.Right - toast.ActualWidth - ToastMargin;
                 toast.Top = top;
