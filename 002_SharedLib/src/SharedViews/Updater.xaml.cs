@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Net;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Linq;
@@ -154,6 +155,7 @@ namespace SharedLib.SharedViews
         }
 
         private WebClient webClient;
+        private TaskCompletionSource<object> downloadCompletion;
 
         public async void StartUpdater_Click(object sender, RoutedEventArgs e)
         {
@@ -181,7 +183,9 @@ namespace SharedLib.SharedViews
             try
             {
                 Logger.updateLog("\t\t 1.Begining with WebClient without proxies.", true, false);
+                downloadCompletion = new TaskCompletionSource<object>();
                 DownloadWebclientNormal(localSetupExe, onlineSetupExe);
+                await downloadCompletion.Task;
 
 
             }
@@ -191,7 +195,9 @@ namespace SharedLib.SharedViews
                 try
                 {
                     Logger.updateLog("\t\t 2. Begining with WebClient using proxies.", true, false);
+                    downloadCompletion = new TaskCompletionSource<object>();
                     DownloadWebclientProxy(localSetupExe, onlineSetupExe);
+                    await downloadCompletion.Task;
 
 
                 }
@@ -302,7 +308,12 @@ namespace SharedLib.SharedViews
             {
                 if (!File.Exists(exePath))
                 {
-                    Downloads.DownloadFile(exeUrl, datePath);
+                    if (Downloads.DownloadFile(exeUrl, datePath))
+                    {
+                        Logger.updateLog("\t\t ✅ Download succeeded with HttpWebRequest.", true, false);
+                        CheckUpdateexeFileSize();
+                        RunInstaller();
+                    }
                 }
             }
 
@@ -350,25 +361,28 @@ namespace SharedLib.SharedViews
 
         private void UponWbcClientDownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            if (e.Error != null)
+            if (e.Error != null && !e.Cancelled)
             {
                 Logger.updateLog("\t\t Download failed:\n" + e.Error.Message, true, false);
                 lblStatus.Visibility = Visibility.Hidden;
                 PBar.Visibility = Visibility.Hidden;
                 lblDownloadUF.Content = "Error: " + e.Error.Message;
-                StartUpdater.IsEnabled = false;
+                StartUpdater.IsEnabled = true;
                 UpdateCloseWindow.IsEnabled = true;
                 btnCancel.IsEnabled = true;
+                downloadCompletion?.TrySetException(e.Error);
                 return;
             }
 
             if (e.Cancelled)
             {
                 Logger.updateLog("\t\t Download was cancelled.", true, false);
+                downloadCompletion?.TrySetResult(null);
                 return;
             }
 
             Logger.updateLog("\t\t ✅ Download succeeded.", true, false);
+            downloadCompletion?.TrySetResult(null);
             CheckUpdateexeFileSize();
             RunInstaller();
         }
