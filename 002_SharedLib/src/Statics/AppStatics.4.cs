@@ -252,6 +252,12 @@ namespace SharedLib.Statics
             stahl_VMHIGss = setStahl_VMHIGss();
             stahl_VZIG = setStahl_VZIG();
 
+            // The M24/M30 entries of dim_VZA depend on the edition. The list is refilled in place,
+            // since the grades of stahl_VA and stahl_VAss hold it by reference.
+            ObservableCollection<AnkerDimensionen> neueVZA = setDim_VZA();
+            dim_VZA.Clear();
+            foreach (AnkerDimensionen dim in neueVZA) { dim_VZA.Add(dim); }
+
             // This runs after the size lists above so that it picks up the rebuilt dim lists. It
             // refills the existing stahl_VAss collection in place.
             stahl_VAss = setStahl_VAss();
