@@ -89,9 +89,10 @@ namespace SharedLib.Utils
                 {
                     if (ShouldDispatch(item))
                     {
-                        // new Uri throws for a null or relative Link, and that exception escapes
-                        // the dispatch loop.
-                        DispatchShow(item.Title, item.Message, new Uri(item.Link));
+                        // A null or relative Link gives a toast without link target, and the loop goes
+                        // on.
+                        Uri.TryCreate(item.Link, UriKind.Absolute, out var link);
+                        DispatchShow(item.Title, item.Message, link);
                         // The stored ID is raised after each item, so the ascending order keeps
                         // earlier notices from being suppressed.
                         RegisterIdAsShown(item);
