@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Windows;
 using System.Windows.Media.Imaging;
+using System.Windows.Threading;
 using SharedLib.Statics;
 
 namespace SharedLib.Utils
@@ -65,9 +66,12 @@ namespace SharedLib.Utils
         public void ShowSplashScreen()
         {
             Show();
-            // Sleeping blocks the UI thread, so the window may not render or respond during these
-            // 3 s.
-            Thread.Sleep(3000);
+            // A nested dispatcher frame waits 3 s while the window keeps rendering and responding.
+            DispatcherFrame frame = new DispatcherFrame();
+            DispatcherTimer timer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(3) };
+            timer.Tick += (s, e) => { timer.Stop(); frame.Continue = false; };
+            timer.Start();
+            Dispatcher.PushFrame(frame);
             Close();
         }
     }
