@@ -415,7 +415,7 @@ namespace SharedLib.ViewModels
 		public AnkerGruppe AktiveAnkerGruppe
 		{
 			get => aktiveAnkerGruppe;
-			set { aktiveAnkerGruppe = value; OnPropertyChanged("aktiveAnkerGruppe"); }
+			set { aktiveAnkerGruppe = value; OnPropertyChanged(nameof(AktiveAnkerGruppe)); }
 		}
 
 		/// <summary>
@@ -424,7 +424,7 @@ namespace SharedLib.ViewModels
 		public AnkerPlatte AktiveAnkerplatte
 		{
 			get => aktiveAnkerPlatte;
-			set { aktiveAnkerPlatte = value; OnPropertyChanged("aktiveAnkerPlatte"); }
+			set { aktiveAnkerPlatte = value; OnPropertyChanged(nameof(AktiveAnkerplatte)); }
 		}
 
 		/// <summary>
@@ -436,7 +436,7 @@ namespace SharedLib.ViewModels
 			// RasterRect is computed from rasterSize on every read, so it has to be announced here
 			// as well, or a bound grid brush keeps its old tile. For example, a size of 50 gives a
 			// Rect(0, 0, 50, 50).
-			set { rasterSize = value; OnPropertyChanged("rasterSize"); OnPropertyChanged(nameof(RasterRect)); }
+			set { rasterSize = value; OnPropertyChanged(nameof(RasterSize)); OnPropertyChanged(nameof(RasterRect)); }
 		}
 
 		/// <summary>
@@ -445,7 +445,7 @@ namespace SharedLib.ViewModels
 		public bool ShowRaster
 		{
 			get => showRaster;
-			set { showRaster = value; OnPropertyChanged("showRaster"); }
+			set { showRaster = value; OnPropertyChanged(nameof(ShowRaster)); }
 		}
 
 		/// <summary>
@@ -855,7 +855,7 @@ namespace SharedLib.ViewModels
 			set
 			{
 				textFeldReadOnly = value;
-				OnPropertyChanged("IsReadOnly");
+				OnPropertyChanged(nameof(TextFeldReadOnly));
 			}
 		}
 
@@ -1175,6 +1175,8 @@ namespace SharedLib.ViewModels
 		#region StartCommand
 		public ICommand StartCommand { get; private set; }
 
+		private DispatcherTimer startTimer;
+
 		/// <summary>
 		/// Setzt Value1 zurück und erhöht es danach alle 250 Millisekunden.
 		/// </summary>
@@ -1182,9 +1184,11 @@ namespace SharedLib.ViewModels
 		{
 			this.Value1 = 0;
 
-			// Each execution creates its own timer and never stops it. The counter is set back to
-			// 0, but every timer started earlier keeps ticking and adds to it.
+			// Each execution stops the timer of the previous one and creates its own. The counter
+			// is set back to 0 and only the new timer adds to it.
+			startTimer?.Stop();
 			var timer = new DispatcherTimer();
+			startTimer = timer;
 			timer.Interval = TimeSpan.FromMilliseconds(250);
 			// A DispatcherTimer raises Tick on the dispatcher of the thread that created it, so
 			// the increment and the change notification run there. With 250 ms the counter grows
