@@ -1341,8 +1341,8 @@ namespace SharedLib.ViewModels
             SchwerpunktZuglast = new double[2];
             Druckspannung_max_Koord_x = new double[2];
             ProfilDeformation = new double[3];
-            // Assigned through the property, which raises a notice. At the end of Reset the field
-            // is replaced again without a notice, so bound views keep this intermediate instance.
+            // Assigned through the property, which raises a notice. At the end of Reset it is
+            // replaced again through the property, so bound views follow the final instance.
             MeldungenListe = new ObservableCollection<Meldungen>();
             KombBetonausbrueche = new List<Herausziehen>();
             KombBetonausbrueche_hef = new List<Herausziehen>();
@@ -1574,9 +1574,9 @@ namespace SharedLib.ViewModels
             StatusIdc1 = 0;
             StatusIdc2 = 0;
 
-            // Replaces the list set earlier through MeldungenListe without a notice, so views stay
-            // bound to the earlier instance while the property returns this one.
-            meldungenListe = new ObservableCollection<Meldungen>();
+            // Replaces the list set earlier through MeldungenListe with a notice, so views rebind
+            // to this instance.
+            MeldungenListe = new ObservableCollection<Meldungen>();
 
             // Replaced without a notice; the field is excluded from JSON.
             dyna_LF_Querzug = new List<Einwirkungen>();
