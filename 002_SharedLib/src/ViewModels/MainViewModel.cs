@@ -774,14 +774,14 @@ namespace SharedLib.ViewModels {
                     new Point2D(-100, -100),
                     new Point2D(-100, 100),
                     new Point2D(100, 100),
-                    new Point2D(100, 100)
+                    new Point2D(100, -100)
                 },
                 new List<Point2D>()
                 {
                     new Point2D(-100, -100),
                     new Point2D(-100, 100),
                     new Point2D(100, 100),
-                    new Point2D(100, 100)
+                    new Point2D(100, -100)
                 },
                 new Point2D(0, 0)
             );
