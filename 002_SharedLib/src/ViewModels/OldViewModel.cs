@@ -411,6 +411,16 @@ namespace SharedLib.ViewModels
             userAnzahlLastwechsel = ivm.UserAnzahlLastwechsel;
             lWbekannt = ivm.LastZyklenBekanntChecked;
 
+            years100ButtonChecked = ivm.Years100ButtonChecked;
+            selectedRedundantLimitID = ivm.SelectedRedundantLimit.Id;
+            userAnzahln1Text = ivm.UserAnzahln1Text;
+            userFedlimText = ivm.UserFedlimText;
+            abstandsmontageSelectedItemId = ivm.AbstandsmontageSelectedItem.ID;
+            bedingung6223Checked = ivm.Bedingung6223Checked;
+            moertelFestigkeitText = ivm.MoertelFestigkeitText;
+            abstandEText = ivm.AbstandEText;
+            alphaText = ivm.AlphaText;
+
 
             // Each load case is deep-copied through the Einwirkungen copy constructor, for the
             // same reason as the anchor group.
