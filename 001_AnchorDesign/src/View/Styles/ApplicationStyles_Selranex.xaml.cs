@@ -309,11 +309,11 @@ namespace AnchorDesign.View.Styles
         {
             if (sender is System.Windows.Controls.Ribbon.RibbonTextBox senderAsRibbonTextBox)
             {
-                // An empty combination text falls back to the selected load case's name. This
-                // assumes a load case is selected.
+                // An empty combination text falls back to the selected load case's name. With no
+                // load case selected it stays empty.
                 if (senderAsRibbonTextBox.Text == "")
                 {
-                    senderAsRibbonTextBox.Text = sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.KombiName;
+                    senderAsRibbonTextBox.Text = sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen?.KombiName;
                 }
             }
         }
