@@ -445,7 +445,7 @@ namespace AnchorDesign
             SharedLib.Backend.Einwirkungen eWirkungen = (SharedLib.Backend.Einwirkungen)(lvi.Content);
             // The calculation reruns only when focus moves to a load action other than the one
             // already selected, not on every refocus.
-            if (eWirkungen.Id != sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.Id)
+            if (eWirkungen.Id != sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen?.Id)
             {
                 lvi.IsSelected = true;
                 VerankerungstiefeAction verankerungstiefeAction = new VerankerungstiefeAction();
