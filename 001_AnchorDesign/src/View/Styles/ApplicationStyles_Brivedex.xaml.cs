@@ -45,8 +45,9 @@ namespace AnchorDesign.View.Styles
 
             // If the whole text parses under the current culture, it is returned as the default
             // ToString of the parsed double. For example "1,5" under a comma culture comes back as
-            // "1,5", and "1e3" comes back as "1000".
-            if (double.TryParse(text, System.Globalization.NumberStyles.Any, 
+            // "1,5", and "1e3" comes back as "1000". Thousands separators are not accepted, so
+            // "1.5" under a comma culture goes to the filter below instead of parsing as 15.
+            if (double.TryParse(text, System.Globalization.NumberStyles.Float, 
                 System.Globalization.CultureInfo.CurrentCulture, out var teetee)) return teetee.ToString()??"";
 
             string txt = "";
