@@ -47,9 +47,9 @@ namespace AnchorDesign.View.Styles
 
             // 'text' contains a parseable number
             double d;
-            // A parseable text is reformatted in the current culture, e.g. "1.234,5" on a German
-            // culture gives "1234,5", dropping the group separator.
-            if (Double.TryParse(text, System.Globalization.NumberStyles.Any, CultureInfo.CurrentCulture,out d))
+            // A parseable text is reformatted in the current culture. Group separators are not
+            // accepted, so "1.5" on a German culture goes to the filter below instead of giving 15.
+            if (Double.TryParse(text, System.Globalization.NumberStyles.Float, CultureInfo.CurrentCulture,out d))
             {
                 return d.ToString() ?? "";
             }
