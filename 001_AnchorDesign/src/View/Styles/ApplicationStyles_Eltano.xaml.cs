@@ -51,9 +51,9 @@ namespace AnchorDesign.View.Styles
                 return "";
 
             // Text that already parses with the current culture is written back by double's own
-            // formatting. With a comma culture, "1.234,5" becomes "1234,5", so group separators
-            // are dropped.
-            if (double.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out double z))
+            // formatting. Group separators are not accepted, so with a comma culture "1.5" goes to
+            // the fallback below instead of parsing as 15.
+            if (double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out double z))
             {
                 return "" + z;
             }
