@@ -49,7 +49,7 @@ namespace AnchorDesign.View.Styles
 
         /// <summary>
         /// Turns typed text into a number string. Null or empty gives "". Parsable text comes back
-        /// in the current culture's short form, e.g. "1.234,50" gives "1234,5" in German culture.
+        /// in the current culture's short form, e.g. "1,50" gives "1,5" in German culture.
         /// Otherwise only digits and separators survive, each '.' or ',' becomes the culture
         /// separator, and a minus is kept only if it was the first character.
         /// </summary>
@@ -58,9 +58,9 @@ namespace AnchorDesign.View.Styles
             string result = "";
 
             if (text == null || text.Equals("")) return "";
-            // NumberStyles.Any also accepts thousands separators and currency symbols, so these
-            // parse too.
-            if (double.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out double d1))
+            // Thousands separators are not accepted, so "1.5" in German culture goes to the
+            // filter below instead of parsing as 15.
+            if (double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out double d1))
             {
                 return d1.ToString();
             }
