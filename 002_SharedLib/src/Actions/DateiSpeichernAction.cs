@@ -169,7 +169,7 @@ namespace SharedLib.Actions {
                         saveFileDialog.FileName = saveFileDialog.FileName.Replace(".xml", "");
                     }
                     if (saveFileDialog.FileName.ToUpper().EndsWith(".MAD")) {
-                        saveFileDialog.FileName = saveFileDialog.FileName.Replace(".MAD", "");
+                        saveFileDialog.FileName = saveFileDialog.FileName.Substring(0, saveFileDialog.FileName.Length - 4);
                     }
 
                     if ((bool)saveFileDialog.ShowDialog()) {
