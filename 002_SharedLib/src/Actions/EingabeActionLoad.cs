@@ -462,7 +462,7 @@ namespace SharedLib.Actions
                 // so it is not null here.
                 for (int i = 0; i < ivm.EinwirkungenListe.Count(); i++)
                 {
-                    if (ivm.EinwirkungenListe[i].StatusLF > sharedMainWindow.mainViewModel.StatusBerechnung)
+                    if (sharedMainWindow.mainViewModel.StatusBerechnung != -1 && ivm.EinwirkungenListe[i].StatusLF > sharedMainWindow.mainViewModel.StatusBerechnung)
                     {
                         sharedMainWindow.mainViewModel.StatusBerechnung = ivm.EinwirkungenListe[i].StatusLF;
                     }
