@@ -533,6 +533,7 @@ namespace SharedLib.Calculation
                     case "rechts":
                         for (int i = 0; i < evm.FaelleBetonkantenbruchRechts.Count(); i++)
                         {
+                            EbeneFall = 0;
                             for (int j = 0; j < evm.FaelleBetonkantenbruchRechts[i].Betonkantenbrueche.Count(); j++)
                             {
                                 // Only a strictly larger status replaces the stored plane, so on a
@@ -580,6 +581,7 @@ namespace SharedLib.Calculation
                     case "links":
                         for (int i = 0; i < evm.FaelleBetonkantenbruchLinks.Count(); i++)
                         {
+                            EbeneFall = 0;
                             for (int j = 0; j < evm.FaelleBetonkantenbruchLinks[i].Betonkantenbrueche.Count(); j++)
                             {
                                 if (evm.FaelleBetonkantenbruchLinks[i].Betonkantenbrueche[j].StatusFd > evm.FaelleBetonkantenbruchLinks[i].Betonkantenbrueche[EbeneFall].StatusFd)
@@ -621,6 +623,7 @@ namespace SharedLib.Calculation
                     case "oben":
                         for (int i = 0; i < evm.FaelleBetonkantenbruchOben.Count(); i++)
                         {
+                            EbeneFall = 0;
                             for (int j = 0; j < evm.FaelleBetonkantenbruchOben[i].Betonkantenbrueche.Count(); j++)
                             {
                                 if (evm.FaelleBetonkantenbruchOben[i].Betonkantenbrueche[j].StatusFd > evm.FaelleBetonkantenbruchOben[i].Betonkantenbrueche[EbeneFall].StatusFd)
@@ -661,6 +664,7 @@ namespace SharedLib.Calculation
                     case "unten":
                         for (int i = 0; i < evm.FaelleBetonkantenbruchUnten.Count(); i++)
                         {
+                            EbeneFall = 0;
                             for (int j = 0; j < evm.FaelleBetonkantenbruchUnten[i].Betonkantenbrueche.Count(); j++)
                             {
                                 if (evm.FaelleBetonkantenbruchUnten[i].Betonkantenbrueche[j].StatusFd > evm.FaelleBetonkantenbruchUnten[i].Betonkantenbrueche[EbeneFall].StatusFd)
@@ -757,6 +761,7 @@ namespace SharedLib.Calculation
                         case "rechts":
                             for (int i = 0; i < evm.FaelleBetonkantenbruchRechts.Count(); i++)
                             {
+                                EbeneFall = 0;
                                 for (int j = 0; j < evm.FaelleBetonkantenbruchRechts[i].Betonkantenbrueche.Count(); j++)
                                 {
                                     if (evm.FaelleBetonkantenbruchRechts[i].Betonkantenbrueche[j].StatusFd > evm.FaelleBetonkantenbruchRechts[i].Betonkantenbrueche[EbeneFall].StatusFd)
@@ -798,6 +803,7 @@ namespace SharedLib.Calculation
                         case "unten":
                             for (int i = 0; i < evm.FaelleBetonkantenbruchUnten.Count(); i++)
                             {
+                                EbeneFall = 0;
                                 for (int j = 0; j < evm.FaelleBetonkantenbruchUnten[i].Betonkantenbrueche.Count(); j++)
                                 {
                                     if (evm.FaelleBetonkantenbruchUnten[i].Betonkantenbrueche[j].StatusFd > evm.FaelleBetonkantenbruchUnten[i].Betonkantenbrueche[EbeneFall].StatusFd)
@@ -839,6 +845,7 @@ namespace SharedLib.Calculation
                         case "oben":
                             for (int i = 0; i < evm.FaelleBetonkantenbruchOben.Count(); i++)
                             {
+                                EbeneFall = 0;
                                 for (int j = 0; j < evm.FaelleBetonkantenbruchOben[i].Betonkantenbrueche.Count(); j++)
                                 {
                                     if (evm.FaelleBetonkantenbruchOben[i].Betonkantenbrueche[j].StatusFd > evm.FaelleBetonkantenbruchOben[i].Betonkantenbrueche[EbeneFall].StatusFd)
