@@ -302,7 +302,7 @@ namespace SharedLib.Calculation
                         retList.Add(psi);
 
                         d1rand = sharedMainWindow.mainViewModel.DuebelListe[negErg].RandLinks;
-                        if (vRkCB / psi > 0.7)
+                        if (psi > 0 && vRkCB / psi > 0.7)
                         {
                             PO = 1.5 * mvm.SelectedAnchor.Av_hef + 1.5 * d1rand;
                         }
@@ -407,7 +407,7 @@ namespace SharedLib.Calculation
                         retList.Add(psi);
 
                         d1rand = sharedMainWindow.mainViewModel.DuebelListe[negErg].RandOben;
-                        if (vRkCB / psi > 0.7)
+                        if (psi > 0 && vRkCB / psi > 0.7)
                         {
                             PO = 1.5 * mvm.SelectedAnchor.Av_hef + 1.5 * d1rand;
                         }
@@ -509,7 +509,7 @@ namespace SharedLib.Calculation
                         retList.Add(psi);
 
                         d1rand = sharedMainWindow.mainViewModel.DuebelListe[negErg].RandUnten;
-                        if (vRkCB / psi > 0.7)
+                        if (psi > 0 && vRkCB / psi > 0.7)
                         {
                             PO = 1.5 * mvm.SelectedAnchor.Av_hef + 1.5 * d1rand;
                         }
