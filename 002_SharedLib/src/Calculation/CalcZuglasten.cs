@@ -2279,6 +2279,10 @@ namespace SharedLib.Calculation
                             {
                                 verglGroup[i] = myUnion(verglGroup[i], verglGroup[j]);
                                 verglGroup.RemoveAt(j);
+                                // The grown group may now meet a group already passed, so the
+                                // inner loop starts again; i follows the merged group.
+                                if (j < i) i--;
+                                j = -1;
                                 break;
                             }
                         }
