@@ -120,10 +120,10 @@ namespace SharedLib.Calculation
                 // Dividing by sin(30°) = 0.5 doubles the base distance, for example 12 becomes 24
                 // before the chamfer part is added.
                 mAmaxNeg_x = Math.Round(Math.Round(mAmaxNeg_x / Math.Sin(Math.PI / 6d), 3) + mAmaxNegFase_x, 3);
-                if (duebel.Loch.LangLoch.Hoehe.Equals(2.5))
+                if (duebel.Loch.LangLoch.Breite.Equals(2.5))
                 {
-                    // The slot overhang is added here on top of its share inside the chamfer term
-                    // at 107, so slotted holes carry it twice.
+                    // A slot along X reaches toward the tip by its overhang, so that is added
+                    // here; a slot along Z carries it in the chamfer term above.
                     mAmaxNeg_x = Math.Round((mvm.LaengeLangloch - mvm.DurchmesserRundloch) * 0.5 + mAmaxNeg_x, 3);
                 }
                 Duebel MaxDuebelinLiney0NegSeite = DuebelListxSorted.First().ElementAt(0);
