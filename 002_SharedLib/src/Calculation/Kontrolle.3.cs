@@ -199,9 +199,9 @@ namespace SharedLib.Calculation
             }
             else
             {
-                // Checks with 4-decimal rounding and an unrounded input, and can add "DimyText" a
-                // second time to the list.
-                if (ivm.DimyText < Math.Round(MinimPlattenlaenge, 4))
+                // Compares with the same rounding as the check above and adds "DimyText" only
+                // once.
+                if (Math.Round(ivm.DimyText, 3) < Math.Round(MinimPlattenlaenge, 3) && !sharedMainWindow.mainViewModel.ListeRotMarkierteTextfelder.Contains("DimyText"))
                 {
                     sharedMainWindow.mainViewModel.ListeRotMarkierteTextfelder.Add($"DimyText");
                 }
