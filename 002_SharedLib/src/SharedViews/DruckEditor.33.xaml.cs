@@ -952,9 +952,6 @@ namespace SharedLib.SharedViews
                     if (hefStrich)
                     {
                         cell = row.Cells[col].AddParagraph("-");
-                        // Advances col twice without writing a cell. Every later dash therefore
-                        // lands one column to the right of the h'ef, c'cr and s'cr headers.
-                        col++;
                         col++;
                         cell = row.Cells[col].AddParagraph("-");
                         col++;
