@@ -1581,7 +1581,7 @@ namespace SharedLib.SharedViews
 
                 row = table.AddRow();
                 aktRow += 1;
-                int rowtemp = 0;
+                int rowtemp = 1;
 
                 List<PathGeometry> PathFlaechen = new List<PathGeometry>();
 
@@ -1599,7 +1599,7 @@ namespace SharedLib.SharedViews
                     PathFlaechen = betonausbruch[0].PathFlaechen;
                 }
 
-                // The image cell sits in cell 0 while cells 1 and 2 are merged. The picture is
+                // The image sits in cell 1, which is merged with cell 2. The picture is
                 // rendered with the width of the wide column less 20 points.
                 row.Cells[1].MergeRight = 1;
 
