@@ -1098,7 +1098,7 @@ namespace SharedLib.SharedViews
                 //Bild Ausgabe
                 rowb6 = tableb6.AddRow();
                 Zeilenanzahl3++;
-                int xr = 0;
+                int xr = 1;
                 var PathGeometrieFlaeche = new List<System.Windows.Media.PathGeometry>();
                 var PathGeometrieBlechFlaeche = new List<System.Windows.Media.PathGeometry>();
                 var PathGeometrieBlechFlaecheRigid = new List<System.Windows.Media.PathGeometry>();
