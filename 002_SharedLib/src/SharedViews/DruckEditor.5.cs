@@ -1233,7 +1233,7 @@ namespace SharedLib.SharedViews
                 row.HeightRule = RowHeightRule.Exactly;
 
                 rowXYZ = table.AddRow();
-                var i = 0;
+                var i = 1;
 
                 var alleFlaechen = new List<System.Windows.Media.PathGeometry>();
                 // With several groups, only groups with a utilisation above zero are drawn, using
