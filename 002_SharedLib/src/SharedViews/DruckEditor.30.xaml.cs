@@ -955,7 +955,7 @@ namespace SharedLib.SharedViews
                 row = table.AddRow();
                 temp2++;
 
-                int ys = 0;
+                int ys = 1;
                 List<PathGeometry> figures = new List<PathGeometry>();
                 double rigY;
                 //Ausgabe Bild Betondruckflächenbeanspruchung.
