@@ -197,9 +197,8 @@ namespace SharedLib.SharedViews
                         {
                             0
                         };
-                // The y gaps are appended once for every distinct x column. With two columns and y
-                // keys 40 and 0, the result is 0, 40, 40.
-                foreach (var item in query_x)
+                // The y gaps are appended once. With y keys 40 and 0, the result is 0, 40.
+                foreach (var item in query_x.Take(1))
                     for (var i2 = 0;
                         i2 < query_y.Count() - 1;
                         i2++)
