@@ -405,8 +405,8 @@ namespace SharedLib.SharedViews
                                         viewModel.Coordinatelist[j].YCoordinate = foundedAnkersToMove[i].Y + LongerMaskettenSide;
 
                                         var figures = DuebelListe2D;
-                                        figures[j].SetValue(Canvas.LeftProperty, (G2DCanvas.Height / 2) - (bohrDurchmesser / 2) + viewModel.Coordinatelist[j].XCoordinate);
-                                        figures[j].SetValue(Canvas.TopProperty, (G2DCanvas.Height / 2) - (bohrDurchmesser / 2) - viewModel.Coordinatelist[j].YCoordinate);
+                                        figures[j].SetValue(Canvas.LeftProperty, (G2DCanvas.Height / 2) - ((viewModel.Coordinatelist[j].horizontal == true ? bohrLaenge : bohrDurchmesser) / 2) + viewModel.Coordinatelist[j].XCoordinate);
+                                        figures[j].SetValue(Canvas.TopProperty, (G2DCanvas.Height / 2) - ((viewModel.Coordinatelist[j].horizontal != true && viewModel.Coordinatelist[j].vertikal == true ? bohrLaenge : bohrDurchmesser) / 2) - viewModel.Coordinatelist[j].YCoordinate);
 
 
                                         _isRectDragInProg = false;
