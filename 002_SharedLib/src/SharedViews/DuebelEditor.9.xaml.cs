@@ -142,7 +142,7 @@ namespace SharedLib.SharedViews
                     // negative) is kept.
                     DifferenzUnten = RealSetAnkerY - (SmallestY + Rheight);
 
-                    if (DifferenzUnten > 0)
+                    if (DifferenzUnten > -100)
                     {
                         DifferenzUnten = (DifferenzUnten + 100) * (-1);
                     }
