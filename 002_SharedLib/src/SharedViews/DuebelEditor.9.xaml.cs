@@ -375,10 +375,11 @@ namespace SharedLib.SharedViews
                     }
                 }
 
-                // A placeholder hole with a 1×1 round size is added at the new position. Y is
-                // negated back to plate coordinates.
-                aktiveAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true),
-                    null, leftxProp, -1 * TopyProp));
+                // While the lists are separate, a placeholder hole with a 1×1 round size is added
+                // at the new position. Y is negated back to plate coordinates.
+                if (!ReferenceEquals(aktiveAnkerGruppe.Loecher, sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher))
+                    aktiveAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true),
+                        null, leftxProp, -1 * TopyProp));
                 // The local list is then pointed at the selected group's list again, so later
                 // drawing uses the group's holes.
                 aktiveAnkerGruppe.Loecher = sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher;
