@@ -144,10 +144,10 @@ namespace SharedLib.SharedViews
                         str = tb.Text;
                         ChangedY = double.Parse(str);
 
-                        // In the Y branch the reference is also measured from half the canvas
-                        // width. With minYMK, half the anchor height and ChangedY it forms a
+                        // In the Y branch the reference is measured from half the canvas
+                        // height. With minYMK, half the anchor height and ChangedY it forms a
                         // position that is then turned into model Y below.
-                        MassketteXStatus = (G2DCanvas.Width) / 2 + minYMK - viewModel.ClickedAnchorH / 2 + ChangedY;
+                        MassketteXStatus = (G2DCanvas.Height) / 2 + minYMK - viewModel.ClickedAnchorH / 2 + ChangedY;
                         _ = minYMK;
                     }
                     else if (TextBoxId == 1338)
@@ -157,7 +157,7 @@ namespace SharedLib.SharedViews
                         // The 1338 box measures from the opposite side, so its input is negated,
                         // just like 1336 for X.
                         ChangedY = (ChangedY * -1);
-                        MassketteXStatus = (G2DCanvas.Width) / 2 + maxYMK - viewModel.ClickedAnchorH / 2 + ChangedY;
+                        MassketteXStatus = (G2DCanvas.Height) / 2 + maxYMK - viewModel.ClickedAnchorH / 2 + ChangedY;
                         _ = maxYMK;
                     }
                     else
