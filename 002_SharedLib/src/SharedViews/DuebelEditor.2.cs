@@ -256,8 +256,8 @@ namespace SharedLib.SharedViews
 
                         viewModel.Coordinatelist[i2].horizontal = false;
                         rundloch = viewModel.Coordinatelist[i2].rundloch;
-                        // Canvas children whose Uid is numeric and equals the list index are
-                        // collected first. Removing them inside the foreach would alter Children
+                        // Canvas children whose Uid is numeric and equals the id of the entry at
+                        // list index i2 are collected first. Removing them inside the foreach would alter Children
                         // during the enumeration and throw.
                         Collection<UIElement> borderButtonList = new();
 
@@ -265,7 +265,7 @@ namespace SharedLib.SharedViews
                         {
                             if (System.Text.RegularExpressions.Regex.IsMatch(((UIElement)item).Uid, @"^\d+"))
                             {
-                                if (((UIElement)item).Uid == i2.ToString())
+                                if (((UIElement)item).Uid == viewModel.Coordinatelist[i2].id.ToString())
                                 {
                                     borderButtonList.Add((UIElement)item);
                                 }
@@ -329,13 +329,12 @@ namespace SharedLib.SharedViews
                         activeTextBlock = new();
                         activeTextBlock.Text = (deleteCounter + 1).ToString();
 
-                        // No clamp is applied here, unlike the first pass, so an id at or beyond
-                        // textBoxes.Count throws.
-                        textBoxes.RemoveAt(deleteCounter);
+                        // textBoxes is addressed by list position, the same as Coordinatelist.
+                        textBoxes.RemoveAt(i2);
                         activeTextBlock.Uid = deleteCounter.ToString();
-                        textBoxes.Insert(deleteCounter, activeTextBlock);
-                        textBoxes[deleteCounter].Background = Brushes.RoyalBlue;
-                        textBoxes[deleteCounter].Foreground = Brushes.White;
+                        textBoxes.Insert(i2, activeTextBlock);
+                        textBoxes[i2].Background = Brushes.RoyalBlue;
+                        textBoxes[i2].Foreground = Brushes.White;
 
                         // A wider than tall slot gets horizontal padding, otherwise vertical
                         // padding, so the number sits along the slot's long side.
@@ -355,7 +354,7 @@ namespace SharedLib.SharedViews
                         // This inserts at child index i2 rather than appending, so the marker's
                         // z-order position follows the list index.
                         Koordinatenachsen.Children.Insert(i2, d2D);
-                        DuebelListe2D.Insert(deleteCounter, d2D);
+                        DuebelListe2D.Insert(i2, d2D);
 
                         d2D.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
                         d2D.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
