@@ -287,10 +287,10 @@ namespace SharedLib.SharedViews
                                 var rectsToRemove = new Collection<UIElement>();
                                 foreach (UIElement child in Koordinatenachsen.Children)
                                 {
-                                    // Only children whose Uid is the plain number j are removed,
-                                    // so text and dimension elements with other Uids stay on the
+                                    // Only children whose Uid is the id of row j are removed, so
+                                    // text and dimension elements with other Uids stay on the
                                     // canvas.
-                                    if (Regex.IsMatch(child.Uid, @"^\d+") && child.Uid == j.ToString())
+                                    if (Regex.IsMatch(child.Uid, @"^\d+") && child.Uid == viewModel.Coordinatelist[j].id.ToString())
                                     {
                                         rectsToRemove.Add(child);
                                     }
@@ -359,14 +359,14 @@ namespace SharedLib.SharedViews
                                 newDuebel.Uid = id.ToString();
                                 activeTextBlock = new TextBlock();
                                 activeTextBlock.Text = (id + 1).ToString();                    
-                                // The label at position id is swapped for the new one so the label
-                                // list stays indexed by anchor id.
-                                textBoxes.RemoveAt(id);       
+                                // The label at position j is swapped for the new one so the label
+                                // list stays indexed by list position, the same as Coordinatelist.
+                                textBoxes.RemoveAt(j);       
                                 activeTextBlock.Uid = newDuebel.Uid.ToString();
                 
-                                textBoxes.Insert(id, activeTextBlock);
-                                textBoxes[id].Background = Brushes.RoyalBlue;
-                                textBoxes[id].Foreground = Brushes.White;
+                                textBoxes.Insert(j, activeTextBlock);
+                                textBoxes[j].Background = Brushes.RoyalBlue;
+                                textBoxes[j].Foreground = Brushes.White;
                                 // A wide slot gets horizontal padding and a tall slot vertical
                                 // padding, so the number fills the long side of the hole.
                                 if (DurHeightAnker < DurWidthAnker)
