@@ -249,11 +249,11 @@ namespace SharedLib.SharedViews
                                         foreach (UIElement x_2 in Koordinatenachsen.Children)
                                         {
                                             // Only elements whose Uid starts with a digit are
-                                            // anchor shapes. A Uid that equals m marks the shape
-                                            // of this hole.
+                                            // anchor shapes. A Uid that equals the id of entry m
+                                            // marks the shape of this hole.
                                             if (Regex.IsMatch(x_2.Uid, @"^\d+"))
                                             {
-                                                if (x_2.Uid == m.ToString())
+                                                if (x_2.Uid == viewModel.Coordinatelist[m].id.ToString())
                                                 {
                                                     uiElementsToRemove.Add(x_2);
                                                 }
@@ -329,12 +329,12 @@ namespace SharedLib.SharedViews
                                         activeTextBlock = new System.Windows.Controls.TextBlock();
                                         activeTextBlock.Text = (ID+1).ToString();
                                         // The label at the same index is replaced so that
-                                        // textBoxes stays index-aligned with the hole ids.
-                                        textBoxes.RemoveAt(ID);
+                                        // textBoxes stays index-aligned with Coordinatelist.
+                                        textBoxes.RemoveAt(m);
                                         activeTextBlock.Uid = (RechteckExtra.Uid.ToString());
-                                        textBoxes.Insert(ID, activeTextBlock);
-                                        textBoxes[ID].Background = Brushes.RoyalBlue;
-                                        textBoxes[ID].Foreground = Brushes.White;
+                                        textBoxes.Insert(m, activeTextBlock);
+                                        textBoxes[m].Background = Brushes.RoyalBlue;
+                                        textBoxes[m].Foreground = Brushes.White;
 
                                         // Padding is oriented along the long side of the shape, so
                                         // the label fits a tall or a wide slot.
