@@ -109,8 +109,9 @@ namespace SharedLib.SharedViews
             }
             viewModel.Coordinatelist.Insert(returnid, new Coordinates(x, y, id));
             viewModel.Coordinatelist.ResetItem(returnid);
-            // A handler is added on every call and never removed here, so OnBindingListChanged
-            // runs once for each time this action has been used.
+            // The handler is removed before it is added, so repeating this action does not
+            // attach OnBindingListChanged again.
+            viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
             viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
 
             uniqueI += 1;
@@ -376,6 +377,7 @@ namespace SharedLib.SharedViews
                         viewModel.Coordinatelist[j2].rundloch = false;
                         viewModel.Coordinatelist[j2].horizontal = true;
                         viewModel.Coordinatelist.ResetItem(j2);
+                        viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
                         viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
 
                         uniqueI += 1;
