@@ -83,8 +83,9 @@ namespace SharedLib.SharedViews
             // numbering and the later index-based loops depend on.
             viewModel.Coordinatelist.Insert(activeID, new Backend.Coordinates(RectXCoord, RectYCoord, deleteCounter));
             viewModel.Coordinatelist.ResetItem(activeID);
-            // This adds the handler again on every call, so after n conversions a single list
-            // change raises OnBindingListChanged n extra times.
+            // The handler is removed before it is added, so repeating this action does not
+            // attach OnBindingListChanged again.
+            viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
             viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
             uniqueI++;
             // Canvas origin is the centre and y points up in plate coordinates. The marker's
@@ -312,6 +313,7 @@ namespace SharedLib.SharedViews
                         viewModel.Coordinatelist[i2].rundloch = rundloch;
 
                         viewModel.Coordinatelist.ResetItem(i2);
+                        viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
                         viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
                         uniqueI++;
                         // The offset uses half the slot width, not half the anchor diameter. It
