@@ -350,6 +350,7 @@ namespace SharedLib.SharedViews
 
                             viewModel.Coordinatelist[i].horizontal = true;
 
+                            viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
                             viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
 
                             uniqueI++;
@@ -481,6 +482,7 @@ namespace SharedLib.SharedViews
 
                             viewModel.Coordinatelist[i].vertikal = true;
 
+                            viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
                             viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
 
                             uniqueI++;
