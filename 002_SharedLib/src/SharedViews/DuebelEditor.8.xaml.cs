@@ -345,6 +345,7 @@ namespace SharedLib.SharedViews
                                 viewModel.Coordinatelist.Insert(j, new Coordinates(TempxCoordinat, TempyCoordinat, j));
                                 viewModel.Coordinatelist.ResetItem(j);
                                 viewModel.Coordinatelist[j].horizontal = true;
+                                viewModel.Coordinatelist.ListChanged -= new ListChangedEventHandler(OnBindingListChanged);
                                 viewModel.Coordinatelist.ListChanged += new ListChangedEventHandler(OnBindingListChanged);
                                 uniqueI++;
                                 double actualPosX = G2DCanvas.Width / 2 - DurWidthAnker / 2 + TempxCoordinat;
