@@ -309,6 +309,7 @@ namespace SharedLib.SharedViews
                                         viewModel.Coordinatelist.ResetItem(m);
                                         viewModel.Coordinatelist[m].vertikal = true;
 
+                                        viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
                                         viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
 
 
