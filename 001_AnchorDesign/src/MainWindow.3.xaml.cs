@@ -141,7 +141,7 @@ namespace AnchorDesign
             { myInternet.TextDecorations = null; }
             if (hyperlink.Name is "myHyperlink")
             { myHyperlink.TextDecorations = null; }
-            Mouse.OverrideCursor = Cursors.Arrow;
+            Mouse.OverrideCursor = null;
         }
 
 
