@@ -155,7 +155,7 @@ namespace SharedLib.Actions
                 // The progress bar is reset to 0 and its text reads "0 %".
                 sharedMainWindow.mainWindow.pgb.Value = 0;
                 sharedMainWindow.mainViewModel.PbgText = $"{sharedMainWindow.mainWindow.pgb.Value:0} %" ;
-                Mouse.OverrideCursor = Cursors.Arrow;
+                Mouse.OverrideCursor = null;
                 JobHandler.Stop();
             }
 
