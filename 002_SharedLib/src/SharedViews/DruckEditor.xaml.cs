@@ -250,7 +250,7 @@ namespace SharedLib.SharedViews {
             // Runs after every print attempt, including when nothing was printed or the save was
             // cancelled.
             new VerankerungstiefeAction().Execute(null);
-            Mouse.OverrideCursor = Cursors.Arrow;
+            Mouse.OverrideCursor = null;
         }
 
         private static void ShowPdf(string pdfPath) {
