@@ -193,7 +193,7 @@ namespace SharedLib.Calculation
 
                         // The pryout width uses the other anchor's distance to the same edge.
                         d1rand = sharedMainWindow.mainViewModel.DuebelListe[negErg].RandRechts;
-                        if (vRkCB / psi > 0.7)
+                        if (psi > 0 && vRkCB / psi > 0.7)
                         {
                             // For example, Av_hef = 80 and an edge distance of 100 give 1.5·80 +
                             // 1.5·100 = 270.
@@ -302,7 +302,7 @@ namespace SharedLib.Calculation
                         retList.Add(psi);
 
                         d1rand = sharedMainWindow.mainViewModel.DuebelListe[negErg].RandLinks;
-                        if (vRkCB / psi > 0.7)
+                        if (psi > 0 && vRkCB / psi > 0.7)
                         {
                             PO = 1.5 * mvm.SelectedAnchor.Av_hef + 1.5 * d1rand;
                         }
@@ -407,7 +407,7 @@ namespace SharedLib.Calculation
                         retList.Add(psi);
 
                         d1rand = sharedMainWindow.mainViewModel.DuebelListe[negErg].RandOben;
-                        if (vRkCB / psi > 0.7)
+                        if (psi > 0 && vRkCB / psi > 0.7)
                         {
                             PO = 1.5 * mvm.SelectedAnchor.Av_hef + 1.5 * d1rand;
                         }
@@ -509,7 +509,7 @@ namespace SharedLib.Calculation
                         retList.Add(psi);
 
                         d1rand = sharedMainWindow.mainViewModel.DuebelListe[negErg].RandUnten;
-                        if (vRkCB / psi > 0.7)
+                        if (psi > 0 && vRkCB / psi > 0.7)
                         {
                             PO = 1.5 * mvm.SelectedAnchor.Av_hef + 1.5 * d1rand;
                         }

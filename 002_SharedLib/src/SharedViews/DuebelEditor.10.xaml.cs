@@ -96,6 +96,7 @@ namespace SharedLib.SharedViews
                 findPosition = viewModel.Coordinatelist.Count;
             viewModel.Coordinatelist.Insert((findPosition), new Coordinates(xDuebel, yDuebel, DuebelID));
             viewModel.Coordinatelist.ResetItem(findPosition);
+            viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
             viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
 
 
@@ -196,9 +197,8 @@ namespace SharedLib.SharedViews
                         {
                             0
                         };
-                // The y gaps are appended once for every distinct x column. With two columns and y
-                // keys 40 and 0, the result is 0, 40, 40.
-                foreach (var item in query_x)
+                // The y gaps are appended once. With y keys 40 and 0, the result is 0, 40.
+                foreach (var item in query_x.Take(1))
                     for (var i2 = 0;
                         i2 < query_y.Count() - 1;
                         i2++)
@@ -243,8 +243,8 @@ namespace SharedLib.SharedViews
                         sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher
                             .Add(new Loch(
                                 new LochDim(1.0, 2.5, false),
-                                new LochDim(1.0, 2.5, false), null, xDuebel,
-                                -1.0*yDuebel, y, x));
+                                new LochDim(1.0, 2.5, false), null, item.xCoordinate,
+                                -1.0*item.yCoordinate, y, x));
                     }
                     else
                     {
@@ -252,8 +252,8 @@ namespace SharedLib.SharedViews
                         sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher
                             .Add(new Loch(
                                 new LochDim(1.0, 1.0, true),
-                                new LochDim(1.0, 1.0, true), null, xDuebel,
-                                -1.0*yDuebel, y, x));
+                                new LochDim(1.0, 1.0, true), null, item.xCoordinate,
+                                -1.0*item.yCoordinate, y, x));
                     }
                     j++;
                 }
@@ -366,6 +366,7 @@ namespace SharedLib.SharedViews
                         viewModel.Coordinatelist[index].rundloch = false;
                         viewModel.Coordinatelist[index].vertikal = true;
                         viewModel.Coordinatelist.ResetItem(index);
+                        viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
                         viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
 
                         uniqueI++;

@@ -109,8 +109,9 @@ namespace SharedLib.SharedViews
             }
             viewModel.Coordinatelist.Insert(returnid, new Coordinates(x, y, id));
             viewModel.Coordinatelist.ResetItem(returnid);
-            // A handler is added on every call and never removed here, so OnBindingListChanged
-            // runs once for each time this action has been used.
+            // The handler is removed before it is added, so repeating this action does not
+            // attach OnBindingListChanged again.
+            viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
             viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
 
             uniqueI += 1;
@@ -193,9 +194,8 @@ namespace SharedLib.SharedViews
                     sharedMainWindow.mainViewModel.InputViewModel.Achsabstaende_sx.Add(achsabstand);
                 }
 
-                // Distinct y values ordered top to bottom, so each spacing is positive. This inner
-                // loop repeats once per x group, so sy holds the y spacings as many times as there
-                // are distinct x columns.
+                // Distinct y values ordered top to bottom, so each spacing is positive. The outer
+                // loop runs at most once, so sy holds each y spacing once.
                 var distanceY = from ach in viewModel.Coordinatelist
                                 orderby ach.YCoordinate
                                 group ach by ach.YCoordinate into groupY
@@ -204,7 +204,7 @@ namespace SharedLib.SharedViews
 
                 sharedMainWindow.mainViewModel.InputViewModel.Achsabstaende_sy = new ObservableCollection<double> { 0 };
 
-                foreach (var item in distanceX)
+                foreach (var item in distanceX.Take(1))
                 {
                     for (int j = 0; j < distanceY.Count() - 1; j++)
                     {
@@ -242,13 +242,13 @@ namespace SharedLib.SharedViews
                     }
                     if (!viewModel.Coordinatelist[k].rundloch)
                     {
-                        // Each entry is built from the x and y of the converted hole, not from
-                        // item, so every rebuilt hole gets the same position.
-                        sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 2.5, false), new LochDim(1, 2.5, false), null, x, -1 * y, county, countx));
+                        // Each entry is built from the x and y of item, so every rebuilt hole
+                        // keeps its own position.
+                        sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 2.5, false), new LochDim(1, 2.5, false), null, item.xCoordinate, -1 * item.yCoordinate, county, countx));
                     }
                     else
                     {
-                        sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true), null, x, -1 * y, county, countx));
+                        sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true), null, item.xCoordinate, -1 * item.yCoordinate, county, countx));
                     }
                     k++;
                 }
@@ -377,6 +377,7 @@ namespace SharedLib.SharedViews
                         viewModel.Coordinatelist[j2].rundloch = false;
                         viewModel.Coordinatelist[j2].horizontal = true;
                         viewModel.Coordinatelist.ResetItem(j2);
+                        viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
                         viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
 
                         uniqueI += 1;

@@ -53,6 +53,7 @@ namespace SharedLib.SharedViews
                     // tooltip, text block slot and list position.
                     deleteCounter = viewModel.Coordinatelist[i].id;
                     viewModel.Coordinatelist.Remove(viewModel.Coordinatelist[i]);
+                    DuebelListe2D.RemoveAt(i);
                     break;
                 }
 
@@ -82,8 +83,9 @@ namespace SharedLib.SharedViews
             // numbering and the later index-based loops depend on.
             viewModel.Coordinatelist.Insert(activeID, new Backend.Coordinates(RectXCoord, RectYCoord, deleteCounter));
             viewModel.Coordinatelist.ResetItem(activeID);
-            // This adds the handler again on every call, so after n conversions a single list
-            // change raises OnBindingListChanged n extra times.
+            // The handler is removed before it is added, so repeating this action does not
+            // attach OnBindingListChanged again.
+            viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
             viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
             uniqueI++;
             // Canvas origin is the centre and y points up in plate coordinates. The marker's
@@ -177,9 +179,8 @@ namespace SharedLib.SharedViews
                     0
                 };
 
-            // The y gaps are added once for every x axis, so with k x axes sy holds 1 + k·(m-1)
-            // entries for m y axes.
-            foreach (var item in xCoordinateLists)
+            // The y gaps are added once, so sy holds m entries for m y axes.
+            foreach (var item in xCoordinateLists.Take(1))
             {
                 for (int i = 0; i < yCoordinateLists.Count() - 1; i++)
                 {
@@ -219,15 +220,14 @@ namespace SharedLib.SharedViews
                 // being enumerated.
                 if (!viewModel.Coordinatelist[xIndex].rundloch)
                 {
-                    // Every Loch receives RectXCoord and RectYCoord, the converted hole's
-                    // position, instead of its own coordinate. Only the axis indices differ per
-                    // hole. LochDim(1, 2.5, false) marks a non-round hole and (1, 1, true) marks a
+                    // Every Loch receives its own coordinate and axis indices.
+                    // LochDim(1, 2.5, false) marks a non-round hole and (1, 1, true) marks a
                     // round one.
-                    sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(new Backend.Loch(new Backend.LochDim(1, 2.5, false), new Backend.LochDim(1, 2.5, false), null, RectXCoord, RectYCoord * -1, yIndexCounter, xIndexCounter));
+                    sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(new Backend.Loch(new Backend.LochDim(1, 2.5, false), new Backend.LochDim(1, 2.5, false), null, coordinates.xCoordinate, coordinates.yCoordinate * -1, yIndexCounter, xIndexCounter));
                 }
                 else
                 {
-                    sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(new Backend.Loch(new Backend.LochDim(1, 1, true), new Backend.LochDim(1, 1, true), null, RectXCoord, RectYCoord * -1, yIndexCounter, xIndexCounter));
+                    sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(new Backend.Loch(new Backend.LochDim(1, 1, true), new Backend.LochDim(1, 1, true), null, coordinates.xCoordinate, coordinates.yCoordinate * -1, yIndexCounter, xIndexCounter));
                 }
 
                 xIndex++;
@@ -257,8 +257,8 @@ namespace SharedLib.SharedViews
 
                         viewModel.Coordinatelist[i2].horizontal = false;
                         rundloch = viewModel.Coordinatelist[i2].rundloch;
-                        // Canvas children whose Uid is numeric and equals the list index are
-                        // collected first. Removing them inside the foreach would alter Children
+                        // Canvas children whose Uid is numeric and equals the id of the entry at
+                        // list index i2 are collected first. Removing them inside the foreach would alter Children
                         // during the enumeration and throw.
                         Collection<UIElement> borderButtonList = new();
 
@@ -266,7 +266,7 @@ namespace SharedLib.SharedViews
                         {
                             if (System.Text.RegularExpressions.Regex.IsMatch(((UIElement)item).Uid, @"^\d+"))
                             {
-                                if (((UIElement)item).Uid == i2.ToString())
+                                if (((UIElement)item).Uid == viewModel.Coordinatelist[i2].id.ToString())
                                 {
                                     borderButtonList.Add((UIElement)item);
                                 }
@@ -313,6 +313,7 @@ namespace SharedLib.SharedViews
                         viewModel.Coordinatelist[i2].rundloch = rundloch;
 
                         viewModel.Coordinatelist.ResetItem(i2);
+                        viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
                         viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
                         uniqueI++;
                         // The offset uses half the slot width, not half the anchor diameter. It
@@ -330,13 +331,12 @@ namespace SharedLib.SharedViews
                         activeTextBlock = new();
                         activeTextBlock.Text = (deleteCounter + 1).ToString();
 
-                        // No clamp is applied here, unlike the first pass, so an id at or beyond
-                        // textBoxes.Count throws.
-                        textBoxes.RemoveAt(deleteCounter);
+                        // textBoxes is addressed by list position, the same as Coordinatelist.
+                        textBoxes.RemoveAt(i2);
                         activeTextBlock.Uid = deleteCounter.ToString();
-                        textBoxes.Insert(deleteCounter, activeTextBlock);
-                        textBoxes[deleteCounter].Background = Brushes.RoyalBlue;
-                        textBoxes[deleteCounter].Foreground = Brushes.White;
+                        textBoxes.Insert(i2, activeTextBlock);
+                        textBoxes[i2].Background = Brushes.RoyalBlue;
+                        textBoxes[i2].Foreground = Brushes.White;
 
                         // A wider than tall slot gets horizontal padding, otherwise vertical
                         // padding, so the number sits along the slot's long side.
@@ -356,7 +356,7 @@ namespace SharedLib.SharedViews
                         // This inserts at child index i2 rather than appending, so the marker's
                         // z-order position follows the list index.
                         Koordinatenachsen.Children.Insert(i2, d2D);
-                        DuebelListe2D.Insert(deleteCounter, d2D);
+                        DuebelListe2D.Insert(i2, d2D);
 
                         d2D.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
                         d2D.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;

@@ -46,8 +46,12 @@ namespace SharedLib.SharedViews
                     TextBoxId = ((Coordinates)boundObject).Id;
 
                     var textBox = e.OriginalSource as TextBox;
-                    enteredPosition_Y = double.Parse(YCoordinatesTextBox);
-                    enteredPosition_X = double.Parse(XCoordinatesTextBox);
+                    if (!double.TryParse(YCoordinatesTextBox, out double parsedY) || !double.TryParse(XCoordinatesTextBox, out double parsedX))
+                    {
+                        return;
+                    }
+                    enteredPosition_Y = parsedY;
+                    enteredPosition_X = parsedX;
 
                 }
     
@@ -138,7 +142,7 @@ namespace SharedLib.SharedViews
                     // negative) is kept.
                     DifferenzUnten = RealSetAnkerY - (SmallestY + Rheight);
 
-                    if (DifferenzUnten > 0)
+                    if (DifferenzUnten > -100)
                     {
                         DifferenzUnten = (DifferenzUnten + 100) * (-1);
                     }
@@ -245,11 +249,11 @@ namespace SharedLib.SharedViews
                                         foreach (UIElement x_2 in Koordinatenachsen.Children)
                                         {
                                             // Only elements whose Uid starts with a digit are
-                                            // anchor shapes. A Uid that equals m marks the shape
-                                            // of this hole.
+                                            // anchor shapes. A Uid that equals the id of entry m
+                                            // marks the shape of this hole.
                                             if (Regex.IsMatch(x_2.Uid, @"^\d+"))
                                             {
-                                                if (x_2.Uid == m.ToString())
+                                                if (x_2.Uid == viewModel.Coordinatelist[m].id.ToString())
                                                 {
                                                     uiElementsToRemove.Add(x_2);
                                                 }
@@ -305,6 +309,7 @@ namespace SharedLib.SharedViews
                                         viewModel.Coordinatelist.ResetItem(m);
                                         viewModel.Coordinatelist[m].vertikal = true;
 
+                                        viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
                                         viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
 
 
@@ -325,12 +330,12 @@ namespace SharedLib.SharedViews
                                         activeTextBlock = new System.Windows.Controls.TextBlock();
                                         activeTextBlock.Text = (ID+1).ToString();
                                         // The label at the same index is replaced so that
-                                        // textBoxes stays index-aligned with the hole ids.
-                                        textBoxes.RemoveAt(ID);
+                                        // textBoxes stays index-aligned with Coordinatelist.
+                                        textBoxes.RemoveAt(m);
                                         activeTextBlock.Uid = (RechteckExtra.Uid.ToString());
-                                        textBoxes.Insert(ID, activeTextBlock);
-                                        textBoxes[ID].Background = Brushes.RoyalBlue;
-                                        textBoxes[ID].Foreground = Brushes.White;
+                                        textBoxes.Insert(m, activeTextBlock);
+                                        textBoxes[m].Background = Brushes.RoyalBlue;
+                                        textBoxes[m].Foreground = Brushes.White;
 
                                         // Padding is oriented along the long side of the shape, so
                                         // the label fits a tall or a wide slot.
@@ -356,7 +361,7 @@ namespace SharedLib.SharedViews
                                         RechteckExtra.Fill = brush;
 
                                         Koordinatenachsen.Children.Insert(m, RechteckExtra);
-                                        DuebelListe2D.Add(RechteckExtra);
+                                        DuebelListe2D[m] = RechteckExtra;
                                         RechteckExtra.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
                                         RechteckExtra.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
                                         RechteckExtra.MouseLeftButtonDown += EditorDuebel_MouseLeftButtonDown;
@@ -371,10 +376,11 @@ namespace SharedLib.SharedViews
                     }
                 }
 
-                // A placeholder hole with a 1×1 round size is added at the new position. Y is
-                // negated back to plate coordinates.
-                aktiveAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true),
-                    null, leftxProp, -1 * TopyProp));
+                // While the lists are separate, a placeholder hole with a 1×1 round size is added
+                // at the new position. Y is negated back to plate coordinates.
+                if (!ReferenceEquals(aktiveAnkerGruppe.Loecher, sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher))
+                    aktiveAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true),
+                        null, leftxProp, -1 * TopyProp));
                 // The local list is then pointed at the selected group's list again, so later
                 // drawing uses the group's holes.
                 aktiveAnkerGruppe.Loecher = sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher;

@@ -47,9 +47,9 @@ namespace AnchorDesign.View.Styles
 
             // 'text' contains a parseable number
             double d;
-            // A parseable text is reformatted in the current culture, e.g. "1.234,5" on a German
-            // culture gives "1234,5", dropping the group separator.
-            if (Double.TryParse(text, System.Globalization.NumberStyles.Any, CultureInfo.CurrentCulture,out d))
+            // A parseable text is reformatted in the current culture. Group separators are not
+            // accepted, so "1.5" on a German culture goes to the filter below instead of giving 15.
+            if (Double.TryParse(text, System.Globalization.NumberStyles.Float, CultureInfo.CurrentCulture,out d))
             {
                 return d.ToString() ?? "";
             }
@@ -265,10 +265,10 @@ namespace AnchorDesign.View.Styles
             RibbonTextBox rtb = sender as RibbonTextBox;
             if (rtb != null)
             {
-                if (rtb.Text == "")
+                if (rtb.Text == "" && SharedLib.sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen != null)
                 {
                     // An emptied box falls back to the combination name of the selected load case;
-                    // nothing here checks whether a load case is selected.
+                    // with no load case selected the box is left as it is.
                     rtb.Text = SharedLib.sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.KombiName;
                 }
             }

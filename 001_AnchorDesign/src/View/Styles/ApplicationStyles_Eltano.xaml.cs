@@ -51,9 +51,9 @@ namespace AnchorDesign.View.Styles
                 return "";
 
             // Text that already parses with the current culture is written back by double's own
-            // formatting. With a comma culture, "1.234,5" becomes "1234,5", so group separators
-            // are dropped.
-            if (double.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out double z))
+            // formatting. Group separators are not accepted, so with a comma culture "1.5" goes to
+            // the fallback below instead of parsing as 15.
+            if (double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out double z))
             {
                 return "" + z;
             }
@@ -245,12 +245,13 @@ namespace AnchorDesign.View.Styles
         private void ListViewItem_GotFocus(object sender, RoutedEventArgs e)
         {
             ListBoxItem box = sender as ListBoxItem;
-            // Assumes the item content is an Einwirkungen and a combination is already selected;
-            // otherwise this throws.
+            // Assumes the item content is an Einwirkungen; otherwise this throws. With no
+            // combination selected yet, the focused one is selected.
             Einwirkungen kombi = (Einwirkungen)box.Content;
             // The depth is recalculated only when a different combination gets focus, not when the
             // selected one is focused again.
-            if (kombi.Id != sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.Id)
+            if (sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen == null
+                || kombi.Id != sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.Id)
             {
                 box.IsSelected = true; // hiermit werden andere einträge der listview abgewählt
                 VerankerungstiefeAction action = new VerankerungstiefeAction();
@@ -282,7 +283,10 @@ namespace AnchorDesign.View.Styles
             {
                 if (focus.Text == "")
                 {
-                    focus.Text = sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.KombiName;
+                    if (sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen != null)
+                    {
+                        focus.Text = sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.KombiName;
+                    }
                 }
             }
         }
