@@ -48,7 +48,7 @@ namespace AnchorDesign.View.Styles
             // "1,5", and "1e3" comes back as "1000". Thousands separators are not accepted, so
             // "1.5" under a comma culture goes to the filter below instead of parsing as 15.
             if (double.TryParse(text, System.Globalization.NumberStyles.Float, 
-                System.Globalization.CultureInfo.CurrentCulture, out var teetee)) return teetee.ToString()??"";
+                System.Globalization.CultureInfo.CurrentCulture, out var zahl)) return zahl.ToString()??"";
 
             string txt = "";
             var chars = text.ToCharArray();
