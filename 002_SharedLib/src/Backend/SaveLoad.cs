@@ -827,15 +827,15 @@ namespace SharedLib.Backend
 
                         else
                         {
-                            FieldInfo blubb = t.GetField(fieldElement.Name.LocalName, bindingFlags);
+                            FieldInfo feld = t.GetField(fieldElement.Name.LocalName, bindingFlags);
                             // Any NULL attribute is enough to set null, whatever its value.
                             if (fieldElement.HasAttributes && fieldElement.Attribute("NULL") != null)
                             {
-                                blubb.SetValue(o, null);
+                                feld.SetValue(o, null);
                             }
                             else
                             {
-                                blubb.SetValue(o, getObjectFromData(fieldElement, fieldType));
+                                feld.SetValue(o, getObjectFromData(fieldElement, fieldType));
                             }
                         }
                     }
