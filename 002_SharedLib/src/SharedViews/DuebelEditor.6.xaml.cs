@@ -64,26 +64,26 @@ namespace SharedLib.SharedViews
             // This converts the canvas point to plate coordinates with the origin at the canvas
             // centre, corrected by half the anchor diameter. For example, with canvas width 400,
             // DurchmesserAnker 10 and mouse X 250: ((200 - 5) - 250) * -1 = 55.
-            double xtizks = ((G2DCanvas.Width / 2 - DurchmesserAnker / 2) - (scrollMousePoint.X)) * -1;
+            double xKoordinate = ((G2DCanvas.Width / 2 - DurchmesserAnker / 2) - (scrollMousePoint.X)) * -1;
             // Y is measured upwards from the centre, because canvas Y grows downwards. For
             // example, with height 400, diameter 10 and mouse Y 100: (200 - 5) - 100 = 95.
             double yziincluding = (G2DCanvas.Height / 2 - DurchmesserAnker / 2) - scrollMousePoint.Y;
 
             this.AnchorCounter = this.AnchorCounter++;
             {
-                viewModel.ListXPoint = xtizks;
+                viewModel.ListXPoint = xKoordinate;
                 viewModel.ListYPoint = yziincluding;
 
                 DuebelListe2D.Add(Anker);
                 // Coordinatelist, DuebelListe2D and textBoxes are appended together. Later code
                 // addresses all three by the same index, so they must stay the same length and in
                 // the same order.
-                viewModel.Coordinatelist.Add(new Coordinates(xtizks, yziincluding, Anker.Duebel2Did));
+                viewModel.Coordinatelist.Add(new Coordinates(xKoordinate, yziincluding, Anker.Duebel2Did));
                 viewModel.Coordinatelist[viewModel.Coordinatelist.Count - 1].rundloch = true;
 
                 // The hole stores Y with the sign flipped (-yziincluding), unlike Coordinatelist,
                 // which keeps the upward value.
-                aktiveAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true), null, xtizks, -1 * yziincluding, 0, 0));
+                aktiveAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true), null, xKoordinate, -1 * yziincluding, 0, 0));
 
                 this.uniqueI++;
                 Anker.SetValue(Canvas.LeftProperty, (double)scrollMousePoint.X);
