@@ -233,12 +233,12 @@ namespace SharedLib.SharedViews
 
             // The release point is converted relative to the canvas centre without the half-size
             // correction used when placing.
-            double xtizk = ((G2DCanvas.Width / 2 - e.GetPosition(G2DCanvas).X) * -1);
+            double xKoordinate = ((G2DCanvas.Width / 2 - e.GetPosition(G2DCanvas).X) * -1);
             double yziincluding = G2DCanvas.Height / 2 - e.GetPosition(G2DCanvas).Y;
             var ID = Convert.ToInt32(Anker2S.ToolTip);
             {
                 viewModel.YCoordinate = yziincluding;
-                viewModel.XCoordinate = xtizk;
+                viewModel.XCoordinate = xKoordinate;
             }
             // Slot conversion runs before the dimension chains are redrawn, so the chains reflect
             // the new hole shapes.
