@@ -67,23 +67,23 @@ namespace SharedLib.SharedViews
             double xKoordinate = ((G2DCanvas.Width / 2 - DurchmesserAnker / 2) - (scrollMousePoint.X)) * -1;
             // Y is measured upwards from the centre, because canvas Y grows downwards. For
             // example, with height 400, diameter 10 and mouse Y 100: (200 - 5) - 100 = 95.
-            double yziincluding = (G2DCanvas.Height / 2 - DurchmesserAnker / 2) - scrollMousePoint.Y;
+            double yKoordinate = (G2DCanvas.Height / 2 - DurchmesserAnker / 2) - scrollMousePoint.Y;
 
             this.AnchorCounter = this.AnchorCounter++;
             {
                 viewModel.ListXPoint = xKoordinate;
-                viewModel.ListYPoint = yziincluding;
+                viewModel.ListYPoint = yKoordinate;
 
                 DuebelListe2D.Add(Anker);
                 // Coordinatelist, DuebelListe2D and textBoxes are appended together. Later code
                 // addresses all three by the same index, so they must stay the same length and in
                 // the same order.
-                viewModel.Coordinatelist.Add(new Coordinates(xKoordinate, yziincluding, Anker.Duebel2Did));
+                viewModel.Coordinatelist.Add(new Coordinates(xKoordinate, yKoordinate, Anker.Duebel2Did));
                 viewModel.Coordinatelist[viewModel.Coordinatelist.Count - 1].rundloch = true;
 
-                // The hole stores Y with the sign flipped (-yziincluding), unlike Coordinatelist,
+                // The hole stores Y with the sign flipped (-yKoordinate), unlike Coordinatelist,
                 // which keeps the upward value.
-                aktiveAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true), null, xKoordinate, -1 * yziincluding, 0, 0));
+                aktiveAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true), null, xKoordinate, -1 * yKoordinate, 0, 0));
 
                 this.uniqueI++;
                 Anker.SetValue(Canvas.LeftProperty, (double)scrollMousePoint.X);
@@ -234,10 +234,10 @@ namespace SharedLib.SharedViews
             // The release point is converted relative to the canvas centre without the half-size
             // correction used when placing.
             double xKoordinate = ((G2DCanvas.Width / 2 - e.GetPosition(G2DCanvas).X) * -1);
-            double yziincluding = G2DCanvas.Height / 2 - e.GetPosition(G2DCanvas).Y;
+            double yKoordinate = G2DCanvas.Height / 2 - e.GetPosition(G2DCanvas).Y;
             var ID = Convert.ToInt32(Anker2S.ToolTip);
             {
-                viewModel.YCoordinate = yziincluding;
+                viewModel.YCoordinate = yKoordinate;
                 viewModel.XCoordinate = xKoordinate;
             }
             // Slot conversion runs before the dimension chains are redrawn, so the chains reflect
