@@ -361,10 +361,10 @@ namespace SharedLib.SharedViews
                             double x1isit = G2DCanvas.Width / 2 - laengeRund / 2 + xCoord;
                             // Y is negated back into canvas direction. For example, with height
                             // 400, diameter 10 and y 40: 200 - 5 - 40 = 155.
-                            double yzetts = G2DCanvas.Height / 2 - durchmesserRund / 2 + (yCoord * -1);
+                            double canvasTop = G2DCanvas.Height / 2 - durchmesserRund / 2 + (yCoord * -1);
 
                             Canvas.SetLeft(editorduebel, x1isit);
-                            Canvas.SetTop(editorduebel, yzetts);
+                            Canvas.SetTop(editorduebel, canvasTop);
 
                             editorduebel.ToolTip = (id + 1).ToString();
                             viewModel.TextDuebelID = (id + 1).ToString();
@@ -488,10 +488,10 @@ namespace SharedLib.SharedViews
                             uniqueI++;
 
                             double x1isit = G2DCanvas.Width / 2 - durchmesserRund / 2 + xCoord;
-                            double yzetts = G2DCanvas.Height / 2 - laengeRund / 2 + (yCoord * -1);
+                            double canvasTop = G2DCanvas.Height / 2 - laengeRund / 2 + (yCoord * -1);
 
                             Canvas.SetLeft(editorduebel, x1isit);
-                            Canvas.SetTop(editorduebel, yzetts);
+                            Canvas.SetTop(editorduebel, canvasTop);
 
                             editorduebel.ToolTip = (id + 1).ToString();
                             viewModel.TextDuebelID = (id + 1).ToString();
@@ -680,11 +680,11 @@ namespace SharedLib.SharedViews
                     // The same horizontal-slot geometry positions the button that converts back to
                     // a round hole.
                     double x1isit = G2DCanvas.Width / 2 - laengeRund / 2 + xCoord;
-                    double yzetts = G2DCanvas.Height / 2 - durchmesserRund / 2 + (yCoord * -1);
+                    double canvasTop = G2DCanvas.Height / 2 - durchmesserRund / 2 + (yCoord * -1);
 
                     BTNLanglochZuRundloch.Visibility = Visibility.Visible;
                     Canvas.SetLeft(BTNLanglochZuRundloch, x1isit + 10);
-                    Canvas.SetTop(BTNLanglochZuRundloch, yzetts + 10);
+                    Canvas.SetTop(BTNLanglochZuRundloch, canvasTop + 10);
                 }
                 // The inner dimension arrows are drawn only while dragging, not in slot mode.
                 this.ArrowInsideDraw = false;
