@@ -68,8 +68,8 @@ namespace SharedLib.Actions
         /// </summary>
         public static void Execute(object Parameter, bool y)
         {
-            var eilc = new EingabeActionLoad();
-            eilc.Execute(Parameter);
+            var action = new EingabeActionLoad();
+            action.Execute(Parameter);
         }
 
         public void Execute(object parameter)
