@@ -984,12 +984,12 @@ namespace SharedLib.Actions
                 {
                     for (int i = 0; i < mvm.DuebelListe.Count(); i++)
                     {
-                        var enkiTemp = new EinwirkungDuebel(lf, 0, 0, 0, 0, 0);
+                        var einwirkungTemp = new EinwirkungDuebel(lf, 0, 0, 0, 0, 0);
                         foreach (var lfTemp in mvm.DuebelListe[i].Lf_einwirkungenDuebel)
                         {
                             if (lfTemp.Id == ivm.SelectedEinwirkungen.Id)
                             {
-                                lfTemp.Lastfall.Add(enkiTemp);
+                                lfTemp.Lastfall.Add(einwirkungTemp);
                             }
                         }
                     }
@@ -1055,13 +1055,13 @@ namespace SharedLib.Actions
             {
                 for (int i = 0; i < mvm.DuebelListe.Count(); i++)
                 {
-                    var enkiTemp = new EinwirkungDuebel(lf, Math.Round(tension.a7[i], 4), 0, 0, 0, 0);
+                    var einwirkungTemp = new EinwirkungDuebel(lf, Math.Round(tension.a7[i], 4), 0, 0, 0, 0);
                     foreach (var lfTemp in mvm.DuebelListe[i].Lf_einwirkungenDuebel)
                     {
 
                         if (lfTemp.Id == ivm.SelectedEinwirkungen.Id)
                         {
-                            lfTemp.Lastfall.Add(enkiTemp);
+                            lfTemp.Lastfall.Add(einwirkungTemp);
                         }
                     }
                 }
@@ -1295,12 +1295,12 @@ namespace SharedLib.Actions
                 {
                     for (int i = 0; i < mvm.DuebelListe.Count(); i++)
                     {
-                        var enkiTemp = new EinwirkungDuebel(lf, 0, 0, 0, 0, 0);
+                        var einwirkungTemp = new EinwirkungDuebel(lf, 0, 0, 0, 0, 0);
                         foreach (var lfTemp in mvm.DuebelListe[i].Lf_einwirkungenDuebel)
                         {
                             if (lfTemp.Id == ivm.SelectedEinwirkungen.Id)
                             {
-                                lfTemp.Lastfall.Add(enkiTemp);
+                                lfTemp.Lastfall.Add(einwirkungTemp);
                             }
                         }
                     }
@@ -1384,14 +1384,14 @@ namespace SharedLib.Actions
                     {
                         for (int i = 0; i < mvm.DuebelListe.Count(); i++)
                         {
-                            var enkiTemp = new EinwirkungDuebel(lf, Math.Round(Ergebnis.AnkerZugkraft[i], 4), 0, 0, 0, 0);
+                            var einwirkungTemp = new EinwirkungDuebel(lf, Math.Round(Ergebnis.AnkerZugkraft[i], 4), 0, 0, 0, 0);
                             foreach (var lfTemp in mvm.DuebelListe[i].Lf_einwirkungenDuebel)
                             {
 
 
                                 if (lfTemp.Id == ivm.SelectedEinwirkungen.Id)
                                 {
-                                    lfTemp.Lastfall.Add(enkiTemp);
+                                    lfTemp.Lastfall.Add(einwirkungTemp);
                                 }
                             }
                         }
@@ -2336,12 +2336,12 @@ namespace SharedLib.Actions
                 {
                     for (int i = 0; i < mvm.DuebelListe.Count(); i++)
                     {
-                        var enkiTemp = new EinwirkungDuebel(lf, 0, 0, 0, 0, 0);
+                        var einwirkungTemp = new EinwirkungDuebel(lf, 0, 0, 0, 0, 0);
                         foreach (var lfTemp in mvm.DuebelListe[i].Lf_einwirkungenDuebel)
                         {
                             if (lfTemp.Id == ivm.SelectedEinwirkungen.Id)
                             {
-                                lfTemp.Lastfall.Add(enkiTemp);
+                                lfTemp.Lastfall.Add(einwirkungTemp);
                             }
                         }
                     }
@@ -2401,12 +2401,12 @@ namespace SharedLib.Actions
                     // In the fatigue case, only the first matching load case entry per anchor
                     // receives the record, because of the break. The non-fatigue branch writes
                     // into slot lf instead.
-                    var enkiTemp = new EinwirkungDuebel(lf, 0, Math.Round(shear.a4[i], 5), Math.Round(shear.a5[i], 5), Math.Round(shear.a3[i], 5), 0);
+                    var einwirkungTemp = new EinwirkungDuebel(lf, 0, Math.Round(shear.a4[i], 5), Math.Round(shear.a5[i], 5), Math.Round(shear.a3[i], 5), 0);
                     foreach (var lfTemp in mvm.DuebelListe[i].Lf_einwirkungenDuebel)
                     {
                         if (lfTemp.Id == ivm.SelectedEinwirkungen.Id)
                         {
-                            lfTemp.Lastfall.Add(enkiTemp);
+                            lfTemp.Lastfall.Add(einwirkungTemp);
                             break;
                         }
                     }
