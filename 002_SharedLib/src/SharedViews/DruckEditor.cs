@@ -87,14 +87,14 @@ namespace SharedLib.SharedViews
                     // together. For example, "LF2" gives 2. A name with no digits makes int.Parse
                     // throw. A name such as "LF12" gives 12, which matches neither variant, so the
                     // short report then prints no splitting case.
-                    int massgasdfc = int.Parse(string.Join("", printingEinwirkung.Ergebnis.MassgSpaltenGesamt.NameMassgLF.Where(char.IsDigit)));
+                    int massgVariante = int.Parse(string.Join("", printingEinwirkung.Ergebnis.MassgSpaltenGesamt.NameMassgLF.Where(char.IsDigit)));
                     // The short report prints only the governing variant. The full report prints
                     // variant 1 and, if the anchor supports it, variant 2.
-                    if (massgasdfc == 1 || sharedMainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2)
+                    if (massgVariante == 1 || sharedMainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2)
                         print352_Betonspalten_Dyna(document, printingEinwirkung.Ergebnis.Spalten1_hef, false);
                     // Variant 2 is printed only if the anchor has Property_Spalten2, even in the
                     // full report.
-                    if (sharedMainWindow.mainViewModel.SelectedAnchor.Property_Spalten2 && (massgasdfc == 2 || sharedMainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2))
+                    if (sharedMainWindow.mainViewModel.SelectedAnchor.Property_Spalten2 && (massgVariante == 2 || sharedMainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2))
                         print352_Betonspalten_Dyna(document, printingEinwirkung.Ergebnis.Spalten2_hef, false);
                 }
                 else
