@@ -100,7 +100,7 @@ namespace SharedLib.SharedViews
                 resourceUri_ToBeTransFile = resourceUri_SecondarySprache;
             }
 
-            var velterIn = LoadResourceDictionary_URI(resourceUri_SecondarySprache);
+            var secondaryIn = LoadResourceDictionary_URI(resourceUri_SecondarySprache);
             var besserIn = LoadResourceDictionary_URI(resourceUri_IDsFile);
             Dictionary<string, string> tobetransIn;
             // A local file path that does not exist is passed over in favour of the embedded
@@ -140,9 +140,9 @@ namespace SharedLib.SharedViews
                     {
                         value = tobetransIn[ident];
                     }
-                    else if (velterIn.ContainsKey(ident))
+                    else if (secondaryIn.ContainsKey(ident))
                     {
-                        value = velterIn[ident];
+                        value = secondaryIn[ident];
                     }
                     else
                     {
