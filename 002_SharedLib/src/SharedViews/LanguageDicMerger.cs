@@ -101,7 +101,7 @@ namespace SharedLib.SharedViews
             }
 
             var secondaryIn = LoadResourceDictionary_URI(resourceUri_SecondarySprache);
-            var besserIn = LoadResourceDictionary_URI(resourceUri_IDsFile);
+            var idsIn = LoadResourceDictionary_URI(resourceUri_IDsFile);
             Dictionary<string, string> tobetransIn;
             // A local file path that does not exist is passed over in favour of the embedded
             // resource.
@@ -125,7 +125,7 @@ namespace SharedLib.SharedViews
             int currentOrder = 0;
             // Order counts only keys without a "_" prefix, 0, 1, 2 and so on, following the
             // enumeration of the IDs dictionary.
-            foreach (var item in besserIn)
+            foreach (var item in idsIn)
             {
                 int.TryParse(item.Value, out int idnr);
                 var ident = item.Key;
