@@ -2459,7 +2459,7 @@ namespace SharedLib.Calculation
         //Berechnung Lastschwerpunkt für Betonausbruch bei Zugbelastung
         public static List<Lastschwerpunkt> BerechneLastschwerpunktX(List<Duebel> betonGruppe)
         {
-            List<Lastschwerpunkt> lastAlterio = new List<Lastschwerpunkt>();
+            List<Lastschwerpunkt> lastschwerpunkte = new List<Lastschwerpunkt>();
             var max = betonGruppe.Max(d => d.Loch.AchsX);
 
             // One centroid is formed per pair of neighbouring axes AchsX = i and i + 1 by
@@ -2472,10 +2472,10 @@ namespace SharedLib.Calculation
                 var x = test.Sum(d => d.MyPosition.X * d.EinwirkungenDuebel[0].Nzd) / sumNz;
                 var y = test.Sum(d => d.MyPosition.Z * d.EinwirkungenDuebel[0].Nzd) / sumNz;
 
-                lastAlterio.Add(new Lastschwerpunkt { x = x, y = y, NzSumme = sumNz});
+                lastschwerpunkte.Add(new Lastschwerpunkt { x = x, y = y, NzSumme = sumNz});
             }
 
-            return lastAlterio;
+            return lastschwerpunkte;
         }
 
         private static List<PathGeometry> getPathFlaechen(List<Duebel> betonGruppe, double scrN)
