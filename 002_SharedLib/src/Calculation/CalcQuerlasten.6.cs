@@ -52,14 +52,14 @@ public abstract partial class CalcQuerlasten
 
                         for (int j = 0; j < duebelGruppenv.Count(); j++)
                         {
-                            Point2D dkltenst = new Point2D(duebelGruppenv.ElementAt(j).First().MyPosition.X, duebelGruppenv.ElementAt(j).First().MyPosition.Z);
+                            Point2D vertreterPunkt = new Point2D(duebelGruppenv.ElementAt(j).First().MyPosition.X, duebelGruppenv.ElementAt(j).First().MyPosition.Z);
                             if (k != j)
                             {
                                 // The representative of another row that lies inside this triangle
                                 // sits between this fastener and the edge. It is marked so that it
                                 // is left out of the edge row. It is recorded by DuebelNummer, so
                                 // fasteners that share a number are excluded together.
-                                if (ContainsPoint2D(dkltenst, punkteliste))
+                                if (ContainsPoint2D(vertreterPunkt, punkteliste))
                                 {
                                     if (!liste.Contains(duebelGruppenv.ElementAt(j).First().DuebelNummer))
                                     {
@@ -188,10 +188,10 @@ public abstract partial class CalcQuerlasten
 
                         for (int j = 0; j < duebelGruppenv.Count(); j++)
                         {
-                            Point2D dkltenst = new Point2D(duebelGruppenv.ElementAt(j).Last().MyPosition.X, duebelGruppenv.ElementAt(j).Last().MyPosition.Z);
+                            Point2D vertreterPunkt = new Point2D(duebelGruppenv.ElementAt(j).Last().MyPosition.X, duebelGruppenv.ElementAt(j).Last().MyPosition.Z);
                             if (k != j)
                             {
-                                if (ContainsPoint2D(dkltenst, punkteliste))
+                                if (ContainsPoint2D(vertreterPunkt, punkteliste))
                                 {
                                     if (!liste1.Contains(duebelGruppenv.ElementAt(j).Last().DuebelNummer))
                                     {
@@ -302,10 +302,10 @@ public abstract partial class CalcQuerlasten
 
                         for (int j = 0; j < duebelGruppenh.Count(); j++)
                         {
-                            Point2D dkltenst = new Point2D(duebelGruppenh.ElementAt(j).First().MyPosition.X, duebelGruppenh.ElementAt(j).First().MyPosition.Z);
+                            Point2D vertreterPunkt = new Point2D(duebelGruppenh.ElementAt(j).First().MyPosition.X, duebelGruppenh.ElementAt(j).First().MyPosition.Z);
                             if (k != j)
                             {
-                                if (ContainsPoint2D(dkltenst, punkteliste))
+                                if (ContainsPoint2D(vertreterPunkt, punkteliste))
                                 {
                                     if (!liste2.Contains(duebelGruppenh.ElementAt(j).First().DuebelNummer))
                                     {
@@ -416,10 +416,10 @@ public abstract partial class CalcQuerlasten
 
                         for (int j = 0; j < duebelGruppenh.Count(); j++)
                         {
-                            Point2D dkltenst = new Point2D(duebelGruppenh.ElementAt(j).Last().MyPosition.X, duebelGruppenh.ElementAt(j).Last().MyPosition.Z);
+                            Point2D vertreterPunkt = new Point2D(duebelGruppenh.ElementAt(j).Last().MyPosition.X, duebelGruppenh.ElementAt(j).Last().MyPosition.Z);
                             if (k != j)
                             {
-                                if (ContainsPoint2D(dkltenst, punkteliste))
+                                if (ContainsPoint2D(vertreterPunkt, punkteliste))
                                 {
                                     if (!liste3.Contains(duebelGruppenh.ElementAt(j).Last().DuebelNummer))
                                     {
