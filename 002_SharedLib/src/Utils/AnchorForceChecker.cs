@@ -188,8 +188,8 @@ namespace SharedLib.Utils
             }
             // The detail log file name carries the selected load combination, so each combination
             // gets its own file.
-            string sinome = "_LF" + sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.KombiName + "_Linien.txt";
-            CalcZuglasten.saveDetails(log, sinome);
+            string dateiname = "_LF" + sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.KombiName + "_Linien.txt";
+            CalcZuglasten.saveDetails(log, dateiname);
             return (allOk, result);
         }
 
@@ -275,8 +275,8 @@ namespace SharedLib.Utils
                 if (bestRelDev > tolerance) allOk = false;
                 result.Add((P.Id, P.X, P.Y, P.Z, bestRelDev));
             }
-            string sinome = "_LF" + sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.KombiName + "_Ebenen.txt";
-            CalcZuglasten.saveDetails(log, sinome);
+            string dateiname = "_LF" + sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.KombiName + "_Ebenen.txt";
+            CalcZuglasten.saveDetails(log, dateiname);
             return (allOk, result);
         }
 
