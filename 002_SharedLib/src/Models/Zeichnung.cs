@@ -496,8 +496,8 @@ namespace SharedLib.Models
                 }
             }
 
-            Polygon3D pogon = new Polygon3D(ref topPoints, textureBild, "unbenannt");
-            stahlModelVisual3D.Children.Add(pogon);
+            Polygon3D polygon = new Polygon3D(ref topPoints, textureBild, "unbenannt");
+            stahlModelVisual3D.Children.Add(polygon);
 
             Polygon3D pogon2 = new Polygon3D(ref undetPoints, textureBild, "unbenannt");
             stahlModelVisual3D.Children.Add(pogon2);
@@ -691,8 +691,8 @@ namespace SharedLib.Models
 
             // Top and bottom faces are filled from the collected outlines. Both use the same rough
             // X/Z points, and only Y differs (0 and -dicke).
-            Polygon3D pogon = new Polygon3D(ref topPunkte, textureBild, "unbenannt");
-            betonModelVisual3D.Children.Add(pogon);
+            Polygon3D polygon = new Polygon3D(ref topPunkte, textureBild, "unbenannt");
+            betonModelVisual3D.Children.Add(polygon);
 
             Polygon3D pogon2 = new Polygon3D(ref undetPunkte, textureBild, "unbenannt");
             betonModelVisual3D.Children.Add(pogon2);
