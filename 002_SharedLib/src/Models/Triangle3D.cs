@@ -152,12 +152,12 @@ namespace SharedLib.Models
         /// </summary>
         protected override void OnVisualParentChanged(DependencyObject oldParent)
         {
-            var parence = VisualTreeHelper.GetParent(this);
-            if (parence != null && parence is ModelVisual3D)
+            var parent = VisualTreeHelper.GetParent(this);
+            if (parent != null && parent is ModelVisual3D)
             {
                 // Only the last child of the parent visual is refreshed, which need not be this
                 // triangle.
-                var last = ((ModelVisual3D)parence).Children.Last();
+                var last = ((ModelVisual3D)parent).Children.Last();
                 if (last is Triangle3D)
                 {
                     Triangle3D model = (Triangle3D)last;
