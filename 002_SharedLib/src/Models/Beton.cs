@@ -649,11 +649,11 @@ namespace SharedLib.Models
             material = new DiffuseMaterial(new SolidColorBrush(color));
             backMaterial = new DiffuseMaterial(new SolidColorBrush(color));
 
-            GeometryModel3D denkmal = new GeometryModel3D(mesh, material);
-            denkmal.BackMaterial = backMaterial;
+            GeometryModel3D modell = new GeometryModel3D(mesh, material);
+            modell.BackMaterial = backMaterial;
 
             
-            Visual3DModel = denkmal;
+            Visual3DModel = modell;
         }
     }
 }
