@@ -743,8 +743,8 @@ namespace SharedLib.SharedViews
                             keypointInSortedXR.Add(new System.Windows.Point(ok.xCoordinate, ok.yCoordinate));
                         }
                         var firstOfx = x.ElementAt(0);
-                        var kompakt = new System.Windows.Point(firstOfx.xCoordinate, firstOfx.yCoordinate);
-                        keypointsInSortedX.Add(kompakt);
+                        var keyPoint = new System.Windows.Point(firstOfx.xCoordinate, firstOfx.yCoordinate);
+                        keypointsInSortedX.Add(keyPoint);
                     }
                     // rightx is the largest X and FirstX the smallest X among all anchors.
                     var rightestx = SortedCoordinatelistX_Achse.OrderBy(t => t.X).Last();
@@ -1077,8 +1077,8 @@ namespace SharedLib.SharedViews
                         keypointInSortedXR.Add(new System.Windows.Point(ok.xCoordinate, ok.yCoordinate));
                     }
                     var firstOfx = x.ElementAt(0);
-                    var kompakt = new System.Windows.Point(firstOfx.xCoordinate, firstOfx.yCoordinate);
-                    keypointsInSortedX.Add(kompakt);
+                    var keyPoint = new System.Windows.Point(firstOfx.xCoordinate, firstOfx.yCoordinate);
+                    keypointsInSortedX.Add(keyPoint);
                 }
                 var rightestx = SortedCoordinatelistX_Achse.OrderBy(t => t.X).Last();
                 var rightx = rightestx.X;
