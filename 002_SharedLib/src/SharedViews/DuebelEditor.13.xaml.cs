@@ -1010,8 +1010,8 @@ namespace SharedLib.SharedViews
                                     config.Add(new Point(ok.xCoordinate, ok.yCoordinate));
                                 }
                                 var firstOfx1 = x.ElementAt(0);
-                                var kupfer = new System.Windows.Point(firstOfx1.xCoordinate, firstOfx1.yCoordinate);
-                                pcKeypointInSortedYR.Add(kupfer);
+                                var keyPoint = new System.Windows.Point(firstOfx1.xCoordinate, firstOfx1.yCoordinate);
+                                pcKeypointInSortedYR.Add(keyPoint);
                             }
 
                             Index2 = pcKeypointInSortedYR.IndexOf(SelectedAnkerpoint);
@@ -1282,8 +1282,8 @@ namespace SharedLib.SharedViews
                         foreach (var x in SortedY)
                         {
                             var firstOfx1 = x.ElementAt(0);
-                            var kupfer = new System.Windows.Point(firstOfx1.xCoordinate, firstOfx1.yCoordinate);
-                            pcKeypointInSortedYR.Add(kupfer);
+                            var keyPoint = new System.Windows.Point(firstOfx1.xCoordinate, firstOfx1.yCoordinate);
+                            pcKeypointInSortedYR.Add(keyPoint);
                         }
                     }
                 }
