@@ -336,12 +336,12 @@ namespace SharedLib.SharedViews
                         if (groupedX.OrderBy(t => t.Key).Last().Key != sortedX.OrderBy(t => t.Key).Last().Key)
                         {
 
-                            // dergeist is a plain copy of the marked points; it is ordered by X
+                            // punkteKopie is a plain copy of the marked points; it is ordered by X
                             // inside the loop.
-                            List<System.Windows.Point> dergeist = new List<System.Windows.Point>();
+                            List<System.Windows.Point> punkteKopie = new List<System.Windows.Point>();
                             foreach (System.Windows.Point p in MakierteDuebelX_Achse)
                             {
-                                dergeist.Add(p);
+                                punkteKopie.Add(p);
                             }
 
                             // For a marking strictly inside the outer columns, the field left of
@@ -350,10 +350,10 @@ namespace SharedLib.SharedViews
                             // marked.
                             for (int i = 0; i < groupedX.Count(); i++)
                             {
-                                if (dergeist.Count > 1)
+                                if (punkteKopie.Count > 1)
                                 {
                                     var interger = Convert.ToDouble(groupedX.ElementAt(i).Key);
-                                    if (interger == Convert.ToDouble(dergeist.OrderBy(t => t.X).First().X))
+                                    if (interger == Convert.ToDouble(punkteKopie.OrderBy(t => t.X).First().X))
                                     {
                                         if (i >= 1)
                                         {
@@ -371,7 +371,7 @@ namespace SharedLib.SharedViews
 
                                     }
                                     var integer2 = Convert.ToDouble(groupedX.ElementAt(i).Key);
-                                    if (integer2 == Convert.ToDouble(dergeist.OrderBy(t => t.X).Last().X))
+                                    if (integer2 == Convert.ToDouble(punkteKopie.OrderBy(t => t.X).Last().X))
                                     {
                                         textfeld2DCollectionIDX[i].IsReadOnly = false;
                                         textfeld2DCollectionIDX[i].BorderThickness = new Thickness(1);
