@@ -57,8 +57,8 @@ namespace SharedLib.SharedViews
             column = table.AddColumn(tableWidth);
             column.Format.Alignment = ParagraphAlignment.Center;
 
-            var Headroautlingrow = table.AddRow();
-            Headroautlingrow.Height = 12;
+            var leerzeile = table.AddRow();
+            leerzeile.Height = 12;
 
             var row = table.AddRow();
             // Cells 1 to 3 carry the caption over the anchor-number and two force columns. Cells 4
