@@ -1148,16 +1148,16 @@ namespace SharedLib.SharedViews
                 Image image = BildInRenderDpi(paragraph.AddImage, getPictureFlaeche(0, widthTemp - 20, newPersKpzA, pathFlaechen, true));
                 // This is the plate's width-to-height ratio. Plate Id 60000 is forced to a ratio
                 // of 1.
-                double piantGrandezza = ivm.DimxText / ivm.DimyText;
+                double seitenverhaeltnis = ivm.DimxText / ivm.DimyText;
                 if (ivm.SelectedAnkerPlatte.Id == 60000)
-                    piantGrandezza = 1;
+                    seitenverhaeltnis = 1;
                 // Plate Ids 30000 and those at or below 0 keep the image at its natural size. For
                 // the others, a plate wider than the available width-to-height ratio is limited by
                 // width and the rest by height. With LockAspectRatio, the other side scales to
                 // match.
                 if (ivm.SelectedAnkerPlatte.Id != 30000 && ivm.SelectedAnkerPlatte.Id > 0)
                 {
-                    if (piantGrandezza > (pageHeight - 20) / newPersKpzA)
+                    if (seitenverhaeltnis > (pageHeight - 20) / newPersKpzA)
                         image.Width = Unit.FromPoint(pageHeight - 20);
                     else
                         image.Height = Unit.FromPoint(newPersKpzA);
