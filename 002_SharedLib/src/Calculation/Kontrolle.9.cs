@@ -326,13 +326,13 @@ namespace SharedLib.Calculation
                         double minRandLinksOG = ivm.RandLinksChecked ? Math.Min(mvm.DuebelListe[i].RandLinks, mvm.DuebelListe[j].RandLinks) : double.PositiveInfinity; // https://stackoverflow.com/questions/415080/mathmax-and-infinity
                         double minRandRechtsOG = ivm.RandRechtsChecked ? Math.Min(mvm.DuebelListe[i].RandRechts, mvm.DuebelListe[j].RandRechts) : double.PositiveInfinity;
 
-                        string vstog;
+                        string randTextY;
                         // On a tie, or when neither edge is selected, the lower edge (cy-) is
                         // reported.
                         if (minRandObenOG < minRandUntenOG)
-                        { vstog = "cy+ = " + minRandObenOG.ToString("0.#"); }
+                        { randTextY = "cy+ = " + minRandObenOG.ToString("0.#"); }
                         else
-                        { vstog = "cy- = " + minRandUntenOG.ToString("0.#"); }
+                        { randTextY = "cy- = " + minRandUntenOG.ToString("0.#"); }
 
                         string vswg;
                         if (minRandLinksOG < minRandRechtsOG)
@@ -407,11 +407,11 @@ namespace SharedLib.Calculation
                                         txtAchse = "sx ≥ " + roundUp(otherSmin, 5).ToString() + " / sy = " + dz.ToString("0.#");
                                     if (minRandObenOG < minRandUntenOG)
                                     {
-                                        setMeldungen(anker, "Rand_Achs", "oben", vstog, txtAchse);
+                                        setMeldungen(anker, "Rand_Achs", "oben", randTextY, txtAchse);
                                     }
                                     else
                                     {
-                                        setMeldungen(anker, "Rand_Achs", "unten", vstog, txtAchse);
+                                        setMeldungen(anker, "Rand_Achs", "unten", randTextY, txtAchse);
                                     }
                                     // Marks each sx field between the two grid columns. The field
                                     // names count from 1.
@@ -419,7 +419,7 @@ namespace SharedLib.Calculation
                                     {
                                         sharedMainWindow.mainViewModel.ListeRotMarkierteTextfelder.Add("Text_achs_sx" + (k + 1).ToString());
                                     }
-                                    merkeAchsabstand("sx", iSAx, jSAx, roundUp(otherSmin, 5) - dx, vstog);
+                                    merkeAchsabstand("sx", iSAx, jSAx, roundUp(otherSmin, 5) - dx, randTextY);
                                 }
                             }
                         }
@@ -492,11 +492,11 @@ namespace SharedLib.Calculation
                         double minRandUntenOG = ivm.RandUntenChecked ? Math.Min(mvm.DuebelListe[i].RandUnten, mvm.DuebelListe[j].RandUnten) : double.PositiveInfinity; // Wenn nicht gewählt dann unendlich definieren, da Bedingung im If immer False
                         double minRandLinksOG = ivm.RandLinksChecked ? Math.Min(mvm.DuebelListe[i].RandLinks, mvm.DuebelListe[j].RandLinks) : double.PositiveInfinity; // https://stackoverflow.com/questions/415080/mathmax-and-infinity
                         double minRandRechtsOG = ivm.RandRechtsChecked ? Math.Min(mvm.DuebelListe[i].RandRechts, mvm.DuebelListe[j].RandRechts) : double.PositiveInfinity;
-                        string vstog;
+                        string randTextY;
                         if (minRandObenOG < minRandUntenOG)
-                        { vstog = "cy+ = " + minRandObenOG.ToString("0.#"); }
+                        { randTextY = "cy+ = " + minRandObenOG.ToString("0.#"); }
                         else
-                        { vstog = "cy- = " + minRandUntenOG.ToString("0.#"); }
+                        { randTextY = "cy- = " + minRandUntenOG.ToString("0.#"); }
 
                         string vswg;
                         if (minRandLinksOG < minRandRechtsOG)
@@ -543,17 +543,17 @@ namespace SharedLib.Calculation
                                     string txtAchse = "sy ≥ " + roundUp(SameSammen, 1).ToString();
                                     if (minRandObenOG < minRandUntenOG)
                                     {
-                                        setMeldungen(anker, "Rand_Achs", "oben", vstog, txtAchse);
+                                        setMeldungen(anker, "Rand_Achs", "oben", randTextY, txtAchse);
                                     }
                                     else
                                     {
-                                        setMeldungen(anker, "Rand_Achs", "unten", vstog, txtAchse);
+                                        setMeldungen(anker, "Rand_Achs", "unten", randTextY, txtAchse);
                                     }
                                     for (int k = Math.Min(iSAy, jSAy); k < Math.Max(iSAy, jSAy); k++)
                                     {
                                         sharedMainWindow.mainViewModel.ListeRotMarkierteTextfelder.Add("Text_achs_sy" + (k + 1).ToString());
                                     }
-                                    merkeAchsabstand("sy", iSAy, jSAy, roundUp(SameSammen, 1) - dz, vstog);
+                                    merkeAchsabstand("sy", iSAy, jSAy, roundUp(SameSammen, 1) - dz, randTextY);
 
                                 }
                                 else if (dx < smin1 && dz.Equals(0))
@@ -562,17 +562,17 @@ namespace SharedLib.Calculation
                                     string txtAchse = "sx ≥ " + roundUp(smin1, 1).ToString();
                                     if (minRandObenOG < minRandUntenOG)
                                     {
-                                        setMeldungen(anker, "Rand_Achs", "oben", vstog, txtAchse);
+                                        setMeldungen(anker, "Rand_Achs", "oben", randTextY, txtAchse);
                                     }
                                     else
                                     {
-                                        setMeldungen(anker, "Rand_Achs", "unten", vstog, txtAchse);
+                                        setMeldungen(anker, "Rand_Achs", "unten", randTextY, txtAchse);
                                     }
                                     for (int k = Math.Min(iSAx, jSAx); k < Math.Max(iSAx, jSAx); k++)
                                     {
                                         sharedMainWindow.mainViewModel.ListeRotMarkierteTextfelder.Add("Text_achs_sx" + (k + 1).ToString());
                                     }
-                                    merkeAchsabstand("sx", iSAx, jSAx, roundUp(smin1, 1) - dx, vstog);
+                                    merkeAchsabstand("sx", iSAx, jSAx, roundUp(smin1, 1) - dx, randTextY);
 
                                 }
                                 else
@@ -590,17 +590,17 @@ namespace SharedLib.Calculation
                                         string txtAchse = "sx ≥ " + roundUp(otherSameSammen, 1).ToString() + " / sy = " + dz.ToString("0.#");
                                         if (minRandObenOG < minRandUntenOG)
                                         {
-                                            setMeldungen(anker, "Rand_Achs", "oben", vstog, txtAchse);
+                                            setMeldungen(anker, "Rand_Achs", "oben", randTextY, txtAchse);
                                         }
                                         else
                                         {
-                                            setMeldungen(anker, "Rand_Achs", "unten", vstog, txtAchse);
+                                            setMeldungen(anker, "Rand_Achs", "unten", randTextY, txtAchse);
                                         }
                                         for (int k = Math.Min(iSAx, jSAx); k < Math.Max(iSAx, jSAx); k++)
                                         {
                                             sharedMainWindow.mainViewModel.ListeRotMarkierteTextfelder.Add("Text_achs_sx" + (k + 1).ToString());
                                         }
-                                        merkeAchsabstand("sx", iSAx, jSAx, roundUp(otherSameSammen, 1) - dx, vstog);
+                                        merkeAchsabstand("sx", iSAx, jSAx, roundUp(otherSameSammen, 1) - dx, randTextY);
 
                                     }
                                 }
