@@ -334,11 +334,11 @@ namespace SharedLib.Calculation
                         else
                         { randTextY = "cy- = " + minRandUntenOG.ToString("0.#"); }
 
-                        string vswg;
+                        string randTextX;
                         if (minRandLinksOG < minRandRechtsOG)
-                        { vswg = "cx- = " + minRandLinksOG.ToString("0.#"); }
+                        { randTextX = "cx- = " + minRandLinksOG.ToString("0.#"); }
                         else
-                        { vswg = "cx+ = " + minRandRechtsOG.ToString("0.#"); }
+                        { randTextX = "cx+ = " + minRandRechtsOG.ToString("0.#"); }
 
 
                         double randy = Math.Min(minRandObenOG, minRandUntenOG);
@@ -441,18 +441,18 @@ namespace SharedLib.Calculation
                                     mvm.StatusAchsabstand = 2;
                                     if (minRandLinksOG < minRandRechtsOG)
                                     {
-                                        setMeldungen(anker, "Rand_Achs", "links", vswg, txtAchse);
+                                        setMeldungen(anker, "Rand_Achs", "links", randTextX, txtAchse);
                                     }
                                     else
                                     {
-                                        setMeldungen(anker, "Rand_Achs", "rechts", vswg, txtAchse);
+                                        setMeldungen(anker, "Rand_Achs", "rechts", randTextX, txtAchse);
                                     }
                                     // Same as for sx, over the grid rows.
                                     for (int k = Math.Min(iSAy, jSAy); k < Math.Max(iSAy, jSAy); k++)
                                     {
                                         sharedMainWindow.mainViewModel.ListeRotMarkierteTextfelder.Add("Text_achs_sy" + (k + 1).ToString());
                                     }
-                                    merkeAchsabstand("sy", iSAy, jSAy, roundUp(othersmin, 5) - dz, vswg);
+                                    merkeAchsabstand("sy", iSAy, jSAy, roundUp(othersmin, 5) - dz, randTextX);
                                 }
                             }
                         }
@@ -498,11 +498,11 @@ namespace SharedLib.Calculation
                         else
                         { randTextY = "cy- = " + minRandUntenOG.ToString("0.#"); }
 
-                        string vswg;
+                        string randTextX;
                         if (minRandLinksOG < minRandRechtsOG)
-                        { vswg = "cx- = " + minRandLinksOG.ToString("0.#"); }
+                        { randTextX = "cx- = " + minRandLinksOG.ToString("0.#"); }
                         else
-                        { vswg = "cx+ = " + minRandRechtsOG.ToString("0.#"); }
+                        { randTextX = "cx+ = " + minRandRechtsOG.ToString("0.#"); }
 
                         double randy = Math.Min(minRandObenOG, minRandUntenOG);
                         double randx = Math.Min(minRandLinksOG, minRandRechtsOG);
@@ -618,17 +618,17 @@ namespace SharedLib.Calculation
                                     string txtAchse = "sx ≥ " + roundUp(OtherSammen, 1).ToString();
                                     if (minRandLinksOG < minRandRechtsOG)
                                     {
-                                        setMeldungen(anker, "Rand_Achs", "links", vswg, txtAchse);
+                                        setMeldungen(anker, "Rand_Achs", "links", randTextX, txtAchse);
                                     }
                                     else
                                     {
-                                        setMeldungen(anker, "Rand_Achs", "rechts", vswg, txtAchse);
+                                        setMeldungen(anker, "Rand_Achs", "rechts", randTextX, txtAchse);
                                     }
                                     for (int k = Math.Min(iSAx, jSAx); k < Math.Max(iSAx, jSAx); k++)
                                     {
                                         sharedMainWindow.mainViewModel.ListeRotMarkierteTextfelder.Add("Text_achs_sx" + (k + 1).ToString());
                                     }
-                                    merkeAchsabstand("sx", iSAx, jSAx, roundUp(OtherSammen, 1) - dx, vswg);
+                                    merkeAchsabstand("sx", iSAx, jSAx, roundUp(OtherSammen, 1) - dx, randTextX);
                                 }
                                 else if (dz < smin2 && dx.Equals(0))
                                 {
@@ -636,17 +636,17 @@ namespace SharedLib.Calculation
                                     mvm.StatusAchsabstand = 2;
                                     if (minRandLinksOG < minRandRechtsOG)
                                     {
-                                        setMeldungen(anker, "Rand_Achs", "links", vswg, txtAchse);
+                                        setMeldungen(anker, "Rand_Achs", "links", randTextX, txtAchse);
                                     }
                                     else
                                     {
-                                        setMeldungen(anker, "Rand_Achs", "rechts", vswg, txtAchse);
+                                        setMeldungen(anker, "Rand_Achs", "rechts", randTextX, txtAchse);
                                     }
                                     for (int k = Math.Min(iSAy, jSAy); k < Math.Max(iSAy, jSAy); k++)
                                     {
                                         sharedMainWindow.mainViewModel.ListeRotMarkierteTextfelder.Add("Text_achs_sy" + (k + 1).ToString());
                                     }
-                                    merkeAchsabstand("sy", iSAy, jSAy, roundUp(smin2, 1) - dz, vswg);
+                                    merkeAchsabstand("sy", iSAy, jSAy, roundUp(smin2, 1) - dz, randTextX);
                                 }
                                 else
                                 {
@@ -660,17 +660,17 @@ namespace SharedLib.Calculation
                                             mvm.StatusAchsabstand = 2;
                                             if (minRandLinksOG < minRandRechtsOG)
                                             {
-                                                setMeldungen(anker, "Rand_Achs", "links", vswg, txtAchse);
+                                                setMeldungen(anker, "Rand_Achs", "links", randTextX, txtAchse);
                                             }
                                             else
                                             {
-                                                setMeldungen(anker, "Rand_Achs", "rechts", vswg, txtAchse);
+                                                setMeldungen(anker, "Rand_Achs", "rechts", randTextX, txtAchse);
                                             }
                                             for (int k = Math.Min(iSAy, jSAy); k < Math.Max(iSAy, jSAy); k++)
                                             {
                                                 sharedMainWindow.mainViewModel.ListeRotMarkierteTextfelder.Add("Text_achs_sy" + (k + 1).ToString());
                                             }
-                                            merkeAchsabstand("sy", iSAy, jSAy, roundUp(same, 1) - dz, vswg);
+                                            merkeAchsabstand("sy", iSAy, jSAy, roundUp(same, 1) - dz, randTextX);
                                         }
                                     }
                                 }
