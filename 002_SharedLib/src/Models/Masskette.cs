@@ -158,12 +158,12 @@ namespace SharedLib.Models
 
             // Tick half-length. Each tick runs from abstand-12 to abstand+12 along the normal, 24
             // units in all, crossing the dimension line at its middle.
-            int schrei = 12;
+            int strichHalbeLaenge = 12;
 
-            Point3D gp0 = new Point3D(p0.X + (abstand - schrei) * einheitsvektor.X, p0.Y + (abstand - schrei) * einheitsvektor.Y, p0.Z + (abstand - schrei) * einheitsvektor.Z);
-            Point3D gp1 = new Point3D(p0.X + (abstand + schrei) * einheitsvektor.X, p0.Y + (abstand + schrei) * einheitsvektor.Y, p0.Z + (abstand + schrei) * einheitsvektor.Z);
-            Point3D np0 = new Point3D(p1.X + (abstand - schrei) * einheitsvektor.X, p1.Y + (abstand - schrei) * einheitsvektor.Y, p1.Z + (abstand - schrei) * einheitsvektor.Z);
-            Point3D np1 = new Point3D(p1.X + (abstand + schrei) * einheitsvektor.X, p1.Y + (abstand + schrei) * einheitsvektor.Y, p1.Z + (abstand + schrei) * einheitsvektor.Z);
+            Point3D gp0 = new Point3D(p0.X + (abstand - strichHalbeLaenge) * einheitsvektor.X, p0.Y + (abstand - strichHalbeLaenge) * einheitsvektor.Y, p0.Z + (abstand - strichHalbeLaenge) * einheitsvektor.Z);
+            Point3D gp1 = new Point3D(p0.X + (abstand + strichHalbeLaenge) * einheitsvektor.X, p0.Y + (abstand + strichHalbeLaenge) * einheitsvektor.Y, p0.Z + (abstand + strichHalbeLaenge) * einheitsvektor.Z);
+            Point3D np0 = new Point3D(p1.X + (abstand - strichHalbeLaenge) * einheitsvektor.X, p1.Y + (abstand - strichHalbeLaenge) * einheitsvektor.Y, p1.Z + (abstand - strichHalbeLaenge) * einheitsvektor.Z);
+            Point3D np1 = new Point3D(p1.X + (abstand + strichHalbeLaenge) * einheitsvektor.X, p1.Y + (abstand + strichHalbeLaenge) * einheitsvektor.Y, p1.Z + (abstand + strichHalbeLaenge) * einheitsvektor.Z);
 
             // Mittelpunktberechnung //
             double bias = 20.0;
