@@ -287,8 +287,8 @@ namespace SharedLib.Calculation
                     mAmaxPosted_y = Math.Round(Math.Max(mAmaxPosted_y, 1.5 * mvm.DurchmesserRundloch), 3);
                 }
 
-                Duebel HbstDuebeyelinezPosSeite = DuebelListySorted.Last().ElementAt(0);
-                double HbstDuebelinezPosSeitedz = HbstDuebeyelinezPosSeite.MyPosition.Z;
+                Duebel HbstDuebelinezPosSeite = DuebelListySorted.Last().ElementAt(0);
+                double HbstDuebelinezPosSeitedz = HbstDuebelinezPosSeite.MyPosition.Z;
                 double inbetween = HbstDuebelinezPosSeitedz - duebel.MyPosition.Z;
 
                 Platte_wyNegText = Math.Round(Math.Max(Platte_wyNegText, Math.Round( mAmaxPosted_y - inbetween,1)),3);
