@@ -241,7 +241,7 @@ namespace AnchorDesign
         }
 
 
-        public void AvalonDock_ChangeVisibility_duplicate(object sender, EventArgs e)
+        public void EinwirkungenDuebelPanel_ChangeVisibility(object sender, EventArgs e)
         {
             // A null sender is the signal to do nothing.
             if(sender == null)
@@ -302,10 +302,10 @@ namespace AnchorDesign
                 {
                     sharedMainWindow.mainViewModel.AnsEinwirkungenAnkerChecked = true;
                     LA_EinwirkungenDuebel.IsVisible = true;
-                    EinwirkungenListView.SelectionChanged += AvalonDock_ChangeVisibility_duplicate;
+                    EinwirkungenListView.SelectionChanged += EinwirkungenDuebelPanel_ChangeVisibility;
                     // The sender only needs to be non-null: a null sender makes the handler return
                     // without doing anything.
-                    AvalonDock_ChangeVisibility_duplicate("irgendwas", null);
+                    EinwirkungenDuebelPanel_ChangeVisibility("irgendwas", null);
                 }
                 else
                 {
