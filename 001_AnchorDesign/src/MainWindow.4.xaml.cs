@@ -470,7 +470,7 @@ namespace AnchorDesign
 
         #region Einstellungen Programmverhalten
         #region Programm Zurück Back Stack
-        private string Testmsg()
+        private string UpdateSucheDetailsText()
         {
             StringBuilder sb = new StringBuilder();
             string txt1 = Application.Current.FindResource("Undo").ToString() + ":\n" +

@@ -207,7 +207,7 @@ namespace AnchorDesign
             MsgBoxExCheckBoxData checkboxdata = new();
             InitMessageBox();
 
-            MsgBoxExtendedFunctionality extendedfunctionality = new MsgBoxExtendedFunctionality { CheckBoxData = checkboxdata, DetailsText = Testmsg() };
+            MsgBoxExtendedFunctionality extendedfunctionality = new MsgBoxExtendedFunctionality { CheckBoxData = checkboxdata, DetailsText = UpdateSucheDetailsText() };
 
             string msg = Application.Current.FindResource("Es_besteht_keine_Verbindung_zum_Internet.").ToString()
                 + "\n" + Application.Current.FindResource("Es_konnte_seit_mindestens_14_Tagen_nicht_nach_Updates_gesucht_werden.").ToString()
