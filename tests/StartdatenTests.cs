@@ -4,7 +4,7 @@ using Xunit;
 
 namespace AnchorDesign.Tests
 {
-    /// <summary>Job 1: the start (InputViewModel.newValues, MainViewModel) selects fixed entries of the lists that
+    /// <summary>The start (InputViewModel.newValues, MainViewModel) selects fixed entries of the lists that
     /// AppStatics fills in its static constructor; a list filled short or out of order ends the start.</summary>
     public class StartdatenTests
     {
