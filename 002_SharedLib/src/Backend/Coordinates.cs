@@ -79,7 +79,6 @@ namespace SharedLib.Backend
             XCoordinate = XCoordinates;
             YCoordinate = YCoordinates;
             this.id = id;
-            this.classid = classid;
             if (viewModel != null)
             {
                 rundloch = viewModel.AktiveAnkerGruppe.Loecher[id].ApLoch.Rund;
