@@ -86,7 +86,6 @@ namespace SharedLib.Backend.Editoren.Editor2D
             // CollectPoints reads only the plate, the anchors and view-model values, never the
             // line coordinates, so calling it before they are assigned does not change its result.
             CollectPoints();
-            MassketteGeo = MassketteGeo;
             this.StartLineXCoordinate = StartLineXCoordinate;
             this.StartLineYCoordinate = StartLineYCoordinate;
             this.EndLineXCoordinate = EndLineXCoordinate;
