@@ -14,7 +14,6 @@ using SharedLib.Models;
 using SharedLib.Statics;
 using SharedLib.ViewModels;
 using Point = System.Windows.Point;
-using EebViewModel = SharedLib.ViewModels;
 using DrLiElastic;
 
 namespace SharedLib.Actions
