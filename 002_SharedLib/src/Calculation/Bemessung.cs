@@ -641,7 +641,6 @@ namespace SharedLib.Calculation
 
             var result = betongruppe.GroupBy(g => g.MyPosition.X).OrderBy(og=>og.Key);
 
-            double minDistY = 0;
             //X Abstand
             foreach (var group in result)
             {
