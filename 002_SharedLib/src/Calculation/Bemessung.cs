@@ -1110,7 +1110,6 @@ namespace SharedLib.Calculation
                 {
                     double scrC_factored = 0;
                     int NrOfDub = nb.ElementAt(i).DuebelNummer;
-                    double scr_fac = 1;
 
                     scrC_factored = 1;
 
