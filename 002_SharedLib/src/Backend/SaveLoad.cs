@@ -339,7 +339,6 @@ namespace SharedLib.Backend
             {
                 // Any failure, such as an index outside 0..1023 throwing on the list, stops the
                 // import and returns false. Values read up to that point are then discarded.
-                bool speichereNoch = false;
                 while ((line = sreader.ReadLine()) != null)
                 {
                     if (byId < 2)
