@@ -96,7 +96,7 @@ namespace AnchorDesign
                 try
                 {
                     // Try to create the directory.
-                    DirectoryInfo di = System.IO.Directory.CreateDirectory(AppStatics.dateispeichernpfad);
+                    System.IO.Directory.CreateDirectory(AppStatics.dateispeichernpfad);
                 }
                 catch (Exception e)
                 {
