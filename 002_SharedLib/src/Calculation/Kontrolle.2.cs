@@ -238,8 +238,8 @@ namespace SharedLib.Calculation
                 // The perpendicular edge distance divided by cos 30° gives the horizontal distance
                 // to a 30° side, and tan 30° adds how far that side moves outward with height.
                 // With a value of 26.4 this gives 26.4/0.866≈30.5.
-                var xtemp2 = xtemp / Math.Cos(30 * Math.PI / 180);
-                var xtemp3 = (duebel.MyPosition.Z - listPunkteZ.First().Y) * Math.Tan(30 * Math.PI / 180);
+                var xtemp2 = xtemp / Math.Cos(30 * degToRadFactor);
+                var xtemp3 = (duebel.MyPosition.Z - listPunkteZ.First().Y) * Math.Tan(30 * degToRadFactor);
 
                 if (duebel.Loch.LangLoch.Breite.Equals(2.5))
                 {
@@ -299,16 +299,16 @@ namespace SharedLib.Calculation
                 }
                 // For the apex side, the distance to the 60° edges grows with |X|, so it is
                 // measured from the centreline at X=0.
-                var xKorrektur = Math.Round(Math.Abs(duebel.MyPosition.X) * Math.Tan((60) * Math.PI / 180), 3);
+                var xKorrektur = Math.Round(Math.Abs(duebel.MyPosition.X) * Math.Tan(60 * degToRadFactor), 3);
 
                 if (duebel.Loch.LangLoch.Breite.Equals(2.5))
                 {
-                    xKorrektur = Math.Round((((mvm.LaengeLangloch - mvm.DurchmesserRundloch) * 0.5 + Math.Abs(duebel.MyPosition.X)) * Math.Tan(60 * Math.PI / 180)), 3);
+                    xKorrektur = Math.Round((((mvm.LaengeLangloch - mvm.DurchmesserRundloch) * 0.5 + Math.Abs(duebel.MyPosition.X)) * Math.Tan(60 * degToRadFactor)), 3);
                 }
 
                 // Dividing by sin 30° doubles the perpendicular distance. For example, 26.4
                 // becomes 52.8.
-                xtemp = Math.Round(Math.Round(xtemp / Math.Sin(30 * Math.PI / 180), 3) + xKorrektur, 3);
+                xtemp = Math.Round(Math.Round(xtemp / Math.Sin(30 * degToRadFactor), 3) + xKorrektur, 3);
 
                 if (duebel.Loch.LangLoch.Hoehe.Equals(2.5))
                 {
