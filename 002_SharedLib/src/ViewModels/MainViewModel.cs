@@ -1181,8 +1181,8 @@ namespace SharedLib.ViewModels {
         /// <summary>
         /// Match the base size, so a scale factor of 1 needs no recalculation.
         /// </summary>
-        double windowStateWidth = 45;
-        double windowStateHeight = 29;
+        double windowStateWidth = scheine_Breite;
+        double windowStateHeight = scheine_Hoehe;
         double windowStateParam = 10;
         double scalefactor;
         bool autoSkalierung;
