@@ -499,8 +499,8 @@ namespace SharedLib.Models
             Polygon3D polygon = new Polygon3D(ref topPoints, textureBild, "unbenannt");
             stahlModelVisual3D.Children.Add(polygon);
 
-            Polygon3D pogon2 = new Polygon3D(ref undetPoints, textureBild, "unbenannt");
-            stahlModelVisual3D.Children.Add(pogon2);
+            Polygon3D polygon2 = new Polygon3D(ref undetPoints, textureBild, "unbenannt");
+            stahlModelVisual3D.Children.Add(polygon2);
 
             return mg3;
         }
@@ -694,8 +694,8 @@ namespace SharedLib.Models
             Polygon3D polygon = new Polygon3D(ref topPunkte, textureBild, "unbenannt");
             betonModelVisual3D.Children.Add(polygon);
 
-            Polygon3D pogon2 = new Polygon3D(ref undetPunkte, textureBild, "unbenannt");
-            betonModelVisual3D.Children.Add(pogon2);
+            Polygon3D polygon2 = new Polygon3D(ref undetPunkte, textureBild, "unbenannt");
+            betonModelVisual3D.Children.Add(polygon2);
 
             Linie3D kLinie = new Linie3D(ref kreisTeil_3, 4, Colors.Gray, 0, "left", "xz");
             betonModelVisual3D.Children.Add(kLinie);
