@@ -358,12 +358,12 @@ namespace SharedLib.SharedViews
                             // The centre-based coordinate is turned back into the rectangle's
                             // top-left corner. For example, with width 400, length 30 and x 50:
                             // 200 - 15 + 50 = 235.
-                            double x1isit = G2DCanvas.Width / 2 - laengeRund / 2 + xCoord;
+                            double canvasLeft = G2DCanvas.Width / 2 - laengeRund / 2 + xCoord;
                             // Y is negated back into canvas direction. For example, with height
                             // 400, diameter 10 and y 40: 200 - 5 - 40 = 155.
                             double canvasTop = G2DCanvas.Height / 2 - durchmesserRund / 2 + (yCoord * -1);
 
-                            Canvas.SetLeft(editorduebel, x1isit);
+                            Canvas.SetLeft(editorduebel, canvasLeft);
                             Canvas.SetTop(editorduebel, canvasTop);
 
                             editorduebel.ToolTip = (id + 1).ToString();
@@ -487,10 +487,10 @@ namespace SharedLib.SharedViews
 
                             uniqueI++;
 
-                            double x1isit = G2DCanvas.Width / 2 - durchmesserRund / 2 + xCoord;
+                            double canvasLeft = G2DCanvas.Width / 2 - durchmesserRund / 2 + xCoord;
                             double canvasTop = G2DCanvas.Height / 2 - laengeRund / 2 + (yCoord * -1);
 
-                            Canvas.SetLeft(editorduebel, x1isit);
+                            Canvas.SetLeft(editorduebel, canvasLeft);
                             Canvas.SetTop(editorduebel, canvasTop);
 
                             editorduebel.ToolTip = (id + 1).ToString();
@@ -679,11 +679,11 @@ namespace SharedLib.SharedViews
                     var durchmesserRund = MainVM.DurchmesserRundloch;
                     // The same horizontal-slot geometry positions the button that converts back to
                     // a round hole.
-                    double x1isit = G2DCanvas.Width / 2 - laengeRund / 2 + xCoord;
+                    double canvasLeft = G2DCanvas.Width / 2 - laengeRund / 2 + xCoord;
                     double canvasTop = G2DCanvas.Height / 2 - durchmesserRund / 2 + (yCoord * -1);
 
                     BTNLanglochZuRundloch.Visibility = Visibility.Visible;
-                    Canvas.SetLeft(BTNLanglochZuRundloch, x1isit + 10);
+                    Canvas.SetLeft(BTNLanglochZuRundloch, canvasLeft + 10);
                     Canvas.SetTop(BTNLanglochZuRundloch, canvasTop + 10);
                 }
                 // The inner dimension arrows are drawn only while dragging, not in slot mode.
