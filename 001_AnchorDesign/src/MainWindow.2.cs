@@ -1,9 +1,0 @@
-namespace AnchorDesign
-{
-    /// <summary>
-    /// Interaktionslogik für MainWindow.xaml
-    /// </summary>
-    public partial class MainWindow
-    {
-    }
-}
