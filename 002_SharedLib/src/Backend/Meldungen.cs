@@ -9,7 +9,7 @@ using SharedLib.SharedViews;
 namespace SharedLib.Backend
 {
     /// <summary>
-    /// Weights (Wichtung) of the hints built in Kontrolle.13. Checks also pass 10 and 30 (errors)
+    /// Weights (Wichtung) of the hints built in Kontrolle.Hinweise. Checks also pass 10 and 30 (errors)
     /// directly; only messages above 1 are printed per load case.
     /// </summary>
     public enum MeldungsTyp

@@ -29,7 +29,7 @@ using System.Windows.Media.Imaging;
 namespace SharedLib.SharedViews
 {
     /// <summary>
-    /// Interaction logic for Druck_Editor.xaml
+    /// Interaction logic for DruckEditor.xaml
     /// </summary>
     public partial class DruckEditor : Window
     {

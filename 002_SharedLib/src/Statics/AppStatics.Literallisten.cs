@@ -5,7 +5,7 @@ using System.Collections.ObjectModel;
 namespace SharedLib.Statics
 {
     // The older literal catalogue lists of AppStatics.cs (anchors numbered by bmin, grades 1..4).
-    // The fields are built by their factories in AppStatics.2-.5 instead; this repeat stays out of the build.
+    // The fields are built by their factories in the AppStatics.Katalog* and AppStatics.Ankerliste pieces instead; this repeat stays out of the build.
     public abstract partial class AppStatics
     {
         private static ObservableCollection<AnkerLaengen> tfix_BM6hef30 = new ObservableCollection<AnkerLaengen>()

@@ -11,7 +11,7 @@ namespace SharedLib.Statics
         /// unchanged (0 and false). The data folder is LocalApplicationData\SoftwareFolderName, where
         /// the layouts, the settings file, the logs and the benchmarking folder lie. Update and
         /// notification addresses come from the appSettings of the program's .config file. Last, the
-        /// choice lists are filled (AppStatics.8.cs), then the anchor groups and profile series (AppStatics.9.cs).
+        /// choice lists are filled (AppStatics.Auswahllisten.cs), then the anchor groups and profile series (AppStatics.AnkergruppenProfilreihen.cs).
         /// </summary>
         static AppStatics()
         {
