@@ -79,7 +79,7 @@ namespace SharedLib.Backend
             {
                 string value = this.bezeichnung;
                 // Application.Current must exist when the name is read, or this lookup throws.
-                var resourcename = Application.Current.TryFindResource(this.bezeichnung) as object;
+                var resourcename = Application.Current.TryFindResource(this.bezeichnung);
                 if (resourcename != null)
                     value = resourcename.ToString();
                 return value;
