@@ -72,7 +72,7 @@ namespace SharedLib.Backend
             {
                 string value = this.namensKuerzel;
                 // Needs Application.Current, so this only works inside a running WPF application.
-                var resourcename = Application.Current.TryFindResource(this.namensKuerzel) as object;
+                var resourcename = Application.Current.TryFindResource(this.namensKuerzel);
                 if (resourcename != null)
                     value = resourcename.ToString();
 
