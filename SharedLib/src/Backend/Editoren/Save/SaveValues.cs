@@ -611,7 +611,7 @@ namespace SharedLib.Backend.Editoren.Save
             // For plate IDs 20000 and 60000 the radius is taken as half of dimx, e.g. dimx 300
             // gives radius 150.
             if (ivm.SelectedAnkerPlatte.Id == 20000 || ivm.SelectedAnkerPlatte.Id == 60000) //Rund oder Rund verstärkt definieren
-                ivm.SelectedAnkerPlatte.PlattenRadius = (double)dimxText / 2.0;
+                ivm.SelectedAnkerPlatte.PlattenRadius = dimxText / 2.0;
 
             ivm.AnzAnker = anzAnker;
             ivm.DurchmesserText = durchmesserText;
