@@ -22,8 +22,8 @@ public class Linie3D : UIElement3D
     /// construction colour. This only happens when the line was created with markierbar set to
     /// true.
     /// </summary>
-    public static readonly DependencyProperty FeldMarkiertProperty = DependencyProperty.Register(nameof (FeldMarkiert), typeof (bool), typeof (Linie3D), new PropertyMetadata((object) false, new PropertyChangedCallback(Linie3D.OnFeldMarkiertPropertyChanged)));
-    public static readonly DependencyProperty IsHitTestVisibleProperty = DependencyProperty.Register(nameof (IsHitTestVisible), typeof (bool), typeof (Linie3D), new PropertyMetadata((object) true));
+    public static readonly DependencyProperty FeldMarkiertProperty = DependencyProperty.Register(nameof (FeldMarkiert), typeof (bool), typeof (Linie3D), new PropertyMetadata(false, new PropertyChangedCallback(Linie3D.OnFeldMarkiertPropertyChanged)));
+    public static readonly DependencyProperty IsHitTestVisibleProperty = DependencyProperty.Register(nameof (IsHitTestVisible), typeof (bool), typeof (Linie3D), new PropertyMetadata(true));
     private List<Point3D> linePoints;
     private double thickness;
     private Color color;
@@ -64,7 +64,7 @@ public class Linie3D : UIElement3D
     public bool FeldMarkiert
     {
         get => (bool) this.GetValue(Linie3D.FeldMarkiertProperty);
-        set => this.SetValue(Linie3D.FeldMarkiertProperty, (object) value);
+        set => this.SetValue(Linie3D.FeldMarkiertProperty, value);
     }
 
     /// <summary>
@@ -73,8 +73,8 @@ public class Linie3D : UIElement3D
     /// </summary>
     ~Linie3D()
     {
-        this.linePoints = (List<Point3D>) null;
-        this.name = (string) null;
+        this.linePoints = null;
+        this.name = null;
     }
 
     public override string ToString() => "Linie3D " + this.name;
@@ -113,7 +113,7 @@ public class Linie3D : UIElement3D
     {
         if (e.ClickCount != 2)
             return;
-        DependencyObject parent = VisualTreeHelper.GetParent((DependencyObject) this);
+        DependencyObject parent = VisualTreeHelper.GetParent(this);
         if (parent is Kraftpfeil)
             ((Kraftpfeil) parent).empfangeKindBenachrichtigung(this, "doppelClick", e);
         else
@@ -167,7 +167,7 @@ public class Linie3D : UIElement3D
     /// </summary>
     protected override void OnVisualParentChanged(DependencyObject oldParent)
     {
-        object visualParent = VisualTreeHelper.GetParent((DependencyObject) this);
+        object visualParent = VisualTreeHelper.GetParent(this);
         if (visualParent != null && visualParent is ModelVisual3D)
         {
             // Last throws on an empty collection. Here the parent already contains this element,
@@ -194,8 +194,8 @@ public class Linie3D : UIElement3D
         this.color = Colors.Black;
         this.mycolor = this.color;
         this.ausfuehrung = 0;
-        this.name = (string) null;
-        this.ebene = (string) null;
+        this.name = null;
+        this.ebene = null;
         this.draw();
     }
 
@@ -274,10 +274,10 @@ public class Linie3D : UIElement3D
         }
         // BackMaterial uses the same colour as the front material, so faces look the same from
         // both sides whatever the triangle winding.
-        DiffuseMaterial diffuseMaterial = new DiffuseMaterial((Brush) new SolidColorBrush(this.color));
-        this.Visual3DModel = (Model3D) new GeometryModel3D((Geometry3D) mesh, (Material) diffuseMaterial)
+        DiffuseMaterial diffuseMaterial = new DiffuseMaterial(new SolidColorBrush(this.color));
+        this.Visual3DModel = new GeometryModel3D(mesh, diffuseMaterial)
         {
-            BackMaterial = ((Material) new DiffuseMaterial((Brush) new SolidColorBrush(this.color)))
+            BackMaterial = new DiffuseMaterial(new SolidColorBrush(this.color))
         };
     }
 
