@@ -57,7 +57,7 @@ public class ListAbstandsMontage : INotifyPropertyChanged
     /// </summary>
     public object Name1uebersetzt
     {
-        get => (object) this.ubersetze(this.name1.ToString());
+        get => this.ubersetze(this.name1.ToString());
         set
         {
         }
@@ -65,7 +65,7 @@ public class ListAbstandsMontage : INotifyPropertyChanged
 
     public object Name2uebersetzt
     {
-        get => (object) this.ubersetze(this.name2.ToString());
+        get => this.ubersetze(this.name2.ToString());
         set
         {
         }
@@ -73,7 +73,7 @@ public class ListAbstandsMontage : INotifyPropertyChanged
 
     public object Name3uebersetzt
     {
-        get => (object) this.ubersetze(this.name3.ToString());
+        get => this.ubersetze(this.name3.ToString());
         set
         {
         }
@@ -82,10 +82,10 @@ public class ListAbstandsMontage : INotifyPropertyChanged
     public ListAbstandsMontage()
     {
         this.id = -1;
-        this.photo = (string) null;
-        this.name1 = (object) null;
-        this.name2 = (object) null;
-        this.name3 = (object) null;
+        this.photo = null;
+        this.name1 = null;
+        this.name2 = null;
+        this.name3 = null;
         // The static LanguageChanged event keeps a reference to every instance created. Entries
         // stay reachable as long as the event holds their handler.
         LanguageSwitcher.LanguageChanged += new EventHandler(this.languageChanged);
@@ -112,7 +112,7 @@ public class ListAbstandsMontage : INotifyPropertyChanged
     /// </summary>
     private string ubersetze(string key)
     {
-        object obj = Application.Current.TryFindResource((object) key);
+        object obj = Application.Current.TryFindResource(key);
         return obj == null ? key : obj.ToString();
     }
 
@@ -132,6 +132,6 @@ public class ListAbstandsMontage : INotifyPropertyChanged
         PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
         if (propertyChanged == null)
             return;
-        propertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
+        propertyChanged(this, new PropertyChangedEventArgs(propertyName));
     }
 }
