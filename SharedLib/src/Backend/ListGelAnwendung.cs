@@ -57,7 +57,7 @@ public class ListGelAnwendung : INotifyPropertyChanged
     /// </summary>
     public object Name1uebersetzt
     {
-        get => (object) this.ubersetze(this.name1.ToString());
+        get => this.ubersetze(this.name1.ToString());
         set
         {
         }
@@ -65,7 +65,7 @@ public class ListGelAnwendung : INotifyPropertyChanged
 
     public object Name2uebersetzt
     {
-        get => (object) this.ubersetze(this.name2.ToString());
+        get => this.ubersetze(this.name2.ToString());
         set
         {
         }
@@ -73,7 +73,7 @@ public class ListGelAnwendung : INotifyPropertyChanged
 
     public object Name3uebersetzt
     {
-        get => (object) this.ubersetze(this.name3.ToString());
+        get => this.ubersetze(this.name3.ToString());
         set
         {
         }
@@ -81,11 +81,11 @@ public class ListGelAnwendung : INotifyPropertyChanged
 
     public ListGelAnwendung()
     {
-        this.State = (object) SharedLib.Statics.Default.Empty;
-        this.photo = (string) null;
-        this.name1 = (object) null;
-        this.name2 = (object) null;
-        this.name3 = (object) null;
+        this.State = SharedLib.Statics.Default.Empty;
+        this.photo = null;
+        this.name1 = null;
+        this.name2 = null;
+        this.name3 = null;
         // The handler stays on the static event for the lifetime of the process. Every instance
         // created therefore remains referenced.
         LanguageSwitcher.LanguageChanged += new EventHandler(this.languageChanged);
@@ -108,7 +108,7 @@ public class ListGelAnwendung : INotifyPropertyChanged
     /// </summary>
     private string ubersetze(string key)
     {
-        object obj = Application.Current.TryFindResource((object) key);
+        object obj = Application.Current.TryFindResource(key);
         return obj == null ? key : obj.ToString();
     }
 
@@ -128,6 +128,6 @@ public class ListGelAnwendung : INotifyPropertyChanged
         PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
         if (propertyChanged == null)
             return;
-        propertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
+        propertyChanged(this, new PropertyChangedEventArgs(propertyName));
     }
 }
