@@ -459,11 +459,11 @@ namespace SharedLib.Backend
                                 // text leaves the bool field unchanged.
                                 if (dateiInhalt[id] != null && dateiInhalt[id] is string && ((string)dateiInhalt[id]) == "-1")
                                 {
-                                    fi.SetValue(o, (bool)true);
+                                    fi.SetValue(o, true);
                                 }
                                 else if (dateiInhalt[id] != null && dateiInhalt[id] is string && ((string)dateiInhalt[id]) == "0")
                                 {
-                                    fi.SetValue(o, (bool)false);
+                                    fi.SetValue(o, false);
                                 }
                             }
                             else if (fi.FieldType == typeof(int))
@@ -471,7 +471,7 @@ namespace SharedLib.Backend
                                 int intzwischenv = -1;
                                 if (dateiInhalt[id] != null && int.TryParse((string)dateiInhalt[id], out intzwischenv))
                                 {
-                                    fi.SetValue(o, (int)intzwischenv);
+                                    fi.SetValue(o, intzwischenv);
                                 }
                             }
                             else if (fi.FieldType == typeof(double))
@@ -487,7 +487,7 @@ namespace SharedLib.Backend
                                                             CultureInfo.InvariantCulture,
                                                             out doufzwischenv))
                                     {
-                                        fi.SetValue(o, (double)doufzwischenv);
+                                        fi.SetValue(o, doufzwischenv);
                                     }
                                 }
                             }
