@@ -211,8 +211,8 @@ namespace SharedLib.Calculation
 
                         // The anchor numbers are stored as doubles so they fit in the same list as
                         // the other values.
-                        retList.Add((double)sharedMainWindow.mainViewModel.DuebelListe[negErg].DuebelNummer);
-                        retList.Add((double)sharedMainWindow.mainViewModel.DuebelListe[posErg].DuebelNummer);
+                        retList.Add(sharedMainWindow.mainViewModel.DuebelListe[negErg].DuebelNummer);
+                        retList.Add(sharedMainWindow.mainViewModel.DuebelListe[posErg].DuebelNummer);
 
                     }
                     else
@@ -314,8 +314,8 @@ namespace SharedLib.Calculation
                             psiTorsion = 1.25;
                         }
 
-                        retList.Add((double)sharedMainWindow.mainViewModel.DuebelListe[negErg].DuebelNummer);
-                        retList.Add((double)sharedMainWindow.mainViewModel.DuebelListe[posErg].DuebelNummer);
+                        retList.Add(sharedMainWindow.mainViewModel.DuebelListe[negErg].DuebelNummer);
+                        retList.Add(sharedMainWindow.mainViewModel.DuebelListe[posErg].DuebelNummer);
                     }
                     else
                     {
@@ -420,8 +420,8 @@ namespace SharedLib.Calculation
                             psiTorsion = 1.25;
                         }
 
-                        retList.Add((double)sharedMainWindow.mainViewModel.DuebelListe[negErg].DuebelNummer);
-                        retList.Add((double)sharedMainWindow.mainViewModel.DuebelListe[posErg].DuebelNummer);
+                        retList.Add(sharedMainWindow.mainViewModel.DuebelListe[negErg].DuebelNummer);
+                        retList.Add(sharedMainWindow.mainViewModel.DuebelListe[posErg].DuebelNummer);
                     }
                     else
                     {
@@ -520,8 +520,8 @@ namespace SharedLib.Calculation
                         {
                             psiTorsion = 1.25;
                         }
-                        retList.Add((double)sharedMainWindow.mainViewModel.DuebelListe[negErg].DuebelNummer);
-                        retList.Add((double)sharedMainWindow.mainViewModel.DuebelListe[posErg].DuebelNummer);
+                        retList.Add(sharedMainWindow.mainViewModel.DuebelListe[negErg].DuebelNummer);
+                        retList.Add(sharedMainWindow.mainViewModel.DuebelListe[posErg].DuebelNummer);
                     }
                     else
                     {
