@@ -134,7 +134,7 @@ namespace SharedLib.Calculation
                     // The plate-related checks run only when the stress check or the elastic
                     // anchor plate option is on. A failed elastic-plate check blocks the force
                     // calculation but leaves status alone.
-                    if ((bool)ivm.SpannungsnachweisChecked || (bool)ivm.ElastAPChecked)
+                    if (ivm.SpannungsnachweisChecked || ivm.ElastAPChecked)
                     {
                         if (!checkElastAnkerplatte())
                         {
@@ -246,7 +246,7 @@ namespace SharedLib.Calculation
                     // modelled elastically. Otherwise it only invalidates the input.
                     if (!checkProfilAnkerplatte())
                     {
-                        if ((bool)ivm.SpannungsnachweisChecked || (bool)ivm.ElastAPChecked)
+                        if (ivm.SpannungsnachweisChecked || ivm.ElastAPChecked)
                         {
                             boolKraefteRechnen = false;
                         }
@@ -513,7 +513,7 @@ namespace SharedLib.Calculation
 
             }
 
-            if (ivm.SelectedEinwirkungen.SelectedTypEinwirkung.Id == 1 && (bool)ivm.ElastAPChecked == false)
+            if (ivm.SelectedEinwirkungen.SelectedTypEinwirkung.Id == 1 && ivm.ElastAPChecked == false)
             {
                 status = false;
                 evm.MeldungenListe.Add(new Meldungen(30,
@@ -533,7 +533,7 @@ namespace SharedLib.Calculation
 
             if (ivm.SelectedEinwirkungen.ZuglastVorhanden == true &&
                 ivm.SelectedEinwirkungen.SelectedTypEinwirkung.Id == 1 &&
-                (bool)ivm.ElastAPChecked == true)
+                ivm.ElastAPChecked == true)
             {
                 evm.MeldungenListe.Add(new Meldungen(1,
                     "Ein_Spannungnachweis_ist_bei_einer_manuellen_Eingabe_der_Ankerkraefte_nicht_moeglich.",
