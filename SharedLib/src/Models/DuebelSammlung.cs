@@ -120,7 +120,7 @@ namespace SharedLib.Models
                                 bind3.Mode = BindingMode.OneWay;
                                 BindingOperations.SetBinding(VisElem, Duebel.EinwirkungenListeProperty, bind3);
 
-                                ((DuebelSammlung)d).Children.Add((Visual3D)VisElem);
+                                ((DuebelSammlung)d).Children.Add(VisElem);
                             }
 
                         }
@@ -193,7 +193,7 @@ namespace SharedLib.Models
                 bind3.Mode = BindingMode.OneWay;
                 BindingOperations.SetBinding(VisElem, Duebel.EinwirkungenListeProperty, bind3);
 
-                this.Children.Add((Visual3D)VisElem);
+                this.Children.Add(VisElem);
                 
             }
 
