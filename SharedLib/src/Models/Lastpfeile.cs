@@ -1067,7 +1067,7 @@ namespace SharedLib.Models
 			//z
 			int groesse2 = (int)((Math.Max(sharedMainWindow.mainViewModel.BetonrandYpos + sharedMainWindow.mainViewModel.BetonrandYneg, sharedMainWindow.mainViewModel.BetonrandXpos + sharedMainWindow.mainViewModel.BetonrandXneg) - 200) / 100);
 			// The cast to int truncates, so each full 100 above 200 adds one point.
-			int groesseVal = (int)Math.Min(25, Math.Max(groesse1, groesse2));
+			int groesseVal = Math.Min(25, Math.Max(groesse1, groesse2));
 
 			schriftgroesse = 12;
 
