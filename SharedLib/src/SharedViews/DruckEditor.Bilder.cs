@@ -132,7 +132,7 @@ namespace SharedLib.SharedViews
             try
             {
                 // Only the viewport is rendered, not the surrounding window.
-                rtb.Render((Visual)sharedMainWindow.mainWindow.myViewport3D);
+                rtb.Render(sharedMainWindow.mainWindow.myViewport3D);
             }
             catch (COMException ex) when (ex.ErrorCode == unchecked((int)0x88980406))
             {
@@ -150,7 +150,7 @@ namespace SharedLib.SharedViews
                         resolution,
                         resolution,
                         PixelFormats.Pbgra32);
-                    rtb.Render((Visual)sharedMainWindow.mainWindow.myViewport3D);
+                    rtb.Render(sharedMainWindow.mainWindow.myViewport3D);
                 }
                 catch (Exception renderEx)
                 {
@@ -336,7 +336,7 @@ namespace SharedLib.SharedViews
 
             try
             {
-                rtb.Render((Visual)sharedMainWindow.mainWindow.myViewport3D);
+                rtb.Render(sharedMainWindow.mainWindow.myViewport3D);
             }
             catch (COMException ex) when (ex.ErrorCode == unchecked((int)0x88980406))
             {
@@ -352,7 +352,7 @@ namespace SharedLib.SharedViews
                         resolution, 
                         resolution, 
                         PixelFormats.Pbgra32);
-                    rtb.Render((Visual)sharedMainWindow.mainWindow.myViewport3D);
+                    rtb.Render(sharedMainWindow.mainWindow.myViewport3D);
                 }
                 catch (Exception renderEx)
                 {
@@ -523,7 +523,7 @@ namespace SharedLib.SharedViews
 
             try
             {
-                rtb.Render((Visual)sharedMainWindow.mainWindow.myViewport3D);
+                rtb.Render(sharedMainWindow.mainWindow.myViewport3D);
             }
             catch (COMException ex) when (ex.ErrorCode == unchecked((int)0x88980406))
             {
@@ -539,7 +539,7 @@ namespace SharedLib.SharedViews
                         267,
                         267,
                         PixelFormats.Pbgra32);
-                    rtb.Render((Visual)sharedMainWindow.mainWindow.myViewport3D);
+                    rtb.Render(sharedMainWindow.mainWindow.myViewport3D);
                 }
                 catch (Exception renderEx)
                 {
