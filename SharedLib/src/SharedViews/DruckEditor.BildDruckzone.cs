@@ -103,17 +103,17 @@ namespace SharedLib.SharedViews
                     // 95 from the top.
                     if (ivm.DimxText >= ivm.DimyText)
                     {
-                        dimm = ivm.DimyText * (double)380 / (double)ivm.DimxText;
+                        dimm = ivm.DimyText * 380 / (double)ivm.DimxText;
                         // For plate Id 60000 dimm is always 380, so the plate crop fills the full
                         // 380 height with no top offset.
-                        if (sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerPlatte.Id == 60000) { dimm = ivm.DimxText * (double)380 / (double)ivm.DimxText; }
+                        if (sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerPlatte.Id == 60000) { dimm = ivm.DimxText * 380 / (double)ivm.DimxText; }
                         my = (int)((380 - dimm) / 2);
                         om = (int)dimm;
                         on = B_Scale - ok - 10;
                     }
                     else
                     {
-                        dimm = ivm.DimxText * (double)380 / (double)ivm.DimyText;
+                        dimm = ivm.DimxText * 380 / (double)ivm.DimyText;
                         // The left offset is clamped to zero, so a dimm above 300 never gives a
                         // negative crop origin.
                         og = (int)((300 - dimm) / 2) > 0 ? (int)((300 - dimm) / 2) : 0;
@@ -128,10 +128,10 @@ namespace SharedLib.SharedViews
                     // The second crop fills a strip from 20 to 60 scaled units right of the plate,
                     // spanning its full height. The extra 60 added to the drawing width at the end
                     // makes room for it.
-                    plPnts.Add(new Point2D(maxx + (double)20 * scale, miny));
-                    plPnts.Add(new Point2D(maxx + (double)60 * scale, miny));
-                    plPnts.Add(new Point2D(maxx + (double)60 * scale, maxy));
-                    plPnts.Add(new Point2D(maxx + (double)20 * scale, maxy));
+                    plPnts.Add(new Point2D(maxx + 20 * scale, miny));
+                    plPnts.Add(new Point2D(maxx + 60 * scale, miny));
+                    plPnts.Add(new Point2D(maxx + 60 * scale, maxy));
+                    plPnts.Add(new Point2D(maxx + 20 * scale, maxy));
 
                     // Both crops depend on the DPI-scaled width in B_Scale. If the DPI factors
                     // change, the crop widths change with them.
@@ -257,11 +257,11 @@ namespace SharedLib.SharedViews
                         schwx = margxr + printingEinwirkung.Ergebnis.SchwerpunktDrucklast[0] - (double)2.5 * scale;
                         schwy = margyt - printingEinwirkung.Ergebnis.SchwerpunktDrucklast[1];
 
-                        lg2 = new LineGeometry(new Point(schwx, schwy), new Point(schwx + (double)5 * scale, schwy));
+                        lg2 = new LineGeometry(new Point(schwx, schwy), new Point(schwx + 5 * scale, schwy));
 
                         schwx = margxr + printingEinwirkung.Ergebnis.SchwerpunktDrucklast[0];
                         schwy = margyt - printingEinwirkung.Ergebnis.SchwerpunktDrucklast[1] - (double)2.5 * scale;
-                        lg3 = new LineGeometry(new Point(schwx, schwy), new Point(schwx, schwy + (double)5 * scale));
+                        lg3 = new LineGeometry(new Point(schwx, schwy), new Point(schwx, schwy + 5 * scale));
 
                         GeometryGroup wpg1 = new GeometryGroup();
                         wpg1.Children.Add(lg2);
@@ -302,26 +302,26 @@ namespace SharedLib.SharedViews
             if (scale > 0) { axis.StrokeThickness = th * scale; }
 
             ///// x-axis
-            lg1 = new LineGeometry(new Point(margxr, margyt), new Point(margxr + maxx + (double)12 * scale, margyt));
-            ah1 = new LineGeometry(new Point(margxr + maxx + (double)12 * scale, margyt - (double)5 * scale), new Point(margxr + maxx + (double)12 * scale, margyt + (double)5 * scale));
-            ah2 = new LineGeometry(new Point(margxr + maxx + (double)12 * scale, margyt + (double)5 * scale), new Point(margxr + maxx + (double)12 * scale + (double)5 * scale, margyt));
-            ah3 = new LineGeometry(new Point(margxr + maxx + (double)12 * scale + (double)5 * scale, margyt), new Point(margxr + maxx + (double)12 * scale, margyt - (double)5 * scale));
+            lg1 = new LineGeometry(new Point(margxr, margyt), new Point(margxr + maxx + 12 * scale, margyt));
+            ah1 = new LineGeometry(new Point(margxr + maxx + 12 * scale, margyt - 5 * scale), new Point(margxr + maxx + 12 * scale, margyt + 5 * scale));
+            ah2 = new LineGeometry(new Point(margxr + maxx + 12 * scale, margyt + 5 * scale), new Point(margxr + maxx + 12 * scale + 5 * scale, margyt));
+            ah3 = new LineGeometry(new Point(margxr + maxx + 12 * scale + 5 * scale, margyt), new Point(margxr + maxx + 12 * scale, margyt - 5 * scale));
 
             x_zz = new TextBlock() { FontSize = fs, Foreground = Brushes.Green, Text = "x" };
-            Canvas.SetTop(x_zz, margyt - (double)1 * scale);
-            Canvas.SetLeft(x_zz, margxr + maxx + (double)5 * scale);
+            Canvas.SetTop(x_zz, margyt - 1 * scale);
+            Canvas.SetLeft(x_zz, margxr + maxx + 5 * scale);
             c_draw.Children.Add(x_zz);
 
             /////// y-axis
             x_zz = new TextBlock() { FontSize = fs, Foreground = Brushes.Green, Text = "y" };
-            Canvas.SetTop(x_zz, (double)2 * scale);
-            Canvas.SetLeft(x_zz, margxr + (double)5 * scale);
+            Canvas.SetTop(x_zz, 2 * scale);
+            Canvas.SetLeft(x_zz, margxr + 5 * scale);
             c_draw.Children.Add(x_zz);
 
-            lg2 = new LineGeometry(new Point(margxr, margyt), new Point(margxr, margyt + miny - (double)12 * scale));
-            lg3 = new LineGeometry(new Point(margxr - (double)5 * scale, margyt + miny - (double)12 * scale), new Point(margxr + (double)5 * scale, margyt + miny - (double)12 * scale));
-            lg4 = new LineGeometry(new Point(margxr + (double)5 * scale, margyt + miny - (double)12 * scale), new Point(margxr, margyt + miny - (double)12 * scale - (double)5 * scale));
-            lg5 = new LineGeometry(new Point(margxr, margyt + miny - (double)12 * scale - (double)5 * scale), new Point(margxr - (double)5 * scale, margyt + miny - (double)12 * scale));
+            lg2 = new LineGeometry(new Point(margxr, margyt), new Point(margxr, margyt + miny - 12 * scale));
+            lg3 = new LineGeometry(new Point(margxr - 5 * scale, margyt + miny - 12 * scale), new Point(margxr + 5 * scale, margyt + miny - 12 * scale));
+            lg4 = new LineGeometry(new Point(margxr + 5 * scale, margyt + miny - 12 * scale), new Point(margxr, margyt + miny - 12 * scale - 5 * scale));
+            lg5 = new LineGeometry(new Point(margxr, margyt + miny - 12 * scale - 5 * scale), new Point(margxr - 5 * scale, margyt + miny - 12 * scale));
 
             GeometryGroup ggg = new GeometryGroup();
             ggg.Children.Add(lg1);
@@ -408,7 +408,7 @@ namespace SharedLib.SharedViews
                         // The arrow head is 5·scale long, and 6·scale is taken off the shaft so
                         // the head stays within the scaled length. If l2 ends up at or below zero,
                         // no arrow is drawn.
-                        double l2 = Math.Abs(dd.GetEinwirkungDuebelByLF(printingEinwirkung.Id, 0).VxdMin) * f_all - (double)6 * scale;
+                        double l2 = Math.Abs(dd.GetEinwirkungDuebelByLF(printingEinwirkung.Id, 0).VxdMin) * f_all - 6 * scale;
                         double l2x = dd.GetEinwirkungDuebelByLF(printingEinwirkung.Id, 0).Vxd * f_all;
                         // When Vxd is also negative, this arrow starts shifted left by |Vxd|·f_all
                         // and is shortened by the same amount, so the two x arrows do not overlap.
@@ -455,9 +455,9 @@ namespace SharedLib.SharedViews
                             else { pl.Fill = Brushes.DodgerBlue; }
                             PointCollection matchingMissing3Points = new PointCollection(){
                                                                                             new System.Windows.Point (margxr + dd.Loch.X + l2 - l2x, margyt + dd.Loch.Y),
-                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2 - l2x, margyt + dd.Loch.Y + (double)1 * scale),
-                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2 - l2x + (double)5 * scale, margyt + dd.Loch.Y),
-                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2 - l2x, margyt + dd.Loch.Y - (double)1 * scale),
+                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2 - l2x, margyt + dd.Loch.Y + 1 * scale),
+                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2 - l2x + 5 * scale, margyt + dd.Loch.Y),
+                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2 - l2x, margyt + dd.Loch.Y - 1 * scale),
                                                                                             new System.Windows.Point (margxr + dd.Loch.X + l2 - l2x, margyt + dd.Loch.Y),
                                                                                         };
                             pl.Points = matchingMissing3Points;
@@ -469,7 +469,7 @@ namespace SharedLib.SharedViews
 
                     foreach (Duebel dd in sharedMainWindow.mainViewModel.DuebelListe)
                     {
-                        double l2 = Math.Abs(dd.GetEinwirkungDuebelByLF(printingEinwirkung.Id, 0).Vxd) * f_all - (double)6 * scale;
+                        double l2 = Math.Abs(dd.GetEinwirkungDuebelByLF(printingEinwirkung.Id, 0).Vxd) * f_all - 6 * scale;
                         // A positive VxdMin shifts this arrow's start right and shortens it, so it
                         // does not overlap the VxdMin arrow.
                         double l2x = dd.GetEinwirkungDuebelByLF(printingEinwirkung.Id, 0).VxdMin * f_all;
@@ -510,9 +510,9 @@ namespace SharedLib.SharedViews
                             else { pl.Fill = Brushes.DodgerBlue; }
                             PointCollection matchingMissing3Points = new PointCollection(){
                                                                                             new System.Windows.Point (margxr + dd.Loch.X + l2 + l2x, margyt + dd.Loch.Y),
-                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2 + l2x, margyt + dd.Loch.Y + (double)1 * scale),
-                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2 + l2x + (double)5 * scale, margyt + dd.Loch.Y),
-                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2 + l2x, margyt + dd.Loch.Y - (double)1 * scale),
+                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2 + l2x, margyt + dd.Loch.Y + 1 * scale),
+                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2 + l2x + 5 * scale, margyt + dd.Loch.Y),
+                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2 + l2x, margyt + dd.Loch.Y - 1 * scale),
                                                                                             new System.Windows.Point (margxr + dd.Loch.X + l2 + l2x, margyt + dd.Loch.Y),
                                                                                         };
                             pl.Points = matchingMissing3Points;
@@ -524,7 +524,7 @@ namespace SharedLib.SharedViews
 
                     foreach (Duebel dd in sharedMainWindow.mainViewModel.DuebelListe)
                     {
-                        double l2 = Math.Abs(dd.GetEinwirkungDuebelByLF(printingEinwirkung.Id, 0).VydMin) * f_all - (double)6 * scale;
+                        double l2 = Math.Abs(dd.GetEinwirkungDuebelByLF(printingEinwirkung.Id, 0).VydMin) * f_all - 6 * scale;
                         // The offset runs along y here, mirroring the x case. A negative Vyd moves
                         // the VydMin arrow down by |Vyd|·f_all.
                         double l2y = dd.GetEinwirkungDuebelByLF(printingEinwirkung.Id, 0).Vyd * f_all;
@@ -568,9 +568,9 @@ namespace SharedLib.SharedViews
                             else { pl.Fill = Brushes.DodgerBlue; }
                             PointCollection matchingMissing3Points = new PointCollection(){
                                                                                             new System.Windows.Point (margxr + dd.Loch.X + l2, margyt + dd.Loch.Y + l2y),
-                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2, margyt + dd.Loch.Y + l2y + (double)1 * scale),
-                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2 + (double)5 * scale, margyt + dd.Loch.Y + l2y),
-                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2, margyt + dd.Loch.Y + l2y - (double)1 * scale),
+                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2, margyt + dd.Loch.Y + l2y + 1 * scale),
+                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2 + 5 * scale, margyt + dd.Loch.Y + l2y),
+                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2, margyt + dd.Loch.Y + l2y - 1 * scale),
                                                                                             new System.Windows.Point (margxr + dd.Loch.X + l2, margyt + dd.Loch.Y + l2y),
                                                                                         };
                             pl.Points = matchingMissing3Points;
@@ -582,7 +582,7 @@ namespace SharedLib.SharedViews
 
                     foreach (Duebel dd in sharedMainWindow.mainViewModel.DuebelListe)
                     {
-                        double l2 = Math.Abs(dd.GetEinwirkungDuebelByLF(printingEinwirkung.Id, 0).Vyd) * f_all - (double)6 * scale;
+                        double l2 = Math.Abs(dd.GetEinwirkungDuebelByLF(printingEinwirkung.Id, 0).Vyd) * f_all - 6 * scale;
                         // A positive VydMin moves this arrow's start up by its scaled length and
                         // shortens the arrow.
                         double l2y = dd.GetEinwirkungDuebelByLF(printingEinwirkung.Id, 0).VydMin * f_all;
@@ -622,9 +622,9 @@ namespace SharedLib.SharedViews
                             else { pl.Fill = Brushes.DodgerBlue; }
                             PointCollection matchingMissing3Points = new PointCollection(){
                                                                                             new System.Windows.Point (margxr + dd.Loch.X + l2, margyt + dd.Loch.Y - l2y),
-                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2, margyt + dd.Loch.Y - l2y + (double)1 * scale),
-                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2 + (double)5 * scale, margyt + dd.Loch.Y - l2y),
-                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2, margyt + dd.Loch.Y - l2y - (double)1 * scale),
+                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2, margyt + dd.Loch.Y - l2y + 1 * scale),
+                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2 + 5 * scale, margyt + dd.Loch.Y - l2y),
+                                                                                            new System.Windows.Point (margxr + dd.Loch.X + l2, margyt + dd.Loch.Y - l2y - 1 * scale),
                                                                                             new System.Windows.Point (margxr + dd.Loch.X + l2, margyt + dd.Loch.Y - l2y),
                                                                                         };
                             pl.Points = matchingMissing3Points;
@@ -736,9 +736,9 @@ namespace SharedLib.SharedViews
                                 pl.Fill = Brushes.OrangeRed;
                                 PointCollection matchingMissing3Points = new PointCollection(){
                                                                                                     new System.Windows.Point (margxr + dd.Loch.X + l, margyt + dd.Loch.Y),
-                                                                                                    new System.Windows.Point (margxr + dd.Loch.X + l, margyt + dd.Loch.Y + (double)1 * scale),
-                                                                                                    new System.Windows.Point (margxr + dd.Loch.X + l + (double)5 * scale, margyt + dd.Loch.Y),
-                                                                                                    new System.Windows.Point (margxr + dd.Loch.X + l, margyt + dd.Loch.Y - (double)1 * scale),
+                                                                                                    new System.Windows.Point (margxr + dd.Loch.X + l, margyt + dd.Loch.Y + 1 * scale),
+                                                                                                    new System.Windows.Point (margxr + dd.Loch.X + l + 5 * scale, margyt + dd.Loch.Y),
+                                                                                                    new System.Windows.Point (margxr + dd.Loch.X + l, margyt + dd.Loch.Y - 1 * scale),
                                                                                                     new System.Windows.Point (margxr + dd.Loch.X + l, margyt + dd.Loch.Y),
                                                                                                 };
                                 pl.Points = matchingMissing3Points;
@@ -792,8 +792,8 @@ namespace SharedLib.SharedViews
                     x_zz.Foreground = Brushes.Blue;
                 }
                 x_zz.Text = "Z";
-                Canvas.SetTop(x_zz, margyt - printingEinwirkung.Ergebnis.SchwerpunktZuglast[1] - (double)15 * scale);
-                Canvas.SetLeft(x_zz, margxr + printingEinwirkung.Ergebnis.SchwerpunktZuglast[0] + (double)5 * scale);
+                Canvas.SetTop(x_zz, margyt - printingEinwirkung.Ergebnis.SchwerpunktZuglast[1] - 15 * scale);
+                Canvas.SetLeft(x_zz, margxr + printingEinwirkung.Ergebnis.SchwerpunktZuglast[0] + 5 * scale);
                 c_draw.Children.Add(x_zz);
             }
 
@@ -831,15 +831,15 @@ namespace SharedLib.SharedViews
                 {
                     x_zz.Foreground = Brushes.Blue;
                 }
-                Canvas.SetTop(x_zz, margyt - printingEinwirkung.Ergebnis.SchwerpunktDrucklast[1] - (double)1 * scale);
-                Canvas.SetLeft(x_zz, margxr + printingEinwirkung.Ergebnis.SchwerpunktDrucklast[0] + (double)1 * scale);
+                Canvas.SetTop(x_zz, margyt - printingEinwirkung.Ergebnis.SchwerpunktDrucklast[1] - 1 * scale);
+                Canvas.SetLeft(x_zz, margxr + printingEinwirkung.Ergebnis.SchwerpunktDrucklast[0] + 1 * scale);
                 c_draw.Children.Add(x_zz);
             }
 
             // Drawing width and height are the plate extent plus 38 or 40 scaled units for margins
             // and axis arrows.
-            double drw = maxx - minx + (double)38 * scale;
-            double drh = maxy - miny + (double)40 * scale;
+            double drw = maxx - minx + 38 * scale;
+            double drh = maxy - miny + 40 * scale;
             if (printingEinwirkung.Ergebnis.MaxStressZug > 0 && printingEinwirkung.SelectedEinwirkungAnker > 0)
             {
                 drw = drw + 60 * scale;
