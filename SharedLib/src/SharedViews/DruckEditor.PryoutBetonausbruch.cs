@@ -700,7 +700,7 @@ namespace SharedLib.SharedViews
                     {
                         paragraph = row.Cells[columnNr].AddParagraph();
                         columnNr += 1;
-                        paragraph.AddText(((int)(i + 1)).ToString());
+                        paragraph.AddText((i + 1).ToString());
                         paragraph = row.Cells[columnNr].AddParagraph();
                         columnNr += 1;
                         // How the anchors of a group are labelled: a group holding all anchors,
@@ -872,7 +872,7 @@ namespace SharedLib.SharedViews
                         {
                             paragraph = row.Cells[columnNr].AddParagraph();
                             columnNr += 1;
-                            paragraph.AddText(((int)(i + 1)).ToString());
+                            paragraph.AddText((i + 1).ToString());
                         }
                         paragraph = row.Cells[columnNr].AddParagraph();
                         columnNr += 1;
@@ -1072,7 +1072,7 @@ namespace SharedLib.SharedViews
                 {
                     paragraph = row.Cells[columnNr].AddParagraph();
                     columnNr += 1;
-                    paragraph.AddText(((int)(i + 1)).ToString());
+                    paragraph.AddText((i + 1).ToString());
                     if (printingEinwirkung.SelectedEinwirkung.Id != 3) //Erm
                     {
                         paragraph = row.Cells[columnNr].AddParagraph();
@@ -1303,7 +1303,7 @@ namespace SharedLib.SharedViews
                 {
                     paragraph = row.Cells[columnNr].AddParagraph();
                     columnNr += 1;
-                    paragraph.AddText(((int)(i + 1)).ToString());
+                    paragraph.AddText((i + 1).ToString());
                 }
                 paragraph = row.Cells[columnNr].AddParagraph();
                 columnNr += 1;
@@ -1439,7 +1439,7 @@ namespace SharedLib.SharedViews
                 {
                     paragraph = row.Cells[columnNr].AddParagraph();
                     columnNr += 1;
-                    paragraph.AddText(((int)(i + 1)).ToString());
+                    paragraph.AddText((i + 1).ToString());
                 }
                 paragraph = row.Cells[columnNr].AddParagraph();
                 columnNr += 1;
@@ -1543,7 +1543,7 @@ namespace SharedLib.SharedViews
                 {
                     for (int i = 0; i < betonausbruch.Count(); i++)
                     {
-                        paragraph.AddText(((int)(i + 1)).ToString());
+                        paragraph.AddText((i + 1).ToString());
                         if (i < betonausbruch.Count() - 1)
                         {
                             paragraph.AddText(", ");
