@@ -593,7 +593,7 @@ namespace SharedLib.SharedViews
                 // 481pt usable / 42.5pt ≈ 11, so 10 fasteners per block; 23 fasteners give
                 // Ceiling(23/10) = 3 blocks.
                 int drawableDuebel = (int)(PageWidth / standardWidth) - 1;
-                int remainingCount = (int)Math.Ceiling((double)(DuebelVorhanden.Count()) / (double)drawableDuebel);
+                int remainingCount = (int)Math.Ceiling(DuebelVorhanden.Count() / (double)drawableDuebel);
                 table1.Borders.Visible = tableVisible;
                 table1.TopPadding = 2;
                 table1.BottomPadding = 2;
