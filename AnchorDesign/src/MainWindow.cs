@@ -493,7 +493,7 @@ namespace AnchorDesign
             // Aenderung der Windows-Form durch Benutzereingabe in diesem Image
             if (sender is Image)
             {
-                Image img = (Image)(sender as Image);
+                Image img = sender as Image;
                 // The image sits in the window template, so TemplatedParent is the window itself;
                 // the cast throws if the image is used anywhere else.
                 RibbonWindow w = (RibbonWindow)(img.TemplatedParent);
