@@ -104,7 +104,7 @@ namespace AnchorDesign.View.Styles
             if (e.Key == Key.Enter || e.Key == Key.Tab)
             {
                 // An empty field becomes "0" before Enter or Tab moves focus away.
-                if ((string)((TextBox)sender).Text == "")
+                if (((TextBox)sender).Text == "")
                     ((TextBox)sender).Text = "0";
             }
             else if (e.Key == Key.Escape)
