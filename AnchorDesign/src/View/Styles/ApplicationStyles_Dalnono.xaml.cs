@@ -214,7 +214,7 @@ namespace AnchorDesign.View.Styles
                         if (t.ToString().Contains("System.Boolean"))
                         {
                             var x = (bool)p.GetValue(sharedMainWindow.mainViewModel);
-                            p.SetValue(sharedMainWindow.mainViewModel, (bool)true);
+                            p.SetValue(sharedMainWindow.mainViewModel, true);
                         }
                     }
                 }
