@@ -111,7 +111,7 @@ namespace SharedLib.SharedViews
                         {
                             helperable55.Add(new System.Windows.Point(ok.xCoordinate, ok.yCoordinate));
                         }
-                        var firstOfx = (Coordinates)x.ElementAt(0);
+                        var firstOfx = x.ElementAt(0);
                         var u1ber = new System.Windows.Point(firstOfx.xCoordinate, firstOfx.yCoordinate);
                         helperable33.Add(u1ber);
 
@@ -143,7 +143,7 @@ namespace SharedLib.SharedViews
                         {
                             helperable111.Add(new System.Windows.Point(ok.xCoordinate, ok.yCoordinate));
                         }
-                        var firstOfx = (Coordinates)x.ElementAt(0);
+                        var firstOfx = x.ElementAt(0);
                         var u1ber = new System.Windows.Point(firstOfx.xCoordinate, firstOfx.yCoordinate);
                         helperable1.Add(u1ber);
 
