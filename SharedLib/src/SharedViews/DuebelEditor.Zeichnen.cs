@@ -534,8 +534,8 @@ namespace SharedLib.SharedViews
 
                     // textBoxes is indexed in step with Coordinatelist, so it needs at least as
                     // many entries.
-                    textBoxes[i].Background = (System.Windows.Media.Brush)Brushes.RoyalBlue;
-                    textBoxes[i].Foreground = (System.Windows.Media.Brush)Brushes.White;
+                    textBoxes[i].Background = Brushes.RoyalBlue;
+                    textBoxes[i].Foreground = Brushes.White;
 
                 }
             }
@@ -769,8 +769,8 @@ namespace SharedLib.SharedViews
                 for (int i = 0; i <= viewModel.Coordinatelist.Count - 1; i++)
                 {
 
-                    textBoxes[i].Background = (System.Windows.Media.Brush)Brushes.RoyalBlue;
-                    textBoxes[i].Foreground = (System.Windows.Media.Brush)Brushes.White;
+                    textBoxes[i].Background = Brushes.RoyalBlue;
+                    textBoxes[i].Foreground = Brushes.White;
 
                 }
             }
