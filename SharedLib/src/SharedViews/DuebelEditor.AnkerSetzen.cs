@@ -47,7 +47,7 @@ namespace SharedLib.SharedViews
             // deletions leave gaps. Last() throws on an empty list, so at least one coordinate
             // must already exist. The right-click delete keeps that true by never removing the
             // last anchor.
-            Anker.Uid = ((Backend.Coordinates)viewModel.Coordinatelist.OrderBy(t => t.id).Last()).id + 1 + "";
+            Anker.Uid = viewModel.Coordinatelist.OrderBy(t => t.id).Last().id + 1 + "";
             Anker.Duebel2Did = Convert.ToInt32(Anker.Uid);
             Koordinatenachsen.Children.Add(Anker);
             // The click point is stored in canvas pixels, while the hole positions added below are
@@ -86,8 +86,8 @@ namespace SharedLib.SharedViews
                 aktiveAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true), null, xKoordinate, -1 * yKoordinate, 0, 0));
 
                 this.uniqueI++;
-                Anker.SetValue(Canvas.LeftProperty, (double)scrollMousePoint.X);
-                Anker.SetValue(Canvas.TopProperty, (double)scrollMousePoint.Y);
+                Anker.SetValue(Canvas.LeftProperty, scrollMousePoint.X);
+                Anker.SetValue(Canvas.TopProperty, scrollMousePoint.Y);
                 Anker.ToolTip = (Anker.Duebel2Did + 1).ToString();
 
 
