@@ -532,11 +532,11 @@ namespace SharedLib.SharedViews
             // Assumes the sender's DataContext is a Coordinates row; for any other DataContext the
             // cast yields null and the next line throws.
             Coordinates GetItem = (e.Source as FrameworkElement).DataContext as Coordinates;
-            TextBoxXId = ((Coordinates)GetItem).Id;
+            TextBoxXId = GetItem.Id;
             viewModel.TextBoxClicked = TextBoxXId;
-            ClickedClassID = ((Coordinates)GetItem).Classid;
+            ClickedClassID = GetItem.Classid;
             XCoordinatesTextBox = ((TextBox)sender).Text;
-            YCoordinatesTextBox = ((Coordinates)GetItem).YCoordinate.ToString();
+            YCoordinatesTextBox = GetItem.YCoordinate.ToString();
         }
  
         public void YCoordinateTextBox_TextChanged(object sender, System.Windows.Controls.TextChangedEventArgs e)
@@ -545,7 +545,7 @@ namespace SharedLib.SharedViews
             Coordinates GetItem = (e.Source as FrameworkElement).DataContext as Coordinates;
             // The other axis is taken from the bound row rather than from its text box, so an
             // unsaved edit there is not included.
-            XCoordinatesTextBox = ((Coordinates)GetItem).XCoordinate.ToString();
+            XCoordinatesTextBox = GetItem.XCoordinate.ToString();
             YCoordinatesTextBox = ((TextBox)sender).Text;
         }
     }
