@@ -325,7 +325,7 @@ namespace SharedLib.SharedViews
                 // it again.
                 typeof(System.Windows.Controls.Button).GetMethod(
                 "set_IsPressed",
-                BindingFlags.NonPublic | BindingFlags.Instance).Invoke(NUDButtonUP, new object[] { (object)true });
+                BindingFlags.NonPublic | BindingFlags.Instance).Invoke(NUDButtonUP, new object[] { true });
 
             }
 
@@ -334,7 +334,7 @@ namespace SharedLib.SharedViews
                 NUDButtonDown.RaiseEvent(new RoutedEventArgs(System.Windows.Controls.Primitives.ButtonBase.ClickEvent));
                 typeof(System.Windows.Controls.Button).GetMethod(
                 "set_IsPressed",
-                BindingFlags.NonPublic | BindingFlags.Instance).Invoke(NUDButtonDown, new object[] { (object)true });
+                BindingFlags.NonPublic | BindingFlags.Instance).Invoke(NUDButtonDown, new object[] { true });
 
             }
 
@@ -348,14 +348,14 @@ namespace SharedLib.SharedViews
             {
                 typeof(System.Windows.Controls.Button).GetMethod(
                 "set_IsPressed",
-                BindingFlags.NonPublic | BindingFlags.Instance).Invoke(NUDButtonUP, new object[] { (object)false });
+                BindingFlags.NonPublic | BindingFlags.Instance).Invoke(NUDButtonUP, new object[] { false });
 
             }
             if (e.Key == System.Windows.Input.Key.Down)
             {
                 typeof(System.Windows.Controls.Button).GetMethod(
                 "set_IsPressed",
-                BindingFlags.NonPublic | BindingFlags.Instance).Invoke(NUDButtonDown, new object[] { (object)false });
+                BindingFlags.NonPublic | BindingFlags.Instance).Invoke(NUDButtonDown, new object[] { false });
 
             }
         }
