@@ -323,16 +323,16 @@ namespace SharedLib.SharedViews
             lg4 = new LineGeometry(new Point(margxr + 5 * scale, margyt + miny - 12 * scale), new Point(margxr, margyt + miny - 12 * scale - 5 * scale));
             lg5 = new LineGeometry(new Point(margxr, margyt + miny - 12 * scale - 5 * scale), new Point(margxr - 5 * scale, margyt + miny - 12 * scale));
 
-            GeometryGroup ggg = new GeometryGroup();
-            ggg.Children.Add(lg1);
-            ggg.Children.Add(ah1);
-            ggg.Children.Add(ah2);
-            ggg.Children.Add(ah3);
-            ggg.Children.Add(lg2);
-            ggg.Children.Add(lg3);
-            ggg.Children.Add(lg4);
-            ggg.Children.Add(lg5);
-            axis.Data = ggg;
+            GeometryGroup achsenGeometrie = new GeometryGroup();
+            achsenGeometrie.Children.Add(lg1);
+            achsenGeometrie.Children.Add(ah1);
+            achsenGeometrie.Children.Add(ah2);
+            achsenGeometrie.Children.Add(ah3);
+            achsenGeometrie.Children.Add(lg2);
+            achsenGeometrie.Children.Add(lg3);
+            achsenGeometrie.Children.Add(lg4);
+            achsenGeometrie.Children.Add(lg5);
+            axis.Data = achsenGeometrie;
             c_draw.Children.Add(axis);
 
             if (ivm.SelectedAnkerGruppe.Loecher != null && ivm.SelectedAnkerGruppe.Loecher.Count > 0)
