@@ -31,7 +31,7 @@ namespace SharedLib.SharedViews
             double bezugsy = 1;
 
             LineGeometry lg1, ah1, ah2, ah3;
-            TextBlock x_zz;
+            TextBlock beschriftung;
             LineGeometry lg2, lg3, lg4, lg5;
             string pfad_img;
 
@@ -307,16 +307,16 @@ namespace SharedLib.SharedViews
             ah2 = new LineGeometry(new Point(margxr + maxx + 12 * scale, margyt + 5 * scale), new Point(margxr + maxx + 12 * scale + 5 * scale, margyt));
             ah3 = new LineGeometry(new Point(margxr + maxx + 12 * scale + 5 * scale, margyt), new Point(margxr + maxx + 12 * scale, margyt - 5 * scale));
 
-            x_zz = new TextBlock() { FontSize = fs, Foreground = Brushes.Green, Text = "x" };
-            Canvas.SetTop(x_zz, margyt - 1 * scale);
-            Canvas.SetLeft(x_zz, margxr + maxx + 5 * scale);
-            c_draw.Children.Add(x_zz);
+            beschriftung = new TextBlock() { FontSize = fs, Foreground = Brushes.Green, Text = "x" };
+            Canvas.SetTop(beschriftung, margyt - 1 * scale);
+            Canvas.SetLeft(beschriftung, margxr + maxx + 5 * scale);
+            c_draw.Children.Add(beschriftung);
 
             /////// y-axis
-            x_zz = new TextBlock() { FontSize = fs, Foreground = Brushes.Green, Text = "y" };
-            Canvas.SetTop(x_zz, 2 * scale);
-            Canvas.SetLeft(x_zz, margxr + 5 * scale);
-            c_draw.Children.Add(x_zz);
+            beschriftung = new TextBlock() { FontSize = fs, Foreground = Brushes.Green, Text = "y" };
+            Canvas.SetTop(beschriftung, 2 * scale);
+            Canvas.SetLeft(beschriftung, margxr + 5 * scale);
+            c_draw.Children.Add(beschriftung);
 
             lg2 = new LineGeometry(new Point(margxr, margyt), new Point(margxr, margyt + miny - 12 * scale));
             lg3 = new LineGeometry(new Point(margxr - 5 * scale, margyt + miny - 12 * scale), new Point(margxr + 5 * scale, margyt + miny - 12 * scale));
@@ -782,19 +782,19 @@ namespace SharedLib.SharedViews
                 zz.Data = wpg;
 
                 c_draw.Children.Add(zz);
-                x_zz = new TextBlock() { FontSize = fs };
+                beschriftung = new TextBlock() { FontSize = fs };
                 if (printingEinwirkung.Ergebnis.MaxStressZug > 0 && printingEinwirkung.SelectedEinwirkungAnker > 0)
                 {
-                    x_zz.Foreground = Brushes.Black;
+                    beschriftung.Foreground = Brushes.Black;
                 }
                 else
                 {
-                    x_zz.Foreground = Brushes.Blue;
+                    beschriftung.Foreground = Brushes.Blue;
                 }
-                x_zz.Text = "Z";
-                Canvas.SetTop(x_zz, margyt - printingEinwirkung.Ergebnis.SchwerpunktZuglast[1] - 15 * scale);
-                Canvas.SetLeft(x_zz, margxr + printingEinwirkung.Ergebnis.SchwerpunktZuglast[0] + 5 * scale);
-                c_draw.Children.Add(x_zz);
+                beschriftung.Text = "Z";
+                Canvas.SetTop(beschriftung, margyt - printingEinwirkung.Ergebnis.SchwerpunktZuglast[1] - 15 * scale);
+                Canvas.SetLeft(beschriftung, margxr + printingEinwirkung.Ergebnis.SchwerpunktZuglast[0] + 5 * scale);
+                c_draw.Children.Add(beschriftung);
             }
 
             if (printingEinwirkung.Ergebnis.SummeDrucklast > 0)
@@ -822,18 +822,18 @@ namespace SharedLib.SharedViews
                 zz.Data = wpg;
 
                 c_draw.Children.Add(zz);
-                x_zz = new TextBlock() { FontSize = fs, Text = "D" };
+                beschriftung = new TextBlock() { FontSize = fs, Text = "D" };
                 if (printingEinwirkung.Ergebnis.MaxStressZug > 0 && printingEinwirkung.SelectedEinwirkungAnker > 0)
                 {
-                    x_zz.Foreground = Brushes.Black;
+                    beschriftung.Foreground = Brushes.Black;
                 }
                 else
                 {
-                    x_zz.Foreground = Brushes.Blue;
+                    beschriftung.Foreground = Brushes.Blue;
                 }
-                Canvas.SetTop(x_zz, margyt - printingEinwirkung.Ergebnis.SchwerpunktDrucklast[1] - 1 * scale);
-                Canvas.SetLeft(x_zz, margxr + printingEinwirkung.Ergebnis.SchwerpunktDrucklast[0] + 1 * scale);
-                c_draw.Children.Add(x_zz);
+                Canvas.SetTop(beschriftung, margyt - printingEinwirkung.Ergebnis.SchwerpunktDrucklast[1] - 1 * scale);
+                Canvas.SetLeft(beschriftung, margxr + printingEinwirkung.Ergebnis.SchwerpunktDrucklast[0] + 1 * scale);
+                c_draw.Children.Add(beschriftung);
             }
 
             // Drawing width and height are the plate extent plus 38 or 40 scaled units for margins
