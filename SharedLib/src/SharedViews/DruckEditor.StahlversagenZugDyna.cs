@@ -134,17 +134,17 @@ namespace SharedLib.SharedViews
             row.HeightRule = RowHeightRule.Exactly;
 
             row = table.AddRow();
-            // iii moves to the next column after each header cell. Column 0 is the 1 mm indent and
-            // is left empty, so the headers start at column 1, matching ii in the data rows.
-            int iii = 1;
-            paragraph = row.Cells[iii].AddParagraph();
-            row.Cells[iii].Borders.Bottom.Visible = true;
-            iii++;
+            // spalte moves to the next column after each header cell. Column 0 is the 1 mm indent
+            // and is left empty, so the headers start at column 1, matching ii in the data rows.
+            int spalte = 1;
+            paragraph = row.Cells[spalte].AddParagraph();
+            row.Cells[spalte].Borders.Bottom.Visible = true;
+            spalte++;
             paragraph.AddText(PrintLanguage["Anker_Nr"].ToString());
 
-            paragraph = row.Cells[iii].AddParagraph();
-            row.Cells[iii].Borders.Bottom.Visible = true;
-            iii++;
+            paragraph = row.Cells[spalte].AddParagraph();
+            row.Cells[spalte].Borders.Bottom.Visible = true;
+            spalte++;
             paragraph.AddFormattedText("D", "symbol");
             paragraph.AddText("N");
             paragraph.AddFormattedText("Ed,s", "tief");
@@ -153,40 +153,40 @@ namespace SharedLib.SharedViews
 
             if (usedDuebels.Count() > 1)
             {
-                paragraph = row.Cells[iii].AddParagraph();
-                row.Cells[iii].Borders.Bottom.Visible = true;
-                iii++;
+                paragraph = row.Cells[spalte].AddParagraph();
+                row.Cells[spalte].Borders.Bottom.Visible = true;
+                spalte++;
                 paragraph.AddFormattedText("y", "symbol");
                 paragraph.AddFormattedText("FN", "tief");
             }
 
-            paragraph = row.Cells[iii].AddParagraph();
-            row.Cells[iii].Borders.Bottom.Visible = true;
-            iii++;
+            paragraph = row.Cells[spalte].AddParagraph();
+            row.Cells[spalte].Borders.Bottom.Visible = true;
+            spalte++;
             paragraph.AddFormattedText("D", "symbol");
             paragraph.AddText("N");
             paragraph.AddFormattedText("Rd,s,E,n", "tief");
             paragraph.AddLineBreak();
             paragraph.AddText("[" + PrintLanguage["kN"] + "]");
 
-            paragraph = row.Cells[iii].AddParagraph();
-            row.Cells[iii].Borders.Bottom.Visible = true;
-            iii++;
+            paragraph = row.Cells[spalte].AddParagraph();
+            row.Cells[spalte].Borders.Bottom.Visible = true;
+            spalte++;
             paragraph.AddFormattedText("D", "symbol");
             paragraph.AddText("N");
             paragraph.AddFormattedText("Rk,s,0,∞", "tief");
             paragraph.AddLineBreak();
             paragraph.AddText("[" + PrintLanguage["kN"] + "]");
 
-            paragraph = row.Cells[iii].AddParagraph();
-            row.Cells[iii].Borders.Bottom.Visible = true;
-            iii++;
+            paragraph = row.Cells[spalte].AddParagraph();
+            row.Cells[spalte].Borders.Bottom.Visible = true;
+            spalte++;
             paragraph.AddFormattedText("g", "symbol");
             paragraph.AddFormattedText("Ms,fat", "tief");
 
-            paragraph = row.Cells[iii].AddParagraph();
-            row.Cells[iii].Borders.Bottom.Visible = true;
-            iii++;
+            paragraph = row.Cells[spalte].AddParagraph();
+            row.Cells[spalte].Borders.Bottom.Visible = true;
+            spalte++;
             paragraph.AddFormattedText("b", "symbol");
             paragraph.AddFormattedText("N,s", "tief");
 
@@ -195,8 +195,8 @@ namespace SharedLib.SharedViews
             for (int i = 0; i < sharedMainWindow.mainViewModel.DuebelListe.Count(); i++)
             {
                 row = table.AddRow();
-                // ii starts at 1 for the same reason as iii in the header row, so each value falls
-                // under its header.
+                // ii starts at 1 for the same reason as spalte in the header row, so each value
+                // falls under its header.
                 int ii = 1;
                 paragraph = row.Cells[ii].AddParagraph();
                 ii++;
@@ -427,15 +427,15 @@ namespace SharedLib.SharedViews
             row.HeightRule = RowHeightRule.Exactly;
 
             row = table.AddRow();
-            int iii = 1;
-            paragraph = row.Cells[iii].AddParagraph();
-            row.Cells[iii].Borders.Bottom.Visible = true;
-            iii++;
+            int spalte = 1;
+            paragraph = row.Cells[spalte].AddParagraph();
+            row.Cells[spalte].Borders.Bottom.Visible = true;
+            spalte++;
             paragraph.AddText(PrintLanguage["Anker_Nr"].ToString());
 
-            paragraph = row.Cells[iii].AddParagraph();
-            row.Cells[iii].Borders.Bottom.Visible = true;
-            iii++;
+            paragraph = row.Cells[spalte].AddParagraph();
+            row.Cells[spalte].Borders.Bottom.Visible = true;
+            spalte++;
             paragraph.AddFormattedText("D", "symbol");
             paragraph.AddText("N");
             paragraph.AddFormattedText("Ed,s", "tief");
@@ -444,50 +444,50 @@ namespace SharedLib.SharedViews
 
             if (usedDuebels.Count() > 1)
             {
-                paragraph = row.Cells[iii].AddParagraph();
-                row.Cells[iii].Borders.Bottom.Visible = true;
-                iii++;
+                paragraph = row.Cells[spalte].AddParagraph();
+                row.Cells[spalte].Borders.Bottom.Visible = true;
+                spalte++;
                 paragraph.AddFormattedText("y", "symbol");
                 paragraph.AddFormattedText("FN", "tief");
             }
 
-            paragraph = row.Cells[iii].AddParagraph();
-            row.Cells[iii].Borders.Bottom.Visible = true;
-            iii++;
+            paragraph = row.Cells[spalte].AddParagraph();
+            row.Cells[spalte].Borders.Bottom.Visible = true;
+            spalte++;
             paragraph.AddFormattedText("D", "symbol");
             paragraph.AddText("N");
             paragraph.AddFormattedText("Rd,s,E,n", "tief");
             paragraph.AddLineBreak();
             paragraph.AddText("[" + PrintLanguage["kN"] + "]");
 
-            paragraph = row.Cells[iii].AddParagraph();
-            row.Cells[iii].Borders.Bottom.Visible = true;
-            iii++;
+            paragraph = row.Cells[spalte].AddParagraph();
+            row.Cells[spalte].Borders.Bottom.Visible = true;
+            spalte++;
             paragraph.AddFormattedText("D", "symbol");
             paragraph.AddText("N");
             paragraph.AddFormattedText("Rd,s,0,n", "tief");
             paragraph.AddLineBreak();
             paragraph.AddText("[" + PrintLanguage["kN"] + "]");
 
-            paragraph = row.Cells[iii].AddParagraph();
-            row.Cells[iii].Borders.Bottom.Visible = true;
-            iii++;
+            paragraph = row.Cells[spalte].AddParagraph();
+            row.Cells[spalte].Borders.Bottom.Visible = true;
+            spalte++;
             paragraph.AddText("N");
             paragraph.AddFormattedText("Elod,s", "tief");
             paragraph.AddLineBreak();
             paragraph.AddText("[" + PrintLanguage["kN"] + "]");
 
-            paragraph = row.Cells[iii].AddParagraph();
-            row.Cells[iii].Borders.Bottom.Visible = true;
-            iii++;
+            paragraph = row.Cells[spalte].AddParagraph();
+            row.Cells[spalte].Borders.Bottom.Visible = true;
+            spalte++;
             paragraph.AddText("N");
             paragraph.AddFormattedText("Rd,s", "tief");
             paragraph.AddLineBreak();
             paragraph.AddText("[" + PrintLanguage["kN"] + "]");
 
-            paragraph = row.Cells[iii].AddParagraph();
-            row.Cells[iii].Borders.Bottom.Visible = true;
-            iii++;
+            paragraph = row.Cells[spalte].AddParagraph();
+            row.Cells[spalte].Borders.Bottom.Visible = true;
+            spalte++;
             paragraph.AddFormattedText("b", "symbol");
             paragraph.AddFormattedText("N,s", "tief");
 
