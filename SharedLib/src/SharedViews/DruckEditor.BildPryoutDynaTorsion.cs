@@ -237,7 +237,7 @@ namespace SharedLib.SharedViews
             // Index 0 is read before the loop, so the list must not be empty here.
             Point3D p3d = sharedMainWindow.mainViewModel.DuebelListe[0].MyPosition;
             p2d = new Backend.Point2D(p3d.X, p3d.Z);
-            double dlsammt = 10000;
+            double pfeilMassstab = 10000;
 
             //ermittle schlechtesten Wert bei Pryout
             foreach (var loc in sharedMainWindow.mainViewModel.DuebelListe)
@@ -258,11 +258,11 @@ namespace SharedLib.SharedViews
 
                 double ds = Math.Min(Math.Min(Math.Abs(d1), Math.Abs(d2)), Math.Min(Math.Abs(d3), Math.Abs(d4)));
 
-                // dlsammt ends as the smallest edge-distance-to-force ratio over all anchors.
+                // pfeilMassstab ends as the smallest edge-distance-to-force ratio over all anchors.
                 // Every arrow is scaled by it, so the arrow of the most critical anchor just
                 // reaches its nearest edge. The start value 10000 caps the scale when all ratios
                 // are larger.
-                dlsammt = Math.Min(dlsammt, ds / dt);
+                pfeilMassstab = Math.Min(pfeilMassstab, ds / dt);
             }
 
 
@@ -324,9 +324,9 @@ namespace SharedLib.SharedViews
                     double maxR = vm;
 
                     // maxVxd is the start of the arrow line and maxVxd2 its tip, both in canvas
-                    // units through dlsammt.
-                    double maxVxd = ratio2 * dlsammt;
-                    double maxVxd2 = maxR * dlsammt;
+                    // units through pfeilMassstab.
+                    double maxVxd = ratio2 * pfeilMassstab;
+                    double maxVxd2 = maxR * pfeilMassstab;
 
                     System.Windows.Shapes.Polyline polyLine = new System.Windows.Shapes.Polyline
                     {
