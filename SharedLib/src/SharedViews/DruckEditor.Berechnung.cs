@@ -63,11 +63,11 @@ namespace SharedLib.SharedViews {
 
             column = table.AddColumn();
             // 181 mm is only a starting value. The last column takes whatever page width is left
-            // and may come out negative on narrow pages. parstuff is also used later as the
+            // and may come out negative on narrow pages. restbreite is also used later as the
             // drawing width.
             column.Width = "181mm";
-            var parstuff = pdfSeitenbreite - column.Width.Point;
-            column.Width = parstuff;
+            var restbreite = pdfSeitenbreite - column.Width.Point;
+            column.Width = restbreite;
 
             var row = table.AddRow();
             row.Height = "2mm";
@@ -619,7 +619,7 @@ namespace SharedLib.SharedViews {
                             var paragraphDrawing = row5.Cells[currentIndex].AddParagraph();
                             var rahmenWidth = ((Unit)"30mm").Point;
                             var bild = BildInRenderDpi(paragraphDrawing.AddImage, getPictureFlaeche(0,
-                                                                     parstuff - 20, rahmenHeight,
+                                                                     restbreite - 20, rahmenHeight,
                                                                      betonausbruch[i].PathFlaechen, false));
 
                             // The image keeps the plate's own aspect ratio. Plate type 60000 is
