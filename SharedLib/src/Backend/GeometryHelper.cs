@@ -22,10 +22,10 @@ namespace SharedLib.Backend
 
             float len = diff.Length();
 
-            // balg is the smaller load ratio raised to 0.75, so it lies in 0..1 for non-negative
-            // loads. With loads 10 and 40, the ratio is 0.25 and balg is about 0.354. Equal loads
-            // give balg 1, which keeps the line at the midpoint.
-            double balg = Math.Pow(Math.Min(1,Math.Min(p1.Load/p2.Load,p2.Load/p1.Load)),0.75);
+            // loadBalance is the smaller load ratio raised to 0.75, so it lies in 0..1 for
+            // non-negative loads. With loads 10 and 40, the ratio is 0.25 and loadBalance is about
+            // 0.354. Equal loads give loadBalance 1, which keeps the line at the midpoint.
+            double loadBalance = Math.Pow(Math.Min(1,Math.Min(p1.Load/p2.Load,p2.Load/p1.Load)),0.75);
 
 
             float normalatPos = 0;
@@ -33,15 +33,15 @@ namespace SharedLib.Backend
             {
                 // With the heavier load at p1, the line moves away from p1 towards distance ccrn,
                 // and it never goes past ccrn. The division by len turns the distance into a
-                // fraction of diff. For example, with len 100, ccrn 80 and balg 0.354, the
+                // fraction of diff. For example, with len 100, ccrn 80 and loadBalance 0.354, the
                 // distance is 50 + 0.646 * 30 = 69.4, which gives 0.694.
-                normalatPos = Math.Min((float)ccrn, 0.5f * len + (1-(float)balg) * ((float)ccrn - 0.5f * len))/len;
+                normalatPos = Math.Min((float)ccrn, 0.5f * len + (1-(float)loadBalance) * ((float)ccrn - 0.5f * len))/len;
             }
             else {
                 // With the heavier load at p2, the line moves towards p1 by the same amount,
                 // clamped at p1 itself (fraction 0). Equal loads also take this branch and stay at
                 // 0.5 * len.
-                normalatPos = Math.Max(0,0.5f * len - (1 - (float)balg) * ((float)ccrn - 0.5f * len))/len;
+                normalatPos = Math.Max(0,0.5f * len - (1 - (float)loadBalance) * ((float)ccrn - 0.5f * len))/len;
             }
 
             Console.WriteLine((diff * normalatPos).ToString());
