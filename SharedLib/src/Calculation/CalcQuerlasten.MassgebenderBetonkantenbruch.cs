@@ -321,7 +321,7 @@ namespace SharedLib.Calculation
                     double Vpar1 = VMForcesAndMoments[0][1];
                     double alpEbene = VMForcesAndMoments[1][0];
                     double Betaebene = VMForcesAndMoments[1][1];
-                    double Eakk = VMForcesAndMoments[2][0];
+                    double Esk = VMForcesAndMoments[2][0];
                     double Epar = VMForcesAndMoments[2][1];
 
                     fallBetonkantenbruch.SumQskr1 = VMForcesAndMoments[3][0];
@@ -332,7 +332,7 @@ namespace SharedLib.Calculation
                     fallBetonkantenbruch.Moment2 = VMForcesAndMoments[4][2];
 
 
-                    fallBetonkantenbruch.EV = Eakk;
+                    fallBetonkantenbruch.EV = Esk;
                     // Example: e = 60 and c1 = 100 give 1 / (1 + 120/300) ≈ 0.714. Psi_ec is
                     // capped at 1, so a negative eccentricity cannot raise the resistance.
                     fallBetonkantenbruch.Psi_ec = Math.Min(1, 1 / (1 + 2 * fallBetonkantenbruch.EV / (3 * fallBetonkantenbruch.RandC1calc)));
@@ -401,7 +401,7 @@ namespace SharedLib.Calculation
                             Vpar1 = VMForcesAndMoments[0][1];
                             alpEbene = VMForcesAndMoments[1][0];
                             Betaebene = VMForcesAndMoments[1][1];
-                            Eakk = VMForcesAndMoments[2][0];
+                            Esk = VMForcesAndMoments[2][0];
                             Epar = VMForcesAndMoments[2][1];
 
                             fallBetonkantenbruch.SumQskr1 = VMForcesAndMoments[3][0];
@@ -411,7 +411,7 @@ namespace SharedLib.Calculation
                             fallBetonkantenbruch.SumQpar2 = VMForcesAndMoments[4][1];
                             fallBetonkantenbruch.Moment2 = VMForcesAndMoments[4][2];
 
-                            fallBetonkantenbruch.EV = Eakk;
+                            fallBetonkantenbruch.EV = Esk;
                             fallBetonkantenbruch.Psi_ec = Math.Min(1, 1 / (1 + 2 * fallBetonkantenbruch.EV / (3 * fallBetonkantenbruch.RandC1calc)));
                             fallBetonkantenbruch.AlphaV = alpEbene;
                             fallBetonkantenbruch.Psi_alpha = Math.Max(1, Math.Sqrt(1 / (Math.Pow(Math.Cos(fallBetonkantenbruch.AlphaV), 2) + Math.Pow((0.5 * Math.Sin(fallBetonkantenbruch.AlphaV)), 2))));
