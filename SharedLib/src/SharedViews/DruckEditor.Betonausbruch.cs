@@ -444,7 +444,7 @@ namespace SharedLib.SharedViews
             paragraph6b.AddFormattedText("N,c" + strichEQfi, "tief");
             //Duebelgruppen
             List<int> Textausgabe321 = new List<int>();
-            List<Betonausbruch> deletebetriss321 = new List<Betonausbruch>();
+            List<Betonausbruch> betonausbruchListe321 = new List<Betonausbruch>();
             // When there is exactly one result per anchor, the results are re-sorted so that the
             // entry at index k is the group whose first anchor has Id k. This relies on the
             // first-anchor Ids being distinct and within 0..Count-1. An Id outside that range
@@ -454,17 +454,17 @@ namespace SharedLib.SharedViews
             {
                 for (int i = 0; i < betonausbruch.Count(); i++)
                 {
-                    deletebetriss321.Add(new Betonausbruch());
+                    betonausbruchListe321.Add(new Betonausbruch());
                 }
                 for (int i = 0; i < betonausbruch.Count(); i++)
                 {
                     int id321 = betonausbruch[i].DuebelGruppe[0].Id;
-                    deletebetriss321[id321] = betonausbruch[i];
+                    betonausbruchListe321[id321] = betonausbruch[i];
                 }
                 // From here on the index i equals the anchor Id in the one-result-per-anchor case,
                 // so the printed group number i + 1 follows the anchor order rather than the
                 // calculation order.
-                betonausbruch = deletebetriss321;
+                betonausbruch = betonausbruchListe321;
             }
             for (int i = 0; i < betonausbruch.Count(); i++)//Schleife über verschiedene Duebelgruppen;
             {
