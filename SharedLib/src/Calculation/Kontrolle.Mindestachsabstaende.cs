@@ -45,21 +45,21 @@ namespace SharedLib.Calculation
                 }
 
                 // This divides the edge distance by cos 30°, so 1.2·d=12 gives 12/0.866=13.856.
-                // Franzosenwinkel adds the X offset of the anchor from the left plate corner times
+                // Schraegzuschlag adds the X offset of the anchor from the left plate corner times
                 // tan 30°. An anchor 100 from the corner adds 57.735.
                 double Extension = Math.Round(helpD / Math.Cos(30 * degToRadFactor), 3);
-                double Franzosenwinkel = Math.Round((anker.MyPosition.X - Points2DXsorted.First().X) * Math.Tan(30 * degToRadFactor), 3);
+                double Schraegzuschlag = Math.Round((anker.MyPosition.X - Points2DXsorted.First().X) * Math.Tan(30 * degToRadFactor), 3);
 
                 //wenn langloch
                 if (anker.Loch.LangLoch.Hoehe.Equals(2.5))
                 {
                     // For a slot with Hoehe 2.5, half of the slot length beyond the round diameter
                     // is added. Length 30 and d 10 add 10.
-                    helpD = Math.Round((mvm.LaengeLangloch - mvm.DurchmesserRundloch) / 2.0 + Extension + Franzosenwinkel, 3);
+                    helpD = Math.Round((mvm.LaengeLangloch - mvm.DurchmesserRundloch) / 2.0 + Extension + Schraegzuschlag, 3);
                 }
                 else
                 {
-                    helpD = Math.Round(Extension + Franzosenwinkel, 3);
+                    helpD = Math.Round(Extension + Schraegzuschlag, 3);
                 }
 
                 // Only the first anchor of the lowest Z group is read, because all anchors in that
