@@ -1261,7 +1261,7 @@ namespace SharedLib.SharedViews
                 row.Height = "2mm";
                 row.HeightRule = RowHeightRule.Exactly;
                 row = table.AddRow();
-                int n = 0;
+                int n = 1;
                 List<PathGeometry> l_PathStruct = new List<PathGeometry>();
                 // With several groups, only the last failure area of each active group goes into
                 // the figure. With a single group, all of its areas are drawn.

@@ -1115,7 +1115,7 @@ namespace SharedLib.SharedViews
                 row.HeightRule = RowHeightRule.Exactly;
 
                 row = table.AddRow();
-                int rCount = 0;
+                int rCount = 1;
                 List<PathGeometry> pathFlaechen = new List<PathGeometry>();
                 // With several groups, the last path of each group is drawn. With a single group,
                 // all of its paths are drawn. This branch reads betonausbruch[0], so the list must
