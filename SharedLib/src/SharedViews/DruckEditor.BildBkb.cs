@@ -161,6 +161,8 @@ namespace SharedLib.SharedViews
                 xmax = 50;
                 ymin = xmin;
                 ymax = xmax;
+                xkoord += Math.Abs(xmin);
+                ykoord += Math.Abs(ymin);
             }
 
             // Each concrete edge line is drawn dashed when its edge checkbox is off, meaning there
