@@ -254,8 +254,7 @@ namespace SharedLib.SharedViews {
         }
 
         private static void ShowPdf(string pdfPath) {
-            // An empty path or a missing file, for example after a failed save, only shows a
-            // message.
+            // An empty path or a missing file only shows a message.
             if (string.IsNullOrWhiteSpace(pdfPath) || !File.Exists(pdfPath)) {
                 MessageBox.Show("PDF not found.");
                 return;
