@@ -103,17 +103,17 @@ namespace SharedLib.SharedViews
                     // 95 from the top.
                     if (ivm.DimxText >= ivm.DimyText)
                     {
-                        dimm = ivm.DimyText * 380 / (double)ivm.DimxText;
+                        dimm = ivm.DimyText * 380 / ivm.DimxText;
                         // For plate Id 60000 dimm is always 380, so the plate crop fills the full
                         // 380 height with no top offset.
-                        if (sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerPlatte.Id == 60000) { dimm = ivm.DimxText * 380 / (double)ivm.DimxText; }
+                        if (sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerPlatte.Id == 60000) { dimm = ivm.DimxText * 380 / ivm.DimxText; }
                         my = (int)((380 - dimm) / 2);
                         om = (int)dimm;
                         on = B_Scale - ok - 10;
                     }
                     else
                     {
-                        dimm = ivm.DimxText * 380 / (double)ivm.DimyText;
+                        dimm = ivm.DimxText * 380 / ivm.DimyText;
                         // The left offset is clamped to zero, so a dimm above 300 never gives a
                         // negative crop origin.
                         og = (int)((300 - dimm) / 2) > 0 ? (int)((300 - dimm) / 2) : 0;
@@ -254,13 +254,13 @@ namespace SharedLib.SharedViews
                         Path SP = new Path() { Stroke = Brushes.Blue, StrokeThickness = th };
                         if (scale > 0) { SP.StrokeThickness = th * scale; }
 
-                        schwx = margxr + printingEinwirkung.Ergebnis.SchwerpunktDrucklast[0] - (double)2.5 * scale;
+                        schwx = margxr + printingEinwirkung.Ergebnis.SchwerpunktDrucklast[0] - 2.5 * scale;
                         schwy = margyt - printingEinwirkung.Ergebnis.SchwerpunktDrucklast[1];
 
                         lg2 = new LineGeometry(new Point(schwx, schwy), new Point(schwx + 5 * scale, schwy));
 
                         schwx = margxr + printingEinwirkung.Ergebnis.SchwerpunktDrucklast[0];
-                        schwy = margyt - printingEinwirkung.Ergebnis.SchwerpunktDrucklast[1] - (double)2.5 * scale;
+                        schwy = margyt - printingEinwirkung.Ergebnis.SchwerpunktDrucklast[1] - 2.5 * scale;
                         lg3 = new LineGeometry(new Point(schwx, schwy), new Point(schwx, schwy + 5 * scale));
 
                         GeometryGroup wpg1 = new GeometryGroup();
