@@ -229,16 +229,13 @@ namespace SharedLib.Actions
                                 // of both sides.
                                 sharedMainWindow.mainViewModel.InputViewModel.DurchmesserText = Math.Round(((sharedMainWindow.mainViewModel.InputViewModel.DimxText - sharedMainWindow.mainViewModel.InputViewModel.DimyText) / 2.0 + sharedMainWindow.mainViewModel.InputViewModel.DimyText), 1);
                             }
+                            // The user angle is reset too, before the layout is built, so the
+                            // circle starts without extra rotation.
+                            sharedMainWindow.mainViewModel.InputViewModel.WinkelUser = 0.0;
                         }
 
 
                         sharedMainWindow.mainViewModel.RundeAnkergruppeVisible = Visibility.Visible;
-                        // When switching into the round group, the user angle is reset before the
-                        // layout is built, so the circle starts without extra rotation.
-                        if (ActualAnkergruppe != 18301)
-                        {
-                            sharedMainWindow.mainViewModel.InputViewModel.WinkelUser = 0.0;
-                        }
                         sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkeranordnung = 1;
                         setAnkerlayout();
 
