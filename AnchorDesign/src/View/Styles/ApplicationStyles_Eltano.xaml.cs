@@ -250,8 +250,7 @@ namespace AnchorDesign.View.Styles
             Einwirkungen kombi = (Einwirkungen)box.Content;
             // The depth is recalculated only when a different combination gets focus, not when the
             // selected one is focused again.
-            if (sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen == null
-                || kombi.Id != sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.Id)
+            if (kombi.Id != sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen?.Id)
             {
                 box.IsSelected = true; // hiermit werden andere einträge der listview abgewählt
                 VerankerungstiefeAction action = new VerankerungstiefeAction();
@@ -283,10 +282,7 @@ namespace AnchorDesign.View.Styles
             {
                 if (focus.Text == "")
                 {
-                    if (sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen != null)
-                    {
-                        focus.Text = sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.KombiName;
-                    }
+                    focus.Text = sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen?.KombiName;
                 }
             }
         }
