@@ -89,8 +89,8 @@ namespace SharedLib.Utils
                 {
                     if (ShouldDispatch(item))
                     {
-                        // A null or relative Link gives a toast without link target, and the loop goes
-                        // on.
+                        // A null or relative Link gives a toast without link target, and the loop
+                        // goes on.
                         Uri.TryCreate(item.Link, UriKind.Absolute, out var link);
                         DispatchShow(item.Title, item.Message, link);
                         // The stored ID is raised after each item, so the ascending order keeps
