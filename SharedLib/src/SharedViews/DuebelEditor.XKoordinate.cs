@@ -306,8 +306,8 @@ namespace SharedLib.SharedViews
                                 TempyCoordinat = viewModel.Coordinatelist[j].yCoordinate;
                                 id = viewModel.Coordinatelist[j].id;
                                 // The round row is removed and a new row is inserted at the same
-                                // index j with its old coordinates and j as Id, keeping table
-                                // order and Ids aligned with the canvas lists.
+                                // index j with its old coordinates and Id, keeping table order
+                                // aligned with the canvas lists and the Id with its shape's Uid.
                                 viewModel.Coordinatelist.Remove(viewModel.Coordinatelist[j]);
 
 
@@ -342,7 +342,7 @@ namespace SharedLib.SharedViews
                                 AnchorCounter = aktiveAnkerGruppe.Loecher.Count;
 
 
-                                viewModel.Coordinatelist.Insert(j, new Coordinates(TempxCoordinat, TempyCoordinat, j));
+                                viewModel.Coordinatelist.Insert(j, new Coordinates(TempxCoordinat, TempyCoordinat, id));
                                 viewModel.Coordinatelist.ResetItem(j);
                                 viewModel.Coordinatelist[j].horizontal = true;
                                 viewModel.Coordinatelist.ListChanged -= new ListChangedEventHandler(OnBindingListChanged);
