@@ -195,6 +195,7 @@ namespace SharedLib.SharedViews
                 try
                 {
                     Logger.updateLog("\t\t 2. Begining with WebClient using proxies.", true, false);
+                    StartUpdater.IsEnabled = false;
                     downloadCompletion = new TaskCompletionSource<object>();
                     DownloadWebclientProxy(localSetupExe, onlineSetupExe);
                     await downloadCompletion.Task;
