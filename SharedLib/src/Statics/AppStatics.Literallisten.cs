@@ -696,9 +696,13 @@ namespace SharedLib.Statics
             { 100, new List<string> { "VMZ", "VMA", "BSZ", "BSZ2", "BZ3", "BZ2R", "BZIG" }},
             { 150, new List<string> { "B" }}
         };
+
+        /// <summary>
+        /// The catalogue stores references to the shared dim_, stahl_, kopf and ankerstange lists,
         /// not copies. Several entries point to the same list, for example dim_B and stahl_Evz, so
         /// changing one list changes every entry that uses it. The first number is not unique on
         /// its own: 1 appears with both 50 and 150, so a lookup must match both numbers.
+        /// </summary>
         public static ObservableCollection<AnkerListe> AnkerListe = new ObservableCollection<AnkerListe>()
                                                                                 {
         //Anlage A1.3 Tabelle A1 - Profilreihe B
