@@ -887,8 +887,7 @@ namespace SharedLib.ViewModels {
             UserProfilVisibile = Visibility.Collapsed;
             StandardProfilVisibile = Visibility.Visible;
             // Startprofilreihe 19000 (Vierkantrohr): freie Profilmaße wie nach ProfilreiheAction, ohne Flansch
-            profileUserEnabled = true;
-            profileUserStegEnabled = true;
+            profileUserFlanschEnabled = false;
 
 
             spalteAnkerkraefte = 0;
