@@ -65,22 +65,15 @@ namespace Microsoft.Office.Interop.Excel
         private readonly IXLWorksheet blatt;
         private readonly IXLCell zelle;
         private readonly IXLColumn spalte;
-        private readonly object wert;
 
         internal Range(IXLWorksheet blatt, IXLCell zelle = null, IXLColumn spalte = null)
         {
             this.blatt = blatt; this.zelle = zelle; this.spalte = spalte;
         }
-        private Range(object wert) { this.wert = wert; }
-
-        public static implicit operator Range(string wert) => new Range(wert);
-        public static implicit operator Range(double wert) => new Range(wert);
-        public static implicit operator Range(bool wert) => new Range(wert);
-
-        public Range this[int row, int column]
+        public dynamic this[int row, int column]
         {
             get => new Range(blatt, blatt.Cell(row, column));
-            set => blatt.Cell(row, column).Value = XLCellValue.FromObject(value.wert, null);
+            set => blatt.Cell(row, column).Value = XLCellValue.FromObject((object)value, null);
         }
 
         public Range this[int column] => new Range(blatt, spalte: blatt.Column(column));

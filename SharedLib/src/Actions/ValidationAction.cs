@@ -146,7 +146,7 @@ namespace SharedLib.Actions
 
                 excelSheetInput.Cells[zeile, 1] = "selectedBemessungsverfahrenID";
                 excelSheetInput.Cells[zeile, 2] = ivm.SelectedBemessungsverfahren.Id;
-                excelSheetInput.Cells[zeile, 3] = ivm.SelectedBemessungsverfahren.Name.ToString();
+                excelSheetInput.Cells[zeile, 3] = ivm.SelectedBemessungsverfahren.Name;
                 zeile++;
 
                 excelSheetInput.Cells[zeile, 1] = "ankerID";
@@ -190,12 +190,12 @@ namespace SharedLib.Actions
 
                 excelSheetInput.Cells[zeile, 1] = "selectedBetonzustand";
                 excelSheetInput.Cells[zeile, 2] = ivm.SelectedBetonZustand.Id;
-                excelSheetInput.Cells[zeile, 3] = ivm.SelectedBetonZustand.Name.ToString();
+                excelSheetInput.Cells[zeile, 3] = ivm.SelectedBetonZustand.Name;
                 zeile++;
 
                 excelSheetInput.Cells[zeile, 1] = "selectedBetonfestigkeit";
                 excelSheetInput.Cells[zeile, 2] = ivm.SelectedBetonfestigkeit.Id;
-                excelSheetInput.Cells[zeile, 3] = ivm.SelectedBetonfestigkeit.Name.ToString();
+                excelSheetInput.Cells[zeile, 3] = ivm.SelectedBetonfestigkeit.Name;
                 zeile++;
 
                 excelSheetInput.Cells[zeile, 1] = "fckTextUser";
@@ -294,27 +294,27 @@ namespace SharedLib.Actions
 
                 excelSheetInput.Cells[zeile, 1] = "selectedBohrlochartID";
                 excelSheetInput.Cells[zeile, 2] = ivm.SelectedBohrlochart.Id;
-                excelSheetInput.Cells[zeile, 3] = ivm.SelectedBohrlochart.Name.ToString();
+                excelSheetInput.Cells[zeile, 3] = ivm.SelectedBohrlochart.Name;
                 zeile++;
 
                 excelSheetInput.Cells[zeile, 1] = "selectedMontageartID";
                 excelSheetInput.Cells[zeile, 2] = ivm.SelectedMontageart.Id;
-                excelSheetInput.Cells[zeile, 3] = ivm.SelectedMontageart.Name.ToString();
+                excelSheetInput.Cells[zeile, 3] = ivm.SelectedMontageart.Name;
                 zeile++;
 
                 excelSheetInput.Cells[zeile, 1] = "SelectedSpaltbewehrungID";
                 excelSheetInput.Cells[zeile, 2] = ivm.SelectedSpaltbewehrung.Id;
-                excelSheetInput.Cells[zeile, 3] = ivm.SelectedSpaltbewehrung.Name.ToString();
+                excelSheetInput.Cells[zeile, 3] = ivm.SelectedSpaltbewehrung.Name;
                 zeile++;
 
                 excelSheetInput.Cells[zeile, 1] = "SelectedRandbewehrungID";
                 excelSheetInput.Cells[zeile, 2] = ivm.SelectedRandbewehrung.Id;
-                excelSheetInput.Cells[zeile, 3] = ivm.SelectedRandbewehrung.Name.ToString();
+                excelSheetInput.Cells[zeile, 3] = ivm.SelectedRandbewehrung.Name;
                 zeile++;
 
                 excelSheetInput.Cells[zeile, 1] = "SelectedFlaechenbewehrungID";
                 excelSheetInput.Cells[zeile, 2] = ivm.SelectedFlaechenbewehrung.Id;
-                excelSheetInput.Cells[zeile, 3] = ivm.SelectedFlaechenbewehrung.Name.ToString();
+                excelSheetInput.Cells[zeile, 3] = ivm.SelectedFlaechenbewehrung.Name;
                 zeile++;
 
                 excelSheetInput.Cells[zeile, 1] = "BetondeckungText";
@@ -493,11 +493,11 @@ namespace SharedLib.Actions
 
                 excelSheetInput.Cells[zeile, 1] = "SelectedSeismLeistungskatID";
                 excelSheetInput.Cells[zeile, 2] = ivm.SelectedSeismLeistungskat.Id;
-                excelSheetInput.Cells[zeile, 3] = ivm.SelectedSeismLeistungskat.Name.ToString();
+                excelSheetInput.Cells[zeile, 3] = ivm.SelectedSeismLeistungskat.Name;
                 zeile++;
                 excelSheetInput.Cells[zeile, 1] = "SelectedSeismVerschiebungID";
                 excelSheetInput.Cells[zeile, 2] = ivm.SelectedSeismVerschiebung.Id;
-                excelSheetInput.Cells[zeile, 3] = ivm.SelectedSeismVerschiebung.Name.ToString();
+                excelSheetInput.Cells[zeile, 3] = ivm.SelectedSeismVerschiebung.Name;
                 zeile++;
                 excelSheetInput.Cells[zeile, 1] = "DeltaNText";
                 excelSheetInput.Cells[zeile, 2] = ivm.DeltaNText;
@@ -508,11 +508,11 @@ namespace SharedLib.Actions
 
                 excelSheetInput.Cells[zeile, 1] = "SelectedFwsID";
                 excelSheetInput.Cells[zeile, 2] = ivm.SelectedFws.Id;
-                excelSheetInput.Cells[zeile, 3] = ivm.SelectedFws.Name.ToString();
+                excelSheetInput.Cells[zeile, 3] = ivm.SelectedFws.Name;
                 zeile++;
                 excelSheetInput.Cells[zeile, 1] = "SelectedBrandEinseitigID";
                 excelSheetInput.Cells[zeile, 2] = ivm.SelectedBrandEinseitig.Id;
-                excelSheetInput.Cells[zeile, 3] = ivm.SelectedBrandEinseitig.Name.ToString();
+                excelSheetInput.Cells[zeile, 3] = ivm.SelectedBrandEinseitig.Name;
                 zeile++;
 
                 excelSheetInput.Cells[zeile, 1] = "ExzentricXText";
@@ -567,11 +567,11 @@ namespace SharedLib.Actions
                 zeile++;
                 excelSheetInput.Cells[zeile, 1] = "Art der Einwirkung";
                 excelSheetInput.Cells[zeile, 2] = ivm.SelectedEinwirkungen.SelectedEinwirkung.Id;
-                excelSheetInput.Cells[zeile, 3] = ivm.SelectedEinwirkungen.SelectedEinwirkung.Name.ToString();
+                excelSheetInput.Cells[zeile, 3] = ivm.SelectedEinwirkungen.SelectedEinwirkung.Name;
                 zeile++;
                 excelSheetInput.Cells[zeile, 1] = "Ermittlung der Ankerkräfte";
                 excelSheetInput.Cells[zeile, 2] = ivm.SelectedEinwirkungen.SelectedTypEinwirkung.Id;
-                excelSheetInput.Cells[zeile, 3] = ivm.SelectedEinwirkungen.SelectedTypEinwirkung.Name.ToString();
+                excelSheetInput.Cells[zeile, 3] = ivm.SelectedEinwirkungen.SelectedTypEinwirkung.Name;
                 zeile++;
                 excelSheetInput.Cells[zeile, 1] = "DistanzZugDruckpunkt";
                 excelSheetInput.Cells[zeile, 2] = ivm.SelectedEinwirkungen.Ergebnis.DistanzZugDruckpunkt;
