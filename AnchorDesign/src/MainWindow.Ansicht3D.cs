@@ -427,7 +427,7 @@ namespace AnchorDesign
         private void Button_MouseLeave(object sender, MouseEventArgs e)
         {
             var action = new FlaecheActionMouseLeave();
-            action.Execute((sender as RibbonButton)?.CommandParameter);
+            action.Execute(null);
         }
 
         /// <summary>
