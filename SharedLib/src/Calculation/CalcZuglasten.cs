@@ -1638,8 +1638,8 @@ namespace SharedLib.Calculation
                         massgSpalten.Add(evm.MassgSpalten1_hef);
                     }
 
-                    // Case, list and governing results are all taken from the same load case index
-                    // lfGesamt. If no case has a positive ratio, index 0 is used.
+                    // Case, list and governing results are all taken from the same list position
+                    // lfGesamt. If no case has a positive ratio, position 0 is used.
                     if (testMax < massgSpalten.Last().StatusFd)
                     {
                         testMax = massgSpalten.Last().StatusFd;
