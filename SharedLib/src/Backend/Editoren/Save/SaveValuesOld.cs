@@ -150,6 +150,7 @@ namespace SharedLib.Backend.Editoren.Save
             if (selectedBemessungsverfahrenID_165 > 1)
             {
                 CustomMessageBox.CustomMessageBox.Show("Die Datei ist nicht kompatibel.", "Fehler #165", System.Windows.MessageBoxButton.OK);
+                mvm.LadevorgangAktiv = false;
                 return;
             }
             else
@@ -380,6 +381,7 @@ namespace SharedLib.Backend.Editoren.Save
                 // and load values after this switch are then left as they were before the load.
                 default:
                     CustomMessageBox.CustomMessageBox.Show("Die Datei ist nicht kompatibel.", "Fehler #24", System.Windows.MessageBoxButton.OK);
+                    mvm.LadevorgangAktiv = false;
                     return;
             }
 
