@@ -24,8 +24,7 @@ namespace SharedLib.Backend
         }
         
         /// <summary>
-        /// The passed collection is not used. The series always starts with a new, empty list of
-        /// dimensions.
+        /// The series keeps the passed collection as its list of dimensions.
         /// </summary>
         public Profilreihe(int profilreiheID, string bezeichnung, string bild, string bild2, ref ObservableCollection<ProfilDimensionen> profilDimension)
         {
@@ -33,7 +32,7 @@ namespace SharedLib.Backend
             this.bild = bild;
             this.bild2 = bild2;
             this.profilreiheID = profilreiheID;
-            this.profilDimension = new ObservableCollection<ProfilDimensionen>();
+            this.profilDimension = profilDimension;
         }
         
         public string Bezeichnung { get => bezeichnung; set => bezeichnung = value; }
