@@ -17,8 +17,8 @@ namespace SharedLib.Models
 			set { SetValue(EinwirkungenListeProperty, value); }
 		}
 		/// <summary>
-		/// Like the anchor default, this one list is shared by all instances that do not assign
-		/// their own.
+		/// Like the anchor list, each instance gets its own list in the constructor; the
+		/// registered default is only the starting value it replaces.
 		/// </summary>
 		public static readonly DependencyProperty EinwirkungenListeProperty = DependencyProperty.Register("EinwirkungenListe", typeof(ObservableCollection<Einwirkungen>), typeof(DuebelSammlung), new PropertyMetadata(new ObservableCollection<Einwirkungen>()));
 		#endregion
@@ -32,8 +32,8 @@ namespace SharedLib.Models
         }
 
 		/// <summary>
-		/// The default collection instance is created once at registration and shared by every
-		/// DuebelSammlung that never sets its own value.
+		/// The default collection instance is created once at registration; the constructor gives
+		/// each DuebelSammlung its own collection, so the default is never shared.
 		/// </summary>
 		public static readonly DependencyProperty DuebelCollectionProperty = DependencyProperty.Register("DuebelCollection", typeof(ObservableCollection<Duebel>), typeof(DuebelSammlung), new PropertyMetadata(new ObservableCollection<Duebel>(), new PropertyChangedCallback(OnDuebelCollectionChanged)));
 		/// <summary>
@@ -168,8 +168,10 @@ namespace SharedLib.Models
         {
 
 
-            // In the constructor only the default collection is visible, so this binds and adds
-            // whatever that shared default holds at construction time.
+            // Each instance gets its own lists, so no anchor or load case is shared with another
+            // instance; the loop below binds and adds whatever the own collection holds.
+            this.EinwirkungenListe = new ObservableCollection<Einwirkungen>();
+            this.DuebelCollection = new ObservableCollection<Duebel>();
             if (this.DuebelCollection == null)
                 return;
             foreach (var VisElem in DuebelCollection)
