@@ -316,8 +316,6 @@ namespace SharedLib.Calculation
 									f_tempBed = Math.Min(ivm.DickehText, mvm.SelectedAnchor.Av_hef + 1.5 * (flaeche_y + my_lb)) * (3 * (my_lb + flaeche_y));
 
 								}
-								// In these branches StatusRandabstand is left unchanged when only
-								// the message condition is checked.
 								if (my_Rand_li < my_lb)
 								{
 									if (Rand_li < my_lb - xl)
@@ -327,6 +325,7 @@ namespace SharedLib.Calculation
 										Meldung_l2 = "sx = " + flaeche_y.ToString("0.#");
 										Text_l2 = strKnote;
 									}
+									mvm.StatusRandabstand = 2;
 								}
 
 							}
