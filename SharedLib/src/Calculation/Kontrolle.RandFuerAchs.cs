@@ -405,6 +405,7 @@ namespace SharedLib.Calculation
 										Meldung_r2 = "sx = " + flaeche_y.ToString("0.#");
 										Text_r2 = strKnote;
 									}
+									mvm.StatusRandabstand = 2;
 								}
 
 							}
