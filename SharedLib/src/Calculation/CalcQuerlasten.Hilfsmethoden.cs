@@ -165,8 +165,8 @@ namespace SharedLib.Calculation
                     {
                         DateiName = DateiName.Replace(".xlsx", "");
                     }
-                    DateiName = DateiName + datei;
                 }
+                DateiName = DateiName + datei;
 
                 System.IO.StreamWriter Datei;
                 Datei = System.IO.File.CreateText(sharedMainWindow.mainViewModel.ValidationDateiPfad + @"\" + DateiName);

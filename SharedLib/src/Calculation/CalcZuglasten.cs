@@ -2162,8 +2162,8 @@ namespace SharedLib.Calculation
                         test = test.Replace(".xlsx", "");
                     }
 
-                    test = test + datei;
                 }
+                test = test + datei;
 
                 // File.CreateText overwrites any file of the same name.
                 StreamWriter sw = File.CreateText(sharedMainWindow.mainViewModel.ValidationDateiPfad + "\\" + test);
