@@ -82,9 +82,7 @@ namespace SharedLib.Backend.Save
                 ProxyServerAdresse = sharedMainWindow.mainViewModel.ProxyServer;
                 ProxyServerPort = sharedMainWindow.mainViewModel.ProxyPort;
                 ProxyAnmeldeName = sharedMainWindow.mainViewModel.ProxyUserName;
-                // Stores the password as the view model holds it, while setValuesFromMVM group 1
-                // stores it encrypted.
-                ProxyPasswort = sharedMainWindow.mainViewModel.ProxyPassword;
+                ProxyPasswort = SharedLib.Utils.Update.Helper.EncryptPassword(sharedMainWindow.mainViewModel.ProxyPassword);
                 sprache = sharedMainWindow.mainViewModel.SelectedSprache.SprachenKuerzel;
                 // Copies into new collections, so later changes in the view model don't reach this
                 // object.
@@ -148,7 +146,7 @@ namespace SharedLib.Backend.Save
                     ProxyServerAdresse = sharedMainWindow.mainViewModel.ProxyServer;
                     ProxyServerPort = sharedMainWindow.mainViewModel.ProxyPort;
                     ProxyAnmeldeName = sharedMainWindow.mainViewModel.ProxyUserName;
-                    ProxyPasswort = sharedMainWindow.mainViewModel.ProxyPassword;
+                    ProxyPasswort = SharedLib.Utils.Update.Helper.EncryptPassword(sharedMainWindow.mainViewModel.ProxyPassword);
                 }
                 // 0 wenn nur Benutzerdaten
                 // 1 wenn nur Beuzerumgebung
@@ -156,8 +154,6 @@ namespace SharedLib.Backend.Save
                 if (datenGruppe == 1 ||datenGruppe == 3)
                 {
 
-                    // For group 3 this overwrites the plain password from group 0 with the
-                    // encrypted one, so the order of the two blocks matters.
                     ProxyServerAdresse = sharedMainWindow.mainViewModel.ProxyServer;
                     ProxyServerPort = sharedMainWindow.mainViewModel.ProxyPort;
                     ProxyAnmeldeName = sharedMainWindow.mainViewModel.ProxyUserName;
