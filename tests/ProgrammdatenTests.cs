@@ -43,6 +43,16 @@ namespace AnchorDesign.Tests
             Assert.Null(b.recentFolder);
         }
 
+        // One value that does not parse (papierformat as a name, not a number) loses only that value.
+        [Fact]
+        public void UserSettingsKeepTheOtherValuesWhenOneDoesNotParse()
+        {
+            AppStatics.benutzerSpezifischeWerte = new BenutzerUmgebung { sprache = "de-DE" };
+            Assert.True(SaveLoad.Load_BenutzerUmgebung(Datei("settings.xml", Einstellungen.Replace("<papierformat>2<", "<papierformat>A4<"))));
+            Assert.Equal("Büro Nord", AppStatics.benutzerSpezifischeWerte?.ingBuero);
+            Assert.Equal(0, AppStatics.benutzerSpezifischeWerte.papierformat);
+        }
+
         [Fact]
         public void UnreadableUserSettingsAreRefused()
         {

@@ -722,9 +722,9 @@ namespace SharedLib.Backend
                             {
                                 fi123.SetValue(o, Double.NaN);
                             }
-                            else
+                            else if (double.TryParse(fieldElement.Value, NumberStyles.Any, CultureInfo.InvariantCulture, out double dwert))
                             {
-                                fi123.SetValue(o, double.Parse(fieldElement.Value, NumberStyles.Any, CultureInfo.InvariantCulture));
+                                fi123.SetValue(o, dwert);
                             }
 
                             // Name is compared with a string through XName's implicit conversion.
@@ -737,11 +737,11 @@ namespace SharedLib.Backend
                         }
                         else if (fieldType == typeof(bool))
                         {
-                            t.GetField(fieldElement.Name.LocalName, bindingFlags).SetValue(o, bool.Parse(fieldElement.Value));
+                            if (bool.TryParse(fieldElement.Value, out bool bwert)) { t.GetField(fieldElement.Name.LocalName, bindingFlags).SetValue(o, bwert); }
                         }
                         else if (fieldType == typeof(int))
                         {
-                            t.GetField(fieldElement.Name.LocalName, bindingFlags).SetValue(o, int.Parse(fieldElement.Value));
+                            if (int.TryParse(fieldElement.Value, out int iwert)) { t.GetField(fieldElement.Name.LocalName, bindingFlags).SetValue(o, iwert); }
                         }
 
                         //Collections
