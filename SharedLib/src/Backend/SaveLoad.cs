@@ -477,12 +477,12 @@ namespace SharedLib.Backend
                             else if (fi.FieldType == typeof(double))
                             {
                                 double doufzwischenv = -1;
-                                // A double value containing a space is skipped. Parsing is
-                                // culture-invariant, so a decimal comma does not parse and the
-                                // field keeps its previous value.
+                                // A double value containing a space is skipped. A decimal comma
+                                // is read as a decimal point, e.g. "12,5" as 12.5, not as a
+                                // thousands separator.
                                 if (dateiInhalt[id] != null && !((string)dateiInhalt[id]).Contains(" "))
                                 {
-                                    if (double.TryParse((string)dateiInhalt[id],
+                                    if (double.TryParse(((string)dateiInhalt[id]).Replace(',', '.'),
                                                             NumberStyles.Any,
                                                             CultureInfo.InvariantCulture,
                                                             out doufzwischenv))
