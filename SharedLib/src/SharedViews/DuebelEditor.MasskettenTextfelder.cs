@@ -309,8 +309,9 @@ namespace SharedLib.SharedViews
             SelectedTextfeldId = src.TextBoxId;
 
             // Return or Tab confirms the value and moves the anchor. Other keys only update the
-            // recorded selection.
-            if (e.Key == Key.Return || e.Key == Key.Tab)
+            // recorded selection, and so does empty or non-numeric text, which
+            // PerMaskettenVerschieben could not convert.
+            if ((e.Key == Key.Return || e.Key == Key.Tab) && double.TryParse(textbox_1.Text, out _))
             {
                 PerMaskettenVerschieben();
             }

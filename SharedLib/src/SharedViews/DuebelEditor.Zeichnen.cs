@@ -29,7 +29,9 @@ namespace SharedLib.SharedViews
             viewModel.LastChangedTextboxid = TextBoxId;
             string str;
             TextBox tb = (TextBox)e.Source;
-            if (e.Key == Key.Return || e.Key == Key.Tab)
+            // Empty or non-numeric text ends the handler before anything is moved, so the
+            // double.Parse calls in the four branches below always get a number.
+            if ((e.Key == Key.Return || e.Key == Key.Tab) && double.TryParse(tb.Text, out _))
             {
                 dynamic dataContext = (e.Source as FrameworkElement).DataContext;
 
@@ -38,8 +40,7 @@ namespace SharedLib.SharedViews
                     if (TextBoxId == 1337)
                     {
                         str = tb.Text;
-                        // double.Parse uses the current culture and throws on empty or non-numeric
-                        // text. Nothing here catches that.
+                        // double.Parse uses the current culture, the same as the TryParse above.
                         ChangedX = double.Parse(str);
 
                         // This is a canvas position of the anchor's left edge. For example, canvas
