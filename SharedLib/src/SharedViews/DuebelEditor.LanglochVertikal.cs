@@ -152,11 +152,13 @@ namespace SharedLib.SharedViews
 
             //Koordinates list changes duo to any change of duebel
             if (
-                findPosition <=
+                findPosition >=
                 sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Count)
             {
-                // The hole list is rebuilt in Coordinatelist order, so Loecher[findPosition] below
-                // refers to the same hole as Coordinatelist[findPosition].
+                // As in the horizontal slot action, the hole list is rebuilt only when it has no
+                // entry findPosition yet, so the stored sizes of other slots stay. It is rebuilt
+                // in Coordinatelist order, so Loecher[findPosition] below refers to the same hole
+                // as Coordinatelist[findPosition].
                 sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher =
                     new List<Loch>();
 

@@ -199,10 +199,10 @@ namespace SharedLib.SharedViews
                                 double TempxCoordinat = 0;
                                 double TempyCoordinat = 0;
                                 int id = 0;
-                                // When this holds, the hole list is rebuilt from scratch from the
-                                // table, so any dimensions stored per hole before are replaced
-                                // with 1 by 1 round defaults.
-                                if(j <= sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Count)
+                                // Only when Loecher has no entry j yet is the hole list rebuilt
+                                // from scratch from the table, with 1 by 1 round defaults; as in
+                                // the horizontal slot action, the stored hole sizes stay otherwise.
+                                if(j >= sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Count)
                                 {
                                     sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher = new List<Loch>();
 
