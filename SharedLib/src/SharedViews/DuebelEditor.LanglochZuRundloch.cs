@@ -17,8 +17,8 @@ namespace SharedLib.SharedViews
         /// Turns the selected slotted hole back into a round hole. It removes the clicked shape and
         /// its coordinate entry, then reinserts a round marker at the same point and position.
         /// After that it rebuilds the group's hole list and the axis spacings from every
-        /// coordinate. Any other coordinate still flagged horizontal or vertical is also redrawn as
-        /// a round hole.
+        /// coordinate. Any other coordinate still flagged horizontal in the same column, or vertical
+        /// in the same row, is also redrawn as a round hole.
         /// </summary>
         private void BTNLanglochZuRundloch_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
@@ -240,16 +240,16 @@ namespace SharedLib.SharedViews
             // the same length and order, as built just above.
             foreach (Backend.Loch l2 in sharedMainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher)
             {
-                // The values are compared after TruncateFunction on their string form. rectXIndex
-                // is computed but is only used in the x test, and rectYIndex and yIndex2 are not
-                // used at all.
+                // The values are compared after TruncateFunction on their string form: x for the
+                // horizontal slots of the column, y for the vertical slots of the row, the same
+                // lines along which the slot actions spread a slot.
                 double xIndex2 = Convert.ToDouble(TruncateFunction((viewModel.Coordinatelist[i2].xCoordinate).ToString()));
                 double rectXIndex = Convert.ToDouble(TruncateFunction((RectXCoord).ToString()));
                 double yIndex2 = Convert.ToDouble(TruncateFunction((viewModel.Coordinatelist[i2].yCoordinate).ToString()));
                 double rectYIndex = Convert.ToDouble(TruncateFunction((RectYCoord).ToString()));
-                // && binds tighter than ||. This reads as (same x and horizontal) or vertical, so
-                // every vertical entry matches whatever its x is.
-                if (xIndex2 == rectXIndex && viewModel.Coordinatelist[i2].horizontal || viewModel.Coordinatelist[i2].vertikal)
+                // && binds tighter than ||. This reads as (same x and horizontal) or (same y and
+                // vertical).
+                if (xIndex2 == rectXIndex && viewModel.Coordinatelist[i2].horizontal || yIndex2 == rectYIndex && viewModel.Coordinatelist[i2].vertikal)
                 {
                     if (!l2.ApLoch.Rund)
                     {
