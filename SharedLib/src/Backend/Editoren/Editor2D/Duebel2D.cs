@@ -166,9 +166,10 @@ namespace SharedLib.Backend.Editoren.Editor2D
 
             for (int i = 0; i < viewModel.lochPunkte.Count; i++)
             {
-                // The assignments in the argument list overwrite this instance's id, coordinates,
-                // size and colour on every pass; the created objects are not kept.
-                new Duebel2D(Duebel2Did = i, Duebel2DXCoords = viewModel.XCoordinate, Duebel2DYCoords = viewModel.YCoordinate, this.Width = DurchmesserDuebel2D, this.Height = DurchmesserDuebel2D, DuebelColor = TextBox.Background);
+                // The values are passed as they are, so this instance's id, coordinates, size and
+                // colour stay unchanged; without a label the colour is null. The created objects
+                // are not kept.
+                new Duebel2D(i, viewModel.XCoordinate, viewModel.YCoordinate, DurchmesserDuebel2D, DurchmesserDuebel2D, TextBox?.Background);
             }
         }
 
