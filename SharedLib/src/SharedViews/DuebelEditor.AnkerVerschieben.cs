@@ -358,10 +358,11 @@ namespace SharedLib.SharedViews
             _isRectDragInProg = true;
             activeRec.CaptureMouse();
 
-            // double.Parse throws when either coordinate string is empty or not a number, and it
-            // reads them with the current culture's decimal separator.
-            enteredPosition_Y = double.Parse(YCoordinatesTextBox);
-            enteredPosition_X = double.Parse(XCoordinatesTextBox);
+            // The coordinate strings are read with the current culture's decimal separator. An
+            // empty or non-numeric one, left in a table box, gives 0 instead of ending the drag
+            // with an exception; the key handlers read these fields only after setting them.
+            double.TryParse(YCoordinatesTextBox, out enteredPosition_Y);
+            double.TryParse(XCoordinatesTextBox, out enteredPosition_X);
 
             // Converts from canvas pixels to coordinates centred on the canvas, with Y pointing
             // up. Example: canvas width 400, HGroesse 10 and mouse X 250 give 250 - 200 - 5 = 45.
