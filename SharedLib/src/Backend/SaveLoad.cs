@@ -737,11 +737,17 @@ namespace SharedLib.Backend
                         }
                         else if (fieldType == typeof(bool))
                         {
-                            if (bool.TryParse(fieldElement.Value, out bool bwert)) { t.GetField(fieldElement.Name.LocalName, bindingFlags).SetValue(o, bwert); }
+                            if (bool.TryParse(fieldElement.Value, out bool bwert))
+                            {
+                                t.GetField(fieldElement.Name.LocalName, bindingFlags).SetValue(o, bwert);
+                            }
                         }
                         else if (fieldType == typeof(int))
                         {
-                            if (int.TryParse(fieldElement.Value, out int iwert)) { t.GetField(fieldElement.Name.LocalName, bindingFlags).SetValue(o, iwert); }
+                            if (int.TryParse(fieldElement.Value, out int iwert))
+                            {
+                                t.GetField(fieldElement.Name.LocalName, bindingFlags).SetValue(o, iwert);
+                            }
                         }
 
                         //Collections
